@@ -1,0 +1,119 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using MiveVio;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	/// <summary>
+	/// Lo que Main deja hecho tras la licencia, para empezar las pruebas detrás de ella, y las
+	/// respuestas a los diálogos que abren los trabajos.
+	/// </summary>
+	public static class Entorno
+	{
+		/// <summary>
+		/// Una carpeta nueva con su copia del fichero de datos: Global.sPath apunta a ella y las
+		/// rutas globales se asignan con el propio código de fPrincipal.
+		/// </summary>
+		public static string Preparar()
+		{
+			string sOrigen = Path.GetDirectoryName(typeof(Global).Assembly.Location);
+			string sPath = Path.Combine(Path.GetTempPath(), "MiveVio-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Path.Combine(sPath, "Data"));
+			File.Copy(Path.Combine(sOrigen, "Data", "MiveVio.dat"), Path.Combine(sPath, "Data", "MiveVio.dat"));
+			foreach (string sDir in new[] { "mbt", "exp", "ex0", "ex1", "ex2", "ex3", "exg", "exx", "rpe", "svd", "bvd", "rpi", "cmp", "trp" })
+				Directory.CreateDirectory(Path.Combine(sPath, "Media", sDir));
+			string sMedia = Path.Combine(sOrigen, "Media");
+			if (Directory.Exists(sMedia))
+				foreach (string f in Directory.GetFiles(sMedia, "*", SearchOption.AllDirectories))
+					File.Copy(f, Path.Combine(sPath, "Media", f.Substring(sMedia.Length + 1)), true);
+			Global.sPath = sPath;
+			Global.sIdioma = Global.sIdiomaDefecto;
+			typeof(fPrincipal).GetMethod("AsignarParametrosGlobales", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(fPrincipal)), null);
+			return sPath;
+		}
+
+		/// <summary>
+		/// Respuestas pendientes: cada una espera a que se abra una ventana que cumpla su condición
+		/// y actúa sobre ella, en el orden en que se dieron.
+		/// </summary>
+		private static readonly List<Tuple<Func<Form, bool>, Action<Form>>> lRespuestas = new List<Tuple<Func<Form, bool>, Action<Form>>>();
+		private static Timer tmr;
+		public static readonly List<string> lVistos = new List<string>();
+
+		/// <summary>
+		/// Cuando se abra una ventana que cumpla la condición, se actúa sobre ella.
+		/// </summary>
+		public static void Cuando(Func<Form, bool> bCondicion, Action<Form> aAccion)
+		{
+			lRespuestas.Add(Tuple.Create(bCondicion, aAccion));
+			if (tmr == null)
+			{
+				tmr = new Timer { Interval = 100 };
+				tmr.Tick += (s, e) => Atender();
+			}
+			tmr.Start();
+		}
+
+		/// <summary>
+		/// Cuando se abra una ventana cuyo título contenga el texto, se pulsa su botón.
+		/// </summary>
+		public static void Pulsar(string sTitulo, string sBoton)
+		{
+			Cuando(f => f.Text.Contains(sTitulo), f => Boton(f, sBoton).PerformClick());
+		}
+
+		/// <summary>
+		/// Cuando se abra un mensaje, se guarda su texto y se pulsa su botón.
+		/// </summary>
+		public static void Mensaje(string sBoton)
+		{
+			Cuando(f => f.GetType().Name == "MessageBoxForm", f => { lVistos.Add(Textos(f)); Boton(f, sBoton).PerformClick(); });
+		}
+
+		public static void Olvidar()
+		{
+			lRespuestas.Clear();
+			lVistos.Clear();
+		}
+
+		private static void Atender()
+		{
+			if (lRespuestas.Count == 0) { tmr.Stop(); return; }
+			foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
+			{
+				if (!f.Visible || !lRespuestas[0].Item1(f)) continue;
+				Action<Form> a = lRespuestas[0].Item2;
+				lRespuestas.RemoveAt(0);
+				a(f);
+				return;
+			}
+		}
+
+		public static Button Boton(Control c, string sTexto)
+		{
+			return Controles<Button>(c).First(b => b.Text.Replace("&", "") == sTexto);
+		}
+
+		public static IEnumerable<T> Controles<T>(Control c) where T : Control
+		{
+			foreach (Control h in c.Controls)
+			{
+				if (h is T) yield return (T)h;
+				foreach (T n in Controles<T>(h)) yield return n;
+			}
+		}
+
+		public static string Textos(Control c)
+		{
+			return string.Join(" ", Controles<Control>(c).Select(h => h.Text)) + " " + c.Text;
+		}
+	}
+}
