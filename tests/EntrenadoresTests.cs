@@ -1,0 +1,213 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Mono.Data.Sqlite;
+using MiveVio;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// Ayudas de las pruebas de entrenadores y competidores: la lista abierta, su rejilla, la ficha
+	/// que abre y la base de datos de la prueba.
+	/// </summary>
+	public static class Fichas
+	{
+		public static DataGridView Rejilla(Form f)
+		{
+			return Entorno.Controles<DataGridView>(f).First();
+		}
+
+		/// <summary>Selecciona la fila del ID como lo hace un clic del usuario.</summary>
+		public static void Seleccionar(Form f, string sID)
+		{
+			DataGridView dgv = Rejilla(f);
+			dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == sID).Cells[0];
+		}
+
+		public static T Control<T>(Form f, string sNombre) where T : Control
+		{
+			return Entorno.Controles<T>(f).First(c => c.Name == sNombre);
+		}
+
+		/// <summary>
+		/// Cuando se abra la ficha, se escribe el nombre, se deja hacer el resto y se pulsa el botón.
+		/// </summary>
+		public static void Ficha<T>(string sNombre, string sBoton, Action<Form> aResto = null) where T : Form
+		{
+			Entorno.Cuando(f => f is T, f =>
+			{
+				if (sNombre != null) Control<TextBox>(f, "tbNombre").Text = sNombre;
+				aResto?.Invoke(f);
+				Entorno.Boton(f, sBoton).PerformClick();
+			});
+		}
+
+		public static DataTable Consulta(string sSQL)
+		{
+			using (SqliteConnection c = new SqliteConnection("Data Source=" + Path.Combine(Global.sPath, "Data", "MiveVio.dat")))
+			{
+				DataTable dt = new DataTable();
+				new SqliteDataAdapter(sSQL, c).Fill(dt);
+				return dt;
+			}
+		}
+
+		public static void Ejecutar(string sSQL)
+		{
+			using (SqliteConnection c = new SqliteConnection("Data Source=" + Path.Combine(Global.sPath, "Data", "MiveVio.dat")))
+			{
+				c.Open();
+				new SqliteCommand(sSQL, c).ExecuteNonQuery();
+			}
+		}
+
+		/// <summary>El ID siguiente al más alto de la tabla, como lo da la ficha ("004").</summary>
+		public static string Siguiente(string sTabla)
+		{
+			DataTable dt = Consulta("SELECT ID FROM " + sTabla + " ORDER BY ID");
+			return (dt.Rows.Count == 0 ? 1 : int.Parse(dt.Rows[dt.Rows.Count - 1][0].ToString()) + 1).ToString("000");
+		}
+
+		public static Bitmap Imagen(int iAncho, int iAlto)
+		{
+			Bitmap bmp = new Bitmap(iAncho, iAlto);
+			using (Graphics g = Graphics.FromImage(bmp)) g.Clear(Color.Red);
+			return bmp;
+		}
+	}
+
+	public class EntrenadoresTests
+	{
+		private static fListaEntrenadores Lista()
+		{
+			Entorno.Preparar();
+			Entorno.Olvidar();
+			fListaEntrenadores f = new fListaEntrenadores();
+			f.Show();
+			return f;
+		}
+
+		private static DataRow Fila(string sID)
+		{
+			return Fichas.Consulta("SELECT * FROM Entrenadores WHERE ID = '" + sID + "'").Rows.Cast<DataRow>().SingleOrDefault();
+		}
+
+		[Fact]
+		public void NuevoEntrenadorSeGuardaConSuIDFotoYLogoYQuedaSeleccionado()
+		{
+			fListaEntrenadores f = Lista();
+			string sID1 = Fichas.Siguiente("Entrenadores");
+			Fichas.Ficha<fEntrenador>("Ana Pérez", "Aceptar", e =>
+			{
+				Fichas.Control<TextBox>(e, "tbFederacion").Text = "Federación Vasca";
+				Fichas.Control<PictureBox>(e, "pbFoto").Image = Fichas.Imagen(75, 100);
+				Fichas.Control<PictureBox>(e, "pbLogo").Image = Fichas.Imagen(100, 100);
+			});
+			Entorno.Boton(f, "Nuevo entrenador").PerformClick();
+			string sID2 = Fichas.Siguiente("Entrenadores");
+			Fichas.Ficha<fEntrenador>("Luis Gil", "Aceptar");
+			Entorno.Boton(f, "Nuevo entrenador").PerformClick();
+
+			Assert.Equal((int.Parse(sID1) + 1).ToString("000"), sID2);
+			Assert.Equal("Ana Pérez", Fila(sID1)[1]);
+			Assert.Equal("Federación Vasca", Fila(sID1)[2]);
+			Assert.Equal(75, Utiles.CargarImagen(Global.sPathEntrenadores + "pic" + sID1 + ".img").Width);
+			Assert.Equal(100, Utiles.CargarImagen(Global.sPathEntrenadores + "log" + sID1 + ".img").Height);
+			Assert.Equal("Luis Gil", Fila(sID2)[1]);
+			Assert.False(File.Exists(Global.sPathEntrenadores + "pic" + sID2 + ".img"));
+			// La lista se recarga y deja seleccionada la fila del último creado.
+			DataGridViewRow dr = Fichas.Rejilla(f).Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == sID2);
+			Assert.True(dr.Selected);
+			f.Close();
+		}
+
+		[Fact]
+		public void ModificarEntrenadorGuardaLosCambiosYCancelarNoGuardaNada()
+		{
+			fListaEntrenadores f = Lista();
+			string sID = Fichas.Siguiente("Entrenadores");
+			Fichas.Ficha<fEntrenador>("Ana", "Aceptar", e => Fichas.Control<TextBox>(e, "tbFederacion").Text = "FVT");
+			Entorno.Boton(f, "Nuevo entrenador").PerformClick();
+
+			string sVisto = null;
+			Fichas.Seleccionar(f, sID);
+			Fichas.Ficha<fEntrenador>(null, "Aceptar", e =>
+			{
+				sVisto = Fichas.Control<TextBox>(e, "tbNombre").Text + "/" + Fichas.Control<TextBox>(e, "tbFederacion").Text;
+				Fichas.Control<TextBox>(e, "tbNombre").Text = "Ana María";
+			});
+			Entorno.Boton(f, "Consultar / Modificar datos del entrenador").PerformClick();
+			Assert.Equal("Ana/FVT", sVisto);
+			Assert.Equal("Ana María", Fila(sID)[1]);
+
+			Fichas.Seleccionar(f, sID);
+			Fichas.Ficha<fEntrenador>("Otro nombre", "Cancelar");
+			Entorno.Boton(f, "Consultar / Modificar datos del entrenador").PerformClick();
+			Assert.Equal("Ana María", Fila(sID)[1]);
+			f.Close();
+		}
+
+		[Fact]
+		public void EntrenadorSinNombreNoSeGuarda()
+		{
+			fListaEntrenadores f = Lista();
+			string sID = Fichas.Siguiente("Entrenadores");
+			Fichas.Ficha<fEntrenador>("", "Aceptar");
+			Entorno.Mensaje("OK");
+			Entorno.Pulsar("Entrenador", "Cancelar");
+			Entorno.Boton(f, "Nuevo entrenador").PerformClick();
+
+			Assert.Contains("debe tener un nombre", Entorno.lVistos.Single());
+			Assert.Null(Fila(sID));
+			f.Close();
+		}
+
+		[Fact]
+		public void EliminarEntrenadorBorraFilaEImagenesSalvoSiEstaEnUso()
+		{
+			fListaEntrenadores f = Lista();
+			string sID = Fichas.Siguiente("Entrenadores");
+			Fichas.Ficha<fEntrenador>("Ana", "Aceptar", e => Fichas.Control<PictureBox>(e, "pbLogo").Image = Fichas.Imagen(100, 100));
+			Entorno.Boton(f, "Nuevo entrenador").PerformClick();
+			Assert.True(File.Exists(Global.sPathEntrenadores + "log" + sID + ".img"));
+
+			Fichas.Seleccionar(f, sID);
+			Entorno.Mensaje("Yes");
+			Entorno.Boton(f, "Eliminar entrenador").PerformClick();
+			Application.DoEvents();
+			Assert.Null(Fila(sID));
+			Assert.False(File.Exists(Global.sPathEntrenadores + "log" + sID + ".img"));
+
+			// En una planificación, en una plantilla de Personal Training o en una sesión
+			// técnico-táctica no se puede eliminar.
+			string[] sUsos = { "planificaciones", "Personal Training", "técnico táctica" };
+			for (int i = 0; i < sUsos.Length; i++)
+			{
+				string sUsado = Fichas.Siguiente("Entrenadores");
+				Fichas.Ficha<fEntrenador>("Usado " + i, "Aceptar");
+				Entorno.Boton(f, "Nuevo entrenador").PerformClick();
+				if (i < 2)
+				{
+					Fichas.Ejecutar("INSERT INTO Planes (ID, Objetivo, PT) VALUES (90" + i + ", 'Plan " + i + "', " + i + ")");
+					Fichas.Ejecutar("INSERT INTO PlanesEntrenadores VALUES (90" + i + ", '" + sUsado + "')");
+				}
+				else
+					Fichas.Ejecutar("INSERT INTO TecnicoTacticoSesiones (ID, Nombre, IDEntrenador) VALUES (900, 'Sesión', '" + sUsado + "')");
+
+				Entorno.Olvidar();
+				Fichas.Seleccionar(f, sUsado);
+				Entorno.Mensaje("Yes");
+				Entorno.Mensaje("OK");
+				Entorno.Boton(f, "Eliminar entrenador").PerformClick();
+				Application.DoEvents();
+				Assert.Contains(sUsos[i], Entorno.lVistos.Last());
+				Assert.NotNull(Fila(sUsado));
+			}
+			f.Close();
+		}
+	}
+}
