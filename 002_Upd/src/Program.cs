@@ -356,7 +356,7 @@ namespace Upd
             return null;
         }
 
-        private static string sPath = null;             // Ruta de instalación
+        internal static string sPath = null;            // Ruta de instalación
         private static string sPathUAC = null;          // Ruta de instalación en la carpeta de virtualización
     }
 
