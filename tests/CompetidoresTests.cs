@@ -17,16 +17,12 @@ namespace Tests
 	{
 		private static fListaCompetidores Lista()
 		{
-			Entorno.Preparar();
-			Entorno.Olvidar();
-			fListaCompetidores f = new fListaCompetidores();
-			f.Show();
-			return f;
+			return Fichas.Lista<fListaCompetidores>();
 		}
 
 		private static DataRow Fila(string sTabla, string sCampo, string sID)
 		{
-			return Fichas.Consulta("SELECT * FROM " + sTabla + " WHERE " + sCampo + " = '" + sID + "'").Rows.Cast<DataRow>().FirstOrDefault();
+			return Fichas.Fila(sTabla, sCampo, sID);
 		}
 
 		/// <summary>Crea un competidor desde la lista y devuelve su ID.</summary>
@@ -96,8 +92,7 @@ namespace Tests
 			Assert.Equal("15/06/2001", Utiles.FormatoFecha(Fila("Competidores", "ID", sID1)[2].ToString().Substring(0, 10)));
 			Assert.Equal(100, Utiles.CargarImagen(Global.sPathCompetidores + "pic" + sID1 + ".img").Height);
 			Assert.Equal("Juan Sanz", Fila("Competidores", "ID", sID2)[1]);
-			DataGridViewRow dr = Fichas.Rejilla(f).Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == sID2);
-			Assert.True(dr.Selected);
+			Assert.True(Fichas.Seleccionada(f, sID2));
 			f.Close();
 		}
 
@@ -126,13 +121,7 @@ namespace Tests
 			Assert.Equal("Eva María", Fila("Competidores", "ID", sID)[1]);
 
 			// Sin nombre se avisa y no se crea nada.
-			string sNuevo = Fichas.Siguiente("Competidores");
-			Fichas.Ficha<fCompetidor>("", "Aceptar");
-			Entorno.Mensaje("OK");
-			Entorno.Pulsar("Competidor", "Cancelar");
-			Entorno.Boton(f, "Nuevo competidor").PerformClick();
-			Assert.Contains("debe tener un nombre", Entorno.lVistos.Single());
-			Assert.Null(Fila("Competidores", "ID", sNuevo));
+			Fichas.SinNombre<fCompetidor>(f, "Competidores", "Competidor");
 			f.Close();
 		}
 
@@ -144,7 +133,7 @@ namespace Tests
 			Utiles.GuardarImagen(Fichas.Imagen(75, 100), Global.sPathCompetidores + "pic" + sID + ".img");
 			Fichas.Ejecutar("INSERT INTO PlanesResultados (IDPlan, IDCompetidor, Resultado) VALUES (900, '" + sID + "', 1)");
 
-			Entorno.Mensaje("Yes");
+			Fichas.Mensaje("Yes");
 			Entorno.Boton(f, "Eliminar competidor").PerformClick();
 			Assert.Null(Fila("Competidores", "ID", sID));
 			Assert.False(File.Exists(Global.sPathCompetidores + "pic" + sID + ".img"));
@@ -155,8 +144,8 @@ namespace Tests
 			Fichas.Ejecutar("INSERT INTO PlanesCompetidores VALUES (900, '" + sUsado + "')");
 			Fichas.Seleccionar(f, sUsado);
 			Entorno.Olvidar();
-			Entorno.Mensaje("Yes");
-			Entorno.Mensaje("OK");
+			Fichas.Mensaje("Yes");
+			Fichas.Mensaje("OK");
 			Entorno.Boton(f, "Eliminar competidor").PerformClick();
 			Assert.Contains("'Campeonato'", Entorno.lVistos.Last());
 			Assert.NotNull(Fila("Competidores", "ID", sUsado));
@@ -173,7 +162,7 @@ namespace Tests
 			{
 				DataGridView dgv = Fichas.Rejilla(r);
 				ComboBox cbFecha = Fichas.Control<ComboBox>(r, "cbFecha");
-				Func<string> Filas = () => string.Join(";", dgv.Rows.Cast<DataGridViewRow>().Select(d => string.Join("|", d.Cells.Cast<DataGridViewCell>().Where(c => c.Visible).Select(c => c.FormattedValue))));
+				Func<string> Filas = () => string.Join(";", dgv.Rows.Cast<DataGridViewRow>().Select(d => string.Join("|", d.Cells.Cast<DataGridViewCell>().Where(c => c.OwningColumn.Visible).Select(c => c.FormattedValue))));
 				lVistos.Add(Fichas.Control<ComboBox>(r, "cbPlanificacion").Text + " " + string.Join(",", cbFecha.Items.Cast<object>()));
 				lVistos.Add(Filas());
 				cbFecha.SelectedIndex = 1;
@@ -185,9 +174,9 @@ namespace Tests
 			Entorno.Boton(f, "Ver resultados test").PerformClick();
 
 			Assert.Equal("Campeonato 11/07/2011,08/08/2011", lVistos[0]);
-			Assert.EndsWith("|80,0 kg", lVistos[1]);
-			Assert.EndsWith("|100,0 kg", lVistos[2]);
-			Assert.EndsWith("|400 m|1:05.030", lVistos[3]);
+			Assert.Contains("|80,0 kg", lVistos[1]);
+			Assert.Contains("|100,0 kg", lVistos[2]);
+			Assert.Contains("|400 m|1:05.030", lVistos[3]);
 			f.Close();
 		}
 

@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using MiveVio;
@@ -28,6 +29,26 @@ namespace Tests
 			dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == sID).Cells[0];
 		}
 
+		/// <summary>Si la fila del ID está seleccionada en la lista.</summary>
+		public static bool Seleccionada(Form f, string sID)
+		{
+			return Rejilla(f).Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == sID).Selected;
+		}
+
+		/// <summary>
+		/// Una ficha nueva sin nombre avisa y, cancelada, no crea nada.
+		/// </summary>
+		public static void SinNombre<T>(Form fLista, string sTabla, string sFicha) where T : Form
+		{
+			string sID = Siguiente(sTabla);
+			Ficha<T>("", "Aceptar");
+			Mensaje("OK");
+			Entorno.Pulsar(sFicha, "Cancelar");
+			Entorno.Boton(fLista, "Nuevo " + sFicha.ToLower()).PerformClick();
+			Assert.Contains("debe tener un nombre", Entorno.lVistos.Single());
+			Assert.Null(Fila(sTabla, "ID", sID));
+		}
+
 		public static T Control<T>(Form f, string sNombre) where T : Control
 		{
 			return Entorno.Controles<T>(f).First(c => c.Name == sNombre);
@@ -35,6 +56,8 @@ namespace Tests
 
 		/// <summary>
 		/// Cuando se abra la ficha, se escribe el nombre, se deja hacer el resto y se pulsa el botón.
+		/// El botón se pulsa desde el bucle de mensajes, para que el temporizador de Entorno pueda
+		/// contestar el mensaje que abra.
 		/// </summary>
 		public static void Ficha<T>(string sNombre, string sBoton, Action<Form> aResto = null) where T : Form
 		{
@@ -42,8 +65,36 @@ namespace Tests
 			{
 				if (sNombre != null) Control<TextBox>(f, "tbNombre").Text = sNombre;
 				aResto?.Invoke(f);
+				f.BeginInvoke((Action)Entorno.Boton(f, sBoton).PerformClick);
+			});
+		}
+
+		/// <summary>
+		/// Cuando se abra un mensaje, se guarda su texto (en Mono no está en ningún control) y se
+		/// pulsa su botón.
+		/// </summary>
+		public static void Mensaje(string sBoton)
+		{
+			Entorno.Cuando(f => f.GetType().Name == "MessageBoxForm", f =>
+			{
+				Entorno.lVistos.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
 				Entorno.Boton(f, sBoton).PerformClick();
 			});
+		}
+
+		/// <summary>La lista abierta sobre una carpeta de datos nueva.</summary>
+		public static T Lista<T>() where T : Form, new()
+		{
+			Entorno.Preparar();
+			Entorno.Olvidar();
+			T f = new T();
+			f.Show();
+			return f;
+		}
+
+		public static DataRow Fila(string sTabla, string sCampo, string sID)
+		{
+			return Consulta("SELECT * FROM " + sTabla + " WHERE " + sCampo + " = '" + sID + "'").Rows.Cast<DataRow>().FirstOrDefault();
 		}
 
 		public static DataTable Consulta(string sSQL)
@@ -84,23 +135,21 @@ namespace Tests
 	{
 		private static fListaEntrenadores Lista()
 		{
-			Entorno.Preparar();
-			Entorno.Olvidar();
-			fListaEntrenadores f = new fListaEntrenadores();
-			f.Show();
-			return f;
+			return Fichas.Lista<fListaEntrenadores>();
 		}
 
 		private static DataRow Fila(string sID)
 		{
-			return Fichas.Consulta("SELECT * FROM Entrenadores WHERE ID = '" + sID + "'").Rows.Cast<DataRow>().SingleOrDefault();
+			return Fichas.Fila("Entrenadores", "ID", sID);
 		}
 
 		[Fact]
 		public void NuevoEntrenadorSeGuardaConSuIDFotoYLogoYQuedaSeleccionado()
 		{
 			fListaEntrenadores f = Lista();
-			string sID1 = Fichas.Siguiente("Entrenadores");
+			// El ID nuevo sigue al más alto, aunque haya huecos: tras "001" y "010" viene "011".
+			Fichas.Ejecutar("INSERT INTO Entrenadores (ID, Nombre) VALUES ('010', 'Pepe')");
+			string sID1 = "011";
 			Fichas.Ficha<fEntrenador>("Ana Pérez", "Aceptar", e =>
 			{
 				Fichas.Control<TextBox>(e, "tbFederacion").Text = "Federación Vasca";
@@ -108,11 +157,10 @@ namespace Tests
 				Fichas.Control<PictureBox>(e, "pbLogo").Image = Fichas.Imagen(100, 100);
 			});
 			Entorno.Boton(f, "Nuevo entrenador").PerformClick();
-			string sID2 = Fichas.Siguiente("Entrenadores");
+			string sID2 = "012";
 			Fichas.Ficha<fEntrenador>("Luis Gil", "Aceptar");
 			Entorno.Boton(f, "Nuevo entrenador").PerformClick();
 
-			Assert.Equal((int.Parse(sID1) + 1).ToString("000"), sID2);
 			Assert.Equal("Ana Pérez", Fila(sID1)[1]);
 			Assert.Equal("Federación Vasca", Fila(sID1)[2]);
 			Assert.Equal(75, Utiles.CargarImagen(Global.sPathEntrenadores + "pic" + sID1 + ".img").Width);
@@ -120,8 +168,7 @@ namespace Tests
 			Assert.Equal("Luis Gil", Fila(sID2)[1]);
 			Assert.False(File.Exists(Global.sPathEntrenadores + "pic" + sID2 + ".img"));
 			// La lista se recarga y deja seleccionada la fila del último creado.
-			DataGridViewRow dr = Fichas.Rejilla(f).Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == sID2);
-			Assert.True(dr.Selected);
+			Assert.True(Fichas.Seleccionada(f, sID2));
 			f.Close();
 		}
 
@@ -155,14 +202,7 @@ namespace Tests
 		public void EntrenadorSinNombreNoSeGuarda()
 		{
 			fListaEntrenadores f = Lista();
-			string sID = Fichas.Siguiente("Entrenadores");
-			Fichas.Ficha<fEntrenador>("", "Aceptar");
-			Entorno.Mensaje("OK");
-			Entorno.Pulsar("Entrenador", "Cancelar");
-			Entorno.Boton(f, "Nuevo entrenador").PerformClick();
-
-			Assert.Contains("debe tener un nombre", Entorno.lVistos.Single());
-			Assert.Null(Fila(sID));
+			Fichas.SinNombre<fEntrenador>(f, "Entrenadores", "Entrenador");
 			f.Close();
 		}
 
@@ -171,16 +211,19 @@ namespace Tests
 		{
 			fListaEntrenadores f = Lista();
 			string sID = Fichas.Siguiente("Entrenadores");
-			Fichas.Ficha<fEntrenador>("Ana", "Aceptar", e => Fichas.Control<PictureBox>(e, "pbLogo").Image = Fichas.Imagen(100, 100));
+			Fichas.Ficha<fEntrenador>("Ana", "Aceptar", e =>
+			{
+				Fichas.Control<PictureBox>(e, "pbFoto").Image = Fichas.Imagen(75, 100);
+				Fichas.Control<PictureBox>(e, "pbLogo").Image = Fichas.Imagen(100, 100);
+			});
 			Entorno.Boton(f, "Nuevo entrenador").PerformClick();
-			Assert.True(File.Exists(Global.sPathEntrenadores + "log" + sID + ".img"));
+			Assert.True(File.Exists(Global.sPathEntrenadores + "pic" + sID + ".img"));
 
 			Fichas.Seleccionar(f, sID);
-			Entorno.Mensaje("Yes");
+			Fichas.Mensaje("Yes");
 			Entorno.Boton(f, "Eliminar entrenador").PerformClick();
-			Application.DoEvents();
 			Assert.Null(Fila(sID));
-			Assert.False(File.Exists(Global.sPathEntrenadores + "log" + sID + ".img"));
+			Assert.False(File.Exists(Global.sPathEntrenadores + "pic" + sID + ".img") || File.Exists(Global.sPathEntrenadores + "log" + sID + ".img"));
 
 			// En una planificación, en una plantilla de Personal Training o en una sesión
 			// técnico-táctica no se puede eliminar.
@@ -200,10 +243,9 @@ namespace Tests
 
 				Entorno.Olvidar();
 				Fichas.Seleccionar(f, sUsado);
-				Entorno.Mensaje("Yes");
-				Entorno.Mensaje("OK");
+				Fichas.Mensaje("Yes");
+				Fichas.Mensaje("OK");
 				Entorno.Boton(f, "Eliminar entrenador").PerformClick();
-				Application.DoEvents();
 				Assert.Contains(sUsos[i], Entorno.lVistos.Last());
 				Assert.NotNull(Fila(sUsado));
 			}
