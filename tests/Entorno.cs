@@ -71,17 +71,23 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Cuando se abra un mensaje, se guarda su texto y se pulsa su botón.
+		/// Cuando se abra un mensaje, se guarda su texto (Mono no lo pone en ningún control) y se
+		/// pulsa su botón.
 		/// </summary>
 		public static void Mensaje(string sBoton)
 		{
-			Cuando(f => f.GetType().Name == "MessageBoxForm", f => { lVistos.Add(Textos(f)); Boton(f, sBoton).PerformClick(); });
+			Cuando(f => f.GetType().Name == "MessageBoxForm", f =>
+			{
+				lVistos.Add(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f) + " " + f.Text);
+				Boton(f, sBoton).PerformClick();
+			});
 		}
 
 		public static void Olvidar()
 		{
 			lRespuestas.Clear();
 			lVistos.Clear();
+			tmr?.Stop();
 		}
 
 		private static void Atender()
@@ -92,7 +98,9 @@ namespace Tests
 				if (!f.Visible || !lRespuestas[0].Item1(f)) continue;
 				Action<Form> a = lRespuestas[0].Item2;
 				lRespuestas.RemoveAt(0);
-				a(f);
+				// Fuera del Tick: Mono no vuelve a llamar a un temporizador ocupado, y la acción
+				// puede abrir otro diálogo que también hay que responder.
+				f.BeginInvoke((MethodInvoker)(() => a(f)));
 				return;
 			}
 		}
