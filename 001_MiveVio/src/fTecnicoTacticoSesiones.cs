@@ -186,10 +186,6 @@ namespace MiveVio
 			bCargando = true;
 			dvSesiones = Consulta("SELECT * FROM TecnicoTacticoSesiones ORDER BY ID").DefaultView;
 			dgvSesiones.DataSource = dvSesiones;
-			dgvSesiones.Columns[2].Visible = false;
-			dgvSesiones.Columns[3].Visible = false;
-			dgvSesiones.Columns[0].Width = 40;
-			dgvSesiones.Columns[1].Width = 220;
 			dgvSesiones.ClearSelection();
 			bCargando = false;
 		}
@@ -608,6 +604,9 @@ namespace MiveVio
 			this.dgvSesiones.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			this.dgvSesiones.Location = new Point(12, 12);
 			this.dgvSesiones.Size = new Size(300, 420);
+			this.dgvSesiones.AutoGenerateColumns = false;
+			this.dgvSesiones.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "ID", HeaderText = "ID", Width = 40 });
+			this.dgvSesiones.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Nombre", HeaderText = "Nombre", Width = 220 });
 			this.dgvSesiones.SelectionChanged += new EventHandler(this.dgvSesiones_SelectionChanged);
 			this.Controls.Add(this.dgvSesiones);
 			this.btnNueva = Boton(this, "Nueva sesión", 12, 440, 148, new EventHandler(this.btnNueva_Click));
