@@ -234,6 +234,18 @@ namespace MiveVio
 			dbComando.Dispose();
 		}
 
+		/// <summary>
+		/// Sustituye las filas de la sesión en sus tres tablas (listas vacías: la elimina) y
+		/// recarga la lista de sesiones
+		/// </summary>
+		private void EscribirSesion(int iID, List<object[]> lSesion, List<object[]> lFilas, List<object[]> lDetalles)
+		{
+			EscribirFilas("TecnicoTacticoEjerciciosDetalle", "IDSesion", iID, lDetalles);
+			EscribirFilas("TecnicoTacticoEjercicios", "IDSesion", iID, lFilas);
+			EscribirFilas("TecnicoTacticoSesiones", "ID", iID, lSesion);
+			ObtenerSesiones();
+		}
+
 		private void ErrorDatos(string sMensaje)
 		{
 			MessageBox.Show("Ha ocurrido un error accediendo a la base de datos: " + sMensaje, "Base de datos", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -475,10 +487,7 @@ namespace MiveVio
 					}
 					lDetalles.Add(oDetalle);
 				}
-				EscribirFilas("TecnicoTacticoSesiones", "ID", iIDSesion, lSesion);
-				EscribirFilas("TecnicoTacticoEjercicios", "IDSesion", iIDSesion, lFilas);
-				EscribirFilas("TecnicoTacticoEjerciciosDetalle", "IDSesion", iIDSesion, lDetalles);
-				ObtenerSesiones();
+				EscribirSesion(iIDSesion, lSesion, lFilas, lDetalles);
 			}
 			catch (Exception ex)
 			{
@@ -522,10 +531,7 @@ namespace MiveVio
 					return;
 				}
 				List<object[]> lNinguna = new List<object[]>();
-				EscribirFilas("TecnicoTacticoEjerciciosDetalle", "IDSesion", iID, lNinguna);
-				EscribirFilas("TecnicoTacticoEjercicios", "IDSesion", iID, lNinguna);
-				EscribirFilas("TecnicoTacticoSesiones", "ID", iID, lNinguna);
-				ObtenerSesiones();
+				EscribirSesion(iID, lNinguna, lNinguna, lNinguna);
 			}
 			catch (Exception ex)
 			{
@@ -565,6 +571,27 @@ namespace MiveVio
 			nud.Maximum = iMaximo;
 			gbEjercicio.Controls.Add(nud);
 			return nud;
+		}
+
+		private TextBox Texto(Control cPadre, string sTexto, int x, int y, int iAncho, int iAlto)
+		{
+			TextBox tb = new TextBox();
+			Etiqueta(cPadre, sTexto, x, y);
+			tb.Multiline = (iAlto > 20);
+			tb.Location = new Point(x + 90, y);
+			tb.Size = new Size(iAncho, iAlto);
+			cPadre.Controls.Add(tb);
+			return tb;
+		}
+
+		private GroupBox Grupo(string sTexto, int x, int y, int iAncho, int iAlto)
+		{
+			GroupBox gb = new GroupBox();
+			gb.Text = sTexto;
+			gb.Location = new Point(x, y);
+			gb.Size = new Size(iAncho, iAlto);
+			this.Controls.Add(gb);
+			return gb;
 		}
 
 		private ComboBox Desplegable(Control cPadre, string sTexto, int x, int y, int iAncho)
@@ -616,23 +643,10 @@ namespace MiveVio
 			this.btnVolver = Boton(this, "Volver", 112, 640, 100, null);
 			this.btnVolver.DialogResult = DialogResult.Cancel;
 			// Datos de la sesión
-			this.gbSesion = new GroupBox();
-			this.gbSesion.Text = "Sesión";
-			this.gbSesion.Location = new Point(324, 6);
-			this.gbSesion.Size = new Size(870, 110);
-			this.Controls.Add(this.gbSesion);
-			Etiqueta(this.gbSesion, "Nombre", 10, 20);
-			this.tbNombre = new TextBox();
-			this.tbNombre.Location = new Point(100, 20);
-			this.tbNombre.Size = new Size(330, 20);
-			this.gbSesion.Controls.Add(this.tbNombre);
+			this.gbSesion = Grupo("Sesión", 324, 6, 870, 110);
+			this.tbNombre = Texto(this.gbSesion, "Nombre", 10, 20, 330, 20);
 			this.cbEntrenador = Desplegable(this.gbSesion, "Entrenador", 450, 20, 300);
-			Etiqueta(this.gbSesion, "Descripción", 10, 48);
-			this.tbDescripcion = new TextBox();
-			this.tbDescripcion.Multiline = true;
-			this.tbDescripcion.Location = new Point(100, 48);
-			this.tbDescripcion.Size = new Size(750, 52);
-			this.gbSesion.Controls.Add(this.tbDescripcion);
+			this.tbDescripcion = Texto(this.gbSesion, "Descripción", 10, 48, 750, 52);
 			// Ejercicios de la sesión
 			this.lbEjercicios = new ListBox();
 			this.lbEjercicios.Location = new Point(324, 124);
@@ -642,16 +656,8 @@ namespace MiveVio
 			this.btnAddEjercicio = Boton(this, "Añadir ejercicio", 324, 340, 200, new EventHandler(this.btnAddEjercicio_Click));
 			this.btnQuitarEjercicio = Boton(this, "Quitar ejercicio", 324, 372, 200, new EventHandler(this.btnQuitarEjercicio_Click));
 			// Parámetros del ejercicio
-			this.gbEjercicio = new GroupBox();
-			this.gbEjercicio.Text = "Ejercicio";
-			this.gbEjercicio.Location = new Point(534, 118);
-			this.gbEjercicio.Size = new Size(660, 555);
-			this.Controls.Add(this.gbEjercicio);
-			Etiqueta(this.gbEjercicio, "Nombre", 10, 20);
-			this.tbNombreEjercicio = new TextBox();
-			this.tbNombreEjercicio.Location = new Point(100, 20);
-			this.tbNombreEjercicio.Size = new Size(300, 20);
-			this.gbEjercicio.Controls.Add(this.tbNombreEjercicio);
+			this.gbEjercicio = Grupo("Ejercicio", 534, 118, 660, 555);
+			this.tbNombreEjercicio = Texto(this.gbEjercicio, "Nombre", 10, 20, 300, 20);
 			this.cbMaterial = Desplegable(this.gbEjercicio, "Material", 10, 48, 200);
 			this.cbColaboracion = Desplegable(this.gbEjercicio, "Colaboración", 10, 76, 200);
 			this.cbArea = Desplegable(this.gbEjercicio, "Área de trabajo", 10, 104, 200);
@@ -677,12 +683,7 @@ namespace MiveVio
 			this.nudPausaSeriesB = Numerico("Pausa final (segundos)", 59, 340, 104);
 			this.nudIntensidad = Numerico("Intensidad (%)", 100, 340, 132);
 			this.nudDuracion = Numerico("Duración (minutos)", 999, 340, 160);
-			Etiqueta(this.gbEjercicio, "Observaciones", 340, 190);
-			this.tbObservaciones = new TextBox();
-			this.tbObservaciones.Multiline = true;
-			this.tbObservaciones.Location = new Point(340, 210);
-			this.tbObservaciones.Size = new Size(310, 56);
-			this.gbEjercicio.Controls.Add(this.tbObservaciones);
+			this.tbObservaciones = Texto(this.gbEjercicio, "Observaciones", 340, 190, 220, 76);
 			// Casillas: técnicas del lado A (campo propio) y B (campo rival) y lado que comienza
 			Etiqueta(this.gbEjercicio, "Casillas (A: campo propio, B: campo rival)", 10, 276);
 			this.dgvCasillas = new DataGridView();
