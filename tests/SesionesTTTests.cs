@@ -45,14 +45,6 @@ namespace Tests
 			Application.DoEvents();
 		}
 
-		/// <summary>
-		/// Cuando se abra un mensaje, se guarda su texto (Mono no lo pone en ningún control) y se pulsa su botón
-		/// </summary>
-		private static void Mensaje(string sBoton)
-		{
-			Entorno.Cuando(m => m.GetType().Name == "MessageBoxForm", m => { Entorno.lVistos.Add(m.GetType().GetField("msgbox_text", PRIVADO).GetValue(m).ToString()); Entorno.Boton(m, sBoton).PerformClick(); });
-		}
-
 		private void Pulsar(string sBoton)
 		{
 			Campo<Button>(f, sBoton).PerformClick();
@@ -146,7 +138,7 @@ namespace Tests
 
 			// Eliminar la segunda con sus ejercicios y detalles
 			Seleccionar("Sesión dos");
-			Mensaje("Yes");
+			Entorno.Mensaje("Yes");
 			Pulsar("btnEliminar");
 			Assert.Equal(0, Filas("TecnicoTacticoSesiones", "ID", iNueva + 1));
 			Assert.Equal(0, Filas("TecnicoTacticoEjercicios", "IDSesion", iNueva + 1));
@@ -162,7 +154,7 @@ namespace Tests
 			int iSesiones = Sql("SELECT * FROM TecnicoTacticoSesiones").Rows.Count;
 			Nueva(" ");
 			Ejercicio("Ataque", 10);
-			Mensaje("OK");
+			Entorno.Mensaje("OK");
 			Pulsar("btnGuardar");
 			Assert.Contains("nombre", Entorno.lVistos.Single());
 			Assert.Equal(iSesiones, Sql("SELECT * FROM TecnicoTacticoSesiones").Rows.Count);
@@ -176,8 +168,8 @@ namespace Tests
 			Sql("INSERT INTO PlanesSesionesTecnicoTacticas VALUES (900, 3, 0, " + iID + ")");
 			Entorno.Olvidar();
 			Seleccionar("Usada");
-			Mensaje("Yes");
-			Mensaje("OK");
+			Entorno.Mensaje("Yes");
+			Entorno.Mensaje("OK");
 			Pulsar("btnEliminar");
 			Assert.Contains("'Plan con sesión'", Entorno.lVistos[1]);
 			Assert.Equal(1, Filas("TecnicoTacticoSesiones", "ID", iID));
@@ -198,11 +190,9 @@ namespace Tests
 			int iID = IDSesion("Para imprimir");
 
 			// El botón abre la vista previa de la sesión seleccionada
-			// (sin impresoras instaladas, Mono lanza InvalidPrinterException en Previsualizar antes de abrirla)
 			bool bVista = false;
 			Entorno.Cuando(v => v is PrintPreviewDialog, v => { bVista = true; v.Close(); });
-			try { Pulsar("btnImprimir"); }
-			catch (InvalidPrinterException ex) { bVista = ex.StackTrace.Contains("rSesionTT.Previsualizar"); }
+			Pulsar("btnImprimir");
 			f.Close();
 			Assert.True(bVista);
 
