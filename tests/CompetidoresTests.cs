@@ -133,7 +133,7 @@ namespace Tests
 			Utiles.GuardarImagen(Fichas.Imagen(75, 100), Global.sPathCompetidores + "pic" + sID + ".img");
 			Fichas.Ejecutar("INSERT INTO PlanesResultados (IDPlan, IDCompetidor, Resultado) VALUES (900, '" + sID + "', 1)");
 
-			Fichas.Mensaje("Yes");
+			Entorno.Mensaje("Yes");
 			Entorno.Boton(f, "Eliminar competidor").PerformClick();
 			Assert.Null(Fila("Competidores", "ID", sID));
 			Assert.False(File.Exists(Global.sPathCompetidores + "pic" + sID + ".img"));
@@ -144,8 +144,8 @@ namespace Tests
 			Fichas.Ejecutar("INSERT INTO PlanesCompetidores VALUES (900, '" + sUsado + "')");
 			Fichas.Seleccionar(f, sUsado);
 			Entorno.Olvidar();
-			Fichas.Mensaje("Yes");
-			Fichas.Mensaje("OK");
+			Entorno.Mensaje("Yes");
+			Entorno.Mensaje("OK");
 			Entorno.Boton(f, "Eliminar competidor").PerformClick();
 			Assert.Contains("'Campeonato'", Entorno.lVistos.Last());
 			Assert.NotNull(Fila("Competidores", "ID", sUsado));

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using MiveVio;
@@ -42,7 +41,7 @@ namespace Tests
 		{
 			string sID = Siguiente(sTabla);
 			Ficha<T>("", "Aceptar");
-			Mensaje("OK");
+			Entorno.Mensaje("OK");
 			Entorno.Pulsar(sFicha, "Cancelar");
 			Entorno.Boton(fLista, "Nuevo " + sFicha.ToLower()).PerformClick();
 			Assert.Contains("debe tener un nombre", Entorno.lVistos.Single());
@@ -56,8 +55,6 @@ namespace Tests
 
 		/// <summary>
 		/// Cuando se abra la ficha, se escribe el nombre, se deja hacer el resto y se pulsa el botón.
-		/// El botón se pulsa desde el bucle de mensajes, para que el temporizador de Entorno pueda
-		/// contestar el mensaje que abra.
 		/// </summary>
 		public static void Ficha<T>(string sNombre, string sBoton, Action<Form> aResto = null) where T : Form
 		{
@@ -65,19 +62,6 @@ namespace Tests
 			{
 				if (sNombre != null) Control<TextBox>(f, "tbNombre").Text = sNombre;
 				aResto?.Invoke(f);
-				f.BeginInvoke((Action)Entorno.Boton(f, sBoton).PerformClick);
-			});
-		}
-
-		/// <summary>
-		/// Cuando se abra un mensaje, se guarda su texto (en Mono no está en ningún control) y se
-		/// pulsa su botón.
-		/// </summary>
-		public static void Mensaje(string sBoton)
-		{
-			Entorno.Cuando(f => f.GetType().Name == "MessageBoxForm", f =>
-			{
-				Entorno.lVistos.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
 				Entorno.Boton(f, sBoton).PerformClick();
 			});
 		}
@@ -220,7 +204,7 @@ namespace Tests
 			Assert.True(File.Exists(Global.sPathEntrenadores + "pic" + sID + ".img"));
 
 			Fichas.Seleccionar(f, sID);
-			Fichas.Mensaje("Yes");
+			Entorno.Mensaje("Yes");
 			Entorno.Boton(f, "Eliminar entrenador").PerformClick();
 			Assert.Null(Fila(sID));
 			Assert.False(File.Exists(Global.sPathEntrenadores + "pic" + sID + ".img") || File.Exists(Global.sPathEntrenadores + "log" + sID + ".img"));
@@ -243,8 +227,8 @@ namespace Tests
 
 				Entorno.Olvidar();
 				Fichas.Seleccionar(f, sUsado);
-				Fichas.Mensaje("Yes");
-				Fichas.Mensaje("OK");
+				Entorno.Mensaje("Yes");
+				Entorno.Mensaje("OK");
 				Entorno.Boton(f, "Eliminar entrenador").PerformClick();
 				Assert.Contains(sUsos[i], Entorno.lVistos.Last());
 				Assert.NotNull(Fila(sUsado));
