@@ -33,8 +33,8 @@ namespace MiveVio
 		protected DataRow drFicha;
 
 		private Label lblNombre;
-		protected TextBox tbNombre;
-		protected PictureBox pbFoto;
+		private TextBox tbNombre;
+		private PictureBox pbFoto;
 		private Button btnFoto;
 		private Button btnAceptar;
 		private Button btnCancelar;
