@@ -159,9 +159,13 @@ namespace Tests
 				// Filas: Sesión 1, P, M, C, T, Sesión 2, combinación, M2
 				Llamar(f, "pnlEjercicios_MouseClick", pnl, Raton(MouseButtons.Left, Fila(3)));
 				Control<Button>(f, "btnSesionQuitar").PerformClick();
+				// La cabecera de la sesión 1 la elige para el siguiente ejercicio
+				Llamar(f, "pnlEjercicios_MouseClick", pnl, Raton(MouseButtons.Left, Fila(0)));
+				Entorno.Boton(f, "Carrera").PerformClick();
+				string sC2 = Añadir("pbC12");
 
-				Assert.DoesNotContain(null, new[] { sM, sP, sC, sT, sM2 });
-				sEsperada = string.Join(",", sP, sM, sT, sCombo, sM2);
+				Assert.DoesNotContain(null, new[] { sM, sP, sC, sT, sM2, sC2 });
+				sEsperada = string.Join(",", sP, sM, sT, sC2, sCombo, sM2);
 				Entorno.Boton(f, "Confirmar ejercicios").PerformClick();
 			});
 
@@ -171,8 +175,8 @@ namespace Tests
 			foreach (int d in new[] { 2, 4 })
 			{
 				Assert.Equal(sEsperada, p.sListaEjerciciosFT[d]);
-				Assert.Equal("11122", p.sListaEjerciciosFTSesion[d]);
-				Assert.Equal(new[] { 0, 0, 2, 3, 0 }, p.iListaEjerciciosFTMaterial[d].Take(5));
+				Assert.Equal("111122", p.sListaEjerciciosFTSesion[d]);
+				Assert.Equal(new[] { 0, 0, 2, 0, 3, 0 }, p.iListaEjerciciosFTMaterial[d].Take(6));
 				Assert.Equal("", p.sListaEjerciciosFTCargasM[d][1]);
 			}
 			Assert.Null(p.sListaEjerciciosFT[3]);
