@@ -1,11 +1,14 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using MiveVio;
@@ -17,13 +20,119 @@ namespace Tests
 	/// Informes de un plan (por etapas, de cargas, de resultados) y el informe anual, pedidos desde la
 	/// lista de planificaciones sobre un plan guardado con PlanesBD.GuardarPlanBD.
 	/// </summary>
-	public class InformesTests
+	public class InformesTests : IDisposable
 	{
 		const BindingFlags PRIVADO = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
-		// Cargas "&&&NNX;a1;a2…": intensidad, repeticiones, series, pausa, ritmo (musculación)
-		const string CARGA_M = "&&&05M;75 %;10;3;60;2";
-		const string CARGA_T = "&&&01T;80 %;30;4;20;60";
+		// Cargas "&&&NNX;a1;a2…" (NN = número de tabla, X = su tipo): intensidad y demás valores
+		const string CARGA_M = "&&&01M;75 %;10;3;2 min;Medio";
+		const string CARGA_T = "&&&01T;80 %;2 min;;3;1 min;3 min&&&02T;90 %;30 s;4;1 min;3 min";
+
+		[Fact]
+		public void InformeEtapas_PrevisualizaLasTablasDeCadaEtapaYSaltaLaQueFalta()
+		{
+			string sPath = Preparar();
+			Sql(sPath, "INSERT INTO TecnicoTacticoSesiones VALUES (1, 'Combate', '001', '');" +
+				"INSERT INTO Tablas VALUES (7, 3, 'T', 'Vel', 'Velocidad de reacción', 'Velocidad');" +
+				"INSERT INTO TablasAtributos VALUES (3, 'T', 0, 'Intensidad');");
+			// Sin acumulación: transformación los días 0 a 13 y realización del 14 al 20
+			int[] iID = new int[2];
+			for (int k = 0; k < 2; k++)
+			{
+				Planificacion p = Plan("Campeonato", new DateTime(2024, 9, 2), 21, -1, -1, 0, 13, 14, 20);
+				// Día 1: siete tablas de cargas (T 1, 2 y 3, P 1 y 2, M 1, C 1); día 15: la M 1
+				Ejercicios(p, 1, "TTCI001", CARGA_T, "TDLI001", "&&&03T;95 %", "PSAL001", "&&&01P;40 cm;1 s;3&&&02P;30 cm;2 s;10;3",
+					"MPIE001", CARGA_M, "C000001", "&&&01C;95 %;60;6");
+				Ejercicios(p, 15, "MPIE001", k == 0 ? CARGA_M : CARGA_M.Replace("75 %", "95 %"));
+				p.sListaSesionesTT[2] = "1";
+				iID[k] = PlanesBD.GuardarPlanBD(p, -1);
+			}
+
+			List<Vista> lVistas = Vistas(4, () => Lista(iID[0], "Informe de planificación por etapas"));
+
+			// Las tablas de cargas y técnico-táctica de cada etapa que tiene el plan, en su orden
+			Assert.Equal(new[] { "rTablaEntrenamientoMicrociclo", "rTablaEntrenamientoTactico", "rTablaEntrenamientoMicrociclo", "rTablaEntrenamientoTactico" },
+				lVistas.Select(v => v.oInforme.GetType().Name));
+			Assert.Equal(new[] { 0, 13, 0, 13, 14, 20, 14, 20 }, lVistas.SelectMany(v => new[] { v.Campo<int>("iDiaA"), v.Campo<int>("iDiaB") }));
+			Assert.Equal(new[] { "Transformación", "Realización" }, new[] { lVistas[1].Campo<string>("sEtapa"), lVistas[3].Campo<string>("sEtapa") });
+			Assert.Equal("Entrenador personal", lVistas[1].Campo<string>("sEntrenador"));
+			// Seis tablas por página: las siete de la transformación en dos, la de la realización en una
+			Assert.Equal(new[] { 2, 1, 1, 1 }, lVistas.Select(v => v.lPaginas.Count));
+			// Los valores de las cargas se imprimen: sólo cambia la página del plan con otra intensidad
+			Vista vOtra = Vistas(1, () => new rTablaEntrenamientoMicrociclo(iID[1], "Campeonato", 14, 20).Previsualizar())[0];
+			Vista vMisma = Vistas(1, () => new rTablaEntrenamientoMicrociclo(iID[0], "Campeonato", 14, 20).Previsualizar())[0];
+			Assert.NotEqual(Png(lVistas[2].lPaginas[0]), Png(vOtra.lPaginas[0]));
+			Assert.Equal(Png(lVistas[2].lPaginas[0]), Png(vMisma.lPaginas[0]));
+		}
+
+		[Fact]
+		public void InformeCargas_DibujaLasEtapasYLasCargasDeLosDiasPorPaginas()
+		{
+			Preparar();
+			// 60 días con las tres etapas, que no caben en una página; los planes sólo se distinguen
+			// en la intensidad del día 1
+			List<Vista> lVistas = new List<Vista>();
+			foreach (string sIntensidad in new[] { "75 %", "95 %" })
+			{
+				Planificacion p = Plan("Open", new DateTime(2024, 9, 2), 60, 0, 19, 20, 39, 40, 59);
+				Ejercicios(p, 1, "MPIE001", CARGA_M.Replace("75 %", sIntensidad));
+				Ejercicios(p, 50, "MPIE001", CARGA_M);
+				p.bTestFuerza[0] = p.bTestVelocidad[59] = true;
+				int iID = PlanesBD.GuardarPlanBD(p, -1);
+				lVistas.Add(Vistas(1, () => Lista(iID, "Informe de cargas"))[0]);
+			}
+
+			Assert.Equal(2, lVistas[0].lPaginas.Count);
+			foreach (Color c in new[] { Color.LightGreen, Color.LightSalmon, Color.LightCoral })
+				Assert.True(Pixeles(lVistas[0].lPaginas[0], c) > 0, c.Name);
+			Assert.NotEqual(Png(lVistas[0].lPaginas[0]), Png(lVistas[1].lPaginas[0]));
+			Assert.Equal(Png(lVistas[0].lPaginas[1]), Png(lVistas[1].lPaginas[1]));
+		}
+
+		[Fact]
+		public void InformeAnual_ListaLosPlanesDeLaTemporadaElegida()
+		{
+			Preparar();
+			int iID = 0;
+			// Temporada 2024/2025 desde septiembre: del 1/9/2024 al 30/9/2025
+			foreach (DateTime dtObjetivo in new[] { new DateTime(2024, 8, 31), new DateTime(2024, 9, 1), new DateTime(2025, 9, 30), new DateTime(2025, 10, 1) })
+				iID = PlanesBD.GuardarPlanBD(Plan(dtObjetivo.ToShortDateString(), dtObjetivo.AddDays(-9), 10, -1, -1, -1, -1, 0, 9), -1);
+			Entorno.Cuando(f => f is fInfAnual, f =>
+			{
+				Entorno.Controles<ComboBox>(f).First().SelectedItem = "Septiembre";
+				Entorno.Controles<NumericUpDown>(f).First().Value = 2024;
+				// Fuera del temporizador que contesta, que no vuelve a saltar mientras dure la vista previa
+				f.BeginInvoke((Action)(() => Entorno.Boton(f, "Ver informe").PerformClick()));
+			});
+
+			Vista v = Vistas(1, () => Lista(iID, "Informe anual"))[0];
+
+			Assert.Equal(new[] { "01/09/2024", "30/09/2025" }, v.Campo<DataView>("dvPlanes").Cast<DataRowView>().Select(r => r[1].ToString()));
+			Assert.Single(v.lPaginas);
+		}
+
+		[Fact]
+		public void InformeResultados_DibujaUnaPaginaPorCompetidorConSusTests()
+		{
+			string sPath = Preparar();
+			Planificacion p = Plan("Europeo", new DateTime(2024, 9, 2), 30, 0, 9, 10, 19, 20, 29);
+			p.bTestFuerza[0] = p.bTestFuerza[20] = p.bTestVelocidad[0] = true;
+			int iID = PlanesBD.GuardarPlanBD(p, -1);
+			// Lo que dejan los test del plan (fTest) y los resultados de sus competidores
+			Sql(sPath, ("INSERT INTO Competidores (ID, Nombre, FechaNacimiento) VALUES ('001', 'Ana', '2000-01-01 00:00:00'), ('002', 'Luis', '2001-02-02 00:00:00');" +
+				"INSERT INTO PlanesCompetidores VALUES (@, '001'), (@, '002');" +
+				"INSERT INTO PlanesCompetidorTestFuerza VALUES (@, '001', 'MPIE001', 80, '2024-09-02 00:00:00'), (@, '001', 'MPIE001', 90, '2024-09-22 00:00:00')," +
+				" (@, '002', 'MBIC001', 40, '2024-09-02 00:00:00');" +
+				"INSERT INTO PlanesCompetidorTestVelocidad VALUES (@, '001', 'C000001', 60, 0, 8, 500, '2024-09-02 00:00:00');" +
+				"INSERT INTO PlanesResultados VALUES (@, '002', 9, 'xx-'), (@, '001', 1, '---');").Replace("@", iID.ToString()));
+
+			Vista v = Vistas(1, () => Lista(iID, "Informe físico de resultados"))[0];
+
+			// Por orden de resultado: Ana, con fuerza (rojo) y velocidad (azul); Luis, sólo con fuerza
+			Assert.Equal(2, v.lPaginas.Count);
+			Assert.True(Pixeles(v.lPaginas[0], Color.Red) > 0 && Pixeles(v.lPaginas[0], Color.Blue) > 0);
+			Assert.True(Pixeles(v.lPaginas[1], Color.Red) > 0 && Pixeles(v.lPaginas[1], Color.Blue) == 0);
+		}
 
 		/// <summary>
 		/// Una vista previa abierta por un informe: el informe que dibuja sus páginas y las páginas.
@@ -44,15 +153,24 @@ namespace Tests
 		static string Preparar()
 		{
 			string sPath = Entorno.Preparar();
-			Assembly a = typeof(PrinterSettings).Assembly;
-			Type tServicios = a.GetType("System.Drawing.Printing.PrintingServicesUnix");
-			Type tImpresora = a.GetType("System.Drawing.Printing.SysPrn+Printer");
 			object oImpresora = tImpresora.GetConstructors(PRIVADO)[0].Invoke(new object[] { "", "", "", "" });
 			tImpresora.GetField("Settings").SetValue(oImpresora, Global.pdImpresora.PrinterSettings);
 			((Hashtable)tServicios.GetField("installed_printers", PRIVADO).GetValue(null))["MiveVio"] = oImpresora;
 			tServicios.GetField("default_printer", PRIVADO).SetValue(null, "MiveVio");
 			typeof(PrinterSettings).GetField("printer_name", PRIVADO).SetValue(Global.pdImpresora.PrinterSettings, "MiveVio");
 			return sPath;
+		}
+
+		static readonly Type tServicios = typeof(PrinterSettings).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix");
+		static readonly Type tImpresora = typeof(PrinterSettings).Assembly.GetType("System.Drawing.Printing.SysPrn+Printer");
+
+		/// <summary>
+		/// Se da de baja la impresora ficticia (sin impresoras, Mono vuelve a buscarlas en CUPS).
+		/// </summary>
+		public void Dispose()
+		{
+			((Hashtable)tServicios.GetField("installed_printers", PRIVADO).GetValue(null)).Remove("MiveVio");
+			tServicios.GetField("default_printer", PRIVADO).SetValue(null, "");
 		}
 
 		/// <summary>
@@ -106,25 +224,23 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Pone en el día una lista de ejercicios con su carga (todos en la sesión 1).
+		/// Pone en el día una lista de ejercicios, cada uno con su carga en la categoría de su código
+		/// (T, P, M, C), todos en la sesión 1.
 		/// </summary>
 		static void Ejercicios(Planificacion p, int iDia, params string[] sEjercicioCarga)
 		{
+			string[][][] sCargas = { p.sListaEjerciciosFTCargasT, p.sListaEjerciciosFTCargasP, p.sListaEjerciciosFTCargasM, p.sListaEjerciciosFTCargasC };
 			p.sListaEjerciciosFT[iDia] = string.Join(",", sEjercicioCarga.Where((s, k) => k % 2 == 0));
 			p.sListaEjerciciosFTSesion[iDia] = new string('1', sEjercicioCarga.Length / 2);
 			for (int k = 0; k < sEjercicioCarga.Length / 2; k++)
-				(sEjercicioCarga[2 * k][0] == 'M' ? p.sListaEjerciciosFTCargasM : p.sListaEjerciciosFTCargasT)[iDia][k] = sEjercicioCarga[2 * k + 1];
+				sCargas["TPMC".IndexOf(sEjercicioCarga[2 * k][0])][iDia][k] = sEjercicioCarga[2 * k + 1];
 		}
 
 		/// <summary>
-		/// Abre la lista de planificaciones, elige el plan y pulsa el botón del informe; cada vista
-		/// previa que se abra se cierra cuando tiene sus páginas, que se devuelven.
+		/// Abre la lista de planificaciones, elige el plan y pulsa el botón del informe.
 		/// </summary>
-		static List<Vista> Informe(int iIDPlan, string sBoton, int iVistas)
+		static void Lista(int iIDPlan, string sBoton)
 		{
-			List<Vista> lVistas = new List<Vista>();
-			for (int v = 0; v < iVistas; v++)
-				Entorno.Cuando(f => f is PrintPreviewDialog && Paginas(f) != null, f => lVistas.Add(Cerrar((PrintPreviewDialog)f)));
 			fListaPlanificaciones fLista = new fListaPlanificaciones();
 			fLista.Show();
 			DataGridView dgv = Entorno.Controles<DataGridView>(fLista).First();
@@ -133,6 +249,17 @@ namespace Tests
 			dr.Selected = true;
 			Entorno.Boton(fLista, sBoton).PerformClick();
 			fLista.Close();
+		}
+
+		/// <summary>
+		/// Hace lo pedido; cada vista previa que abra se cierra cuando tiene sus páginas, que se devuelven.
+		/// </summary>
+		static List<Vista> Vistas(int iVistas, Action aInforme)
+		{
+			List<Vista> lVistas = new List<Vista>();
+			for (int v = 0; v < iVistas; v++)
+				Entorno.Cuando(f => f is PrintPreviewDialog && Paginas(f) != null, f => lVistas.Add(Cerrar((PrintPreviewDialog)f)));
+			aInforme();
 			Entorno.Olvidar();
 			return lVistas;
 		}
@@ -156,11 +283,18 @@ namespace Tests
 
 		static int Pixeles(Bitmap bmp, Color c)
 		{
-			int n = 0;
-			for (int x = 0; x < bmp.Width; x++)
-				for (int y = 0; y < bmp.Height; y++)
-					if (bmp.GetPixel(x, y).ToArgb() == c.ToArgb()) n++;
-			return n;
+			BitmapData bd = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+			int[] iPixeles = new int[bmp.Width * bmp.Height];
+			Marshal.Copy(bd.Scan0, iPixeles, 0, iPixeles.Length);
+			bmp.UnlockBits(bd);
+			return iPixeles.Count(p => p == c.ToArgb());
+		}
+
+		static byte[] Png(Bitmap bmp)
+		{
+			MemoryStream ms = new MemoryStream();
+			bmp.Save(ms, ImageFormat.Png);
+			return ms.ToArray();
 		}
 	}
 }

@@ -120,7 +120,7 @@ namespace MiveVio
 			List<DataRow> lTablas = new List<DataRow>();
 			int iCat;
 			dvPlanesEjerciciosFT.RowFilter = "Dia >= " + iDiaA.ToString() + " AND Dia <= " + iDiaB.ToString();
-			foreach (DataRow drTabla in dsTablas.Tables[0].Select("", "Tabla, Tipo"))
+			foreach (DataRow drTabla in dsTablas.Tables[0].Rows)
 			{
 				string sClave = Clave(drTabla);
 				for (int k = 0; k < dvPlanesEjerciciosFT.Count; k++)
