@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -20,7 +19,7 @@ namespace Tests
 	/// Informes de un plan (por etapas, de cargas, de resultados) y el informe anual, pedidos desde la
 	/// lista de planificaciones sobre un plan guardado con PlanesBD.GuardarPlanBD.
 	/// </summary>
-	public class InformesTests : IDisposable
+	public class InformesTests
 	{
 		const BindingFlags PRIVADO = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
@@ -31,7 +30,7 @@ namespace Tests
 		[Fact]
 		public void InformeEtapas_PrevisualizaLasTablasDeCadaEtapaYSaltaLaQueFalta()
 		{
-			string sPath = Preparar();
+			string sPath = Entorno.Preparar();
 			Sql(sPath, "INSERT INTO TecnicoTacticoSesiones VALUES (1, 'Combate', '001', '');" +
 				"INSERT INTO Tablas VALUES (7, 3, 'T', 'Vel', 'Velocidad de reacción', 'Velocidad');" +
 				"INSERT INTO TablasAtributos VALUES (3, 'T', 0, 'Intensidad');");
@@ -48,7 +47,7 @@ namespace Tests
 				iID[k] = PlanesBD.GuardarPlanBD(p, -1);
 			}
 
-			List<Vista> lVistas = Vistas(4, () => Lista(iID[0], "Informe de planificación por etapas"));
+			List<Vista> lVistas = Vistas(() => Lista(iID[0], "Informe de planificación por etapas"));
 
 			// Las tablas de cargas y técnico-táctica de cada etapa que tiene el plan, en su orden
 			Assert.Equal(new[] { "rTablaEntrenamientoMicrociclo", "rTablaEntrenamientoTactico", "rTablaEntrenamientoMicrociclo", "rTablaEntrenamientoTactico" },
@@ -59,8 +58,8 @@ namespace Tests
 			// Seis tablas por página: las siete de la transformación en dos, la de la realización en una
 			Assert.Equal(new[] { 2, 1, 1, 1 }, lVistas.Select(v => v.lPaginas.Count));
 			// Los valores de las cargas se imprimen: sólo cambia la página del plan con otra intensidad
-			Vista vOtra = Vistas(1, () => new rTablaEntrenamientoMicrociclo(iID[1], "Campeonato", 14, 20).Previsualizar())[0];
-			Vista vMisma = Vistas(1, () => new rTablaEntrenamientoMicrociclo(iID[0], "Campeonato", 14, 20).Previsualizar())[0];
+			Vista vOtra = Vistas(() => new rTablaEntrenamientoMicrociclo(iID[1], "Campeonato", 14, 20).Previsualizar())[0];
+			Vista vMisma = Vistas(() => new rTablaEntrenamientoMicrociclo(iID[0], "Campeonato", 14, 20).Previsualizar())[0];
 			Assert.NotEqual(Png(lVistas[2].lPaginas[0]), Png(vOtra.lPaginas[0]));
 			Assert.Equal(Png(lVistas[2].lPaginas[0]), Png(vMisma.lPaginas[0]));
 		}
@@ -68,7 +67,7 @@ namespace Tests
 		[Fact]
 		public void InformeCargas_DibujaLasEtapasYLasCargasDeLosDiasPorPaginas()
 		{
-			Preparar();
+			Entorno.Preparar();
 			// 60 días con las tres etapas, que no caben en una página; los planes sólo se distinguen
 			// en la intensidad del día 1
 			List<Vista> lVistas = new List<Vista>();
@@ -79,7 +78,7 @@ namespace Tests
 				Ejercicios(p, 50, "MPIE001", CARGA_M);
 				p.bTestFuerza[0] = p.bTestVelocidad[59] = true;
 				int iID = PlanesBD.GuardarPlanBD(p, -1);
-				lVistas.Add(Vistas(1, () => Lista(iID, "Informe de cargas"))[0]);
+				lVistas.Add(Vistas(() => Lista(iID, "Informe de cargas"))[0]);
 			}
 
 			Assert.Equal(2, lVistas[0].lPaginas.Count);
@@ -92,7 +91,7 @@ namespace Tests
 		[Fact]
 		public void InformeAnual_ListaLosPlanesDeLaTemporadaElegida()
 		{
-			Preparar();
+			Entorno.Preparar();
 			int iID = 0;
 			// Temporada 2024/2025 desde septiembre: del 1/9/2024 al 30/9/2025
 			foreach (DateTime dtObjetivo in new[] { new DateTime(2024, 8, 31), new DateTime(2024, 9, 1), new DateTime(2025, 9, 30), new DateTime(2025, 10, 1) })
@@ -101,11 +100,10 @@ namespace Tests
 			{
 				Entorno.Controles<ComboBox>(f).First().SelectedItem = "Septiembre";
 				Entorno.Controles<NumericUpDown>(f).First().Value = 2024;
-				// Fuera del temporizador que contesta, que no vuelve a saltar mientras dure la vista previa
-				f.BeginInvoke((Action)(() => Entorno.Boton(f, "Ver informe").PerformClick()));
+				Entorno.Boton(f, "Ver informe").PerformClick();
 			});
 
-			Vista v = Vistas(1, () => Lista(iID, "Informe anual"))[0];
+			Vista v = Vistas(() => Lista(iID, "Informe anual"))[0];
 
 			Assert.Equal(new[] { "01/09/2024", "30/09/2025" }, v.Campo<DataView>("dvPlanes").Cast<DataRowView>().Select(r => r[1].ToString()));
 			Assert.Single(v.lPaginas);
@@ -114,7 +112,7 @@ namespace Tests
 		[Fact]
 		public void InformeResultados_DibujaUnaPaginaPorCompetidorConSusTests()
 		{
-			string sPath = Preparar();
+			string sPath = Entorno.Preparar();
 			Planificacion p = Plan("Europeo", new DateTime(2024, 9, 2), 30, 0, 9, 10, 19, 20, 29);
 			p.bTestFuerza[0] = p.bTestFuerza[20] = p.bTestVelocidad[0] = true;
 			int iID = PlanesBD.GuardarPlanBD(p, -1);
@@ -126,7 +124,7 @@ namespace Tests
 				"INSERT INTO PlanesCompetidorTestVelocidad VALUES (@, '001', 'C000001', 60, 0, 8, 500, '2024-09-02 00:00:00');" +
 				"INSERT INTO PlanesResultados VALUES (@, '002', 9, 'xx-'), (@, '001', 1, '---');").Replace("@", iID.ToString()));
 
-			Vista v = Vistas(1, () => Lista(iID, "Informe físico de resultados"))[0];
+			Vista v = Vistas(() => Lista(iID, "Informe físico de resultados"))[0];
 
 			// Por orden de resultado: Ana, con fuerza (rojo) y velocidad (azul); Luis, sólo con fuerza
 			Assert.Equal(2, v.lPaginas.Count);
@@ -142,35 +140,6 @@ namespace Tests
 			public object oInforme;
 			public List<Bitmap> lPaginas = new List<Bitmap>();
 			public T Campo<T>(string sNombre) { return (T)oInforme.GetType().GetField(sNombre, PRIVADO).GetValue(oInforme); }
-		}
-
-		/// <summary>
-		/// Entorno nuevo con una impresora. Mono sólo prepara páginas para una impresora instalada y
-		/// aquí no hay ninguna (ni cola de CUPS): se da de alta una ficticia en sus servicios de
-		/// impresión (PrintingServicesUnix) con los ajustes de Global.pdImpresora, que la usan todos
-		/// los informes.
-		/// </summary>
-		static string Preparar()
-		{
-			string sPath = Entorno.Preparar();
-			object oImpresora = tImpresora.GetConstructors(PRIVADO)[0].Invoke(new object[] { "", "", "", "" });
-			tImpresora.GetField("Settings").SetValue(oImpresora, Global.pdImpresora.PrinterSettings);
-			((Hashtable)tServicios.GetField("installed_printers", PRIVADO).GetValue(null))["MiveVio"] = oImpresora;
-			tServicios.GetField("default_printer", PRIVADO).SetValue(null, "MiveVio");
-			typeof(PrinterSettings).GetField("printer_name", PRIVADO).SetValue(Global.pdImpresora.PrinterSettings, "MiveVio");
-			return sPath;
-		}
-
-		static readonly Type tServicios = typeof(PrinterSettings).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix");
-		static readonly Type tImpresora = typeof(PrinterSettings).Assembly.GetType("System.Drawing.Printing.SysPrn+Printer");
-
-		/// <summary>
-		/// Se da de baja la impresora ficticia (sin impresoras, Mono vuelve a buscarlas en CUPS).
-		/// </summary>
-		public void Dispose()
-		{
-			((Hashtable)tServicios.GetField("installed_printers", PRIVADO).GetValue(null)).Remove("MiveVio");
-			tServicios.GetField("default_printer", PRIVADO).SetValue(null, "");
 		}
 
 		/// <summary>
@@ -252,12 +221,13 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Hace lo pedido; cada vista previa que abra se cierra cuando tiene sus páginas, que se devuelven.
+		/// Hace lo pedido; cada vista previa que abra (hasta 8) se cierra cuando tiene sus páginas,
+		/// que se devuelven.
 		/// </summary>
-		static List<Vista> Vistas(int iVistas, Action aInforme)
+		static List<Vista> Vistas(Action aInforme)
 		{
 			List<Vista> lVistas = new List<Vista>();
-			for (int v = 0; v < iVistas; v++)
+			for (int v = 0; v < 8; v++)
 				Entorno.Cuando(f => f is PrintPreviewDialog && Paginas(f) != null, f => lVistas.Add(Cerrar((PrintPreviewDialog)f)));
 			aInforme();
 			Entorno.Olvidar();
