@@ -467,8 +467,8 @@ namespace MiveVio
             string sCodigo;
             string sPathImagen;
 
-            //Si no se ha seleccionado nada, salir de la función
-            if (dgvTabla.SelectedCells.Count == 0)
+            //Si no se ha seleccionado nada, o la fila seleccionada se está borrando, salir de la función
+            if (dgvTabla.SelectedCells.Count == 0 || dgvTabla.SelectedCells[0].Value == null)
                 return;
 
             //Cargar el nombre del ejercicio
@@ -899,7 +899,7 @@ namespace MiveVio
 
             //Reseleccionar el ejercicio en la posición adecuada
             if (dgvTabla.Rows.Count > 0)
-                dgvTabla.Rows[Math.Max(0, m - 1)].Selected = true;
+                dgvTabla.CurrentCell = dgvTabla.Rows[Math.Max(0, m - 1)].Cells[1];
 
             //Restaurar cursor
             btnEliminar.Cursor = Cursors.Arrow;
@@ -1084,7 +1084,7 @@ namespace MiveVio
             pbImagenNuevo.Image = null;
             // The appended row sits at the end of the unsorted view, so it becomes the last grid
             // row and is selected.
-            dgvTabla.Rows[dgvTabla.Rows.Count - 1].Selected = true;
+            dgvTabla.CurrentCell = dgvTabla.Rows[dgvTabla.Rows.Count - 1].Cells[1];
         }
 
         /// <summary>
