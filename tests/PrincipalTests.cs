@@ -20,6 +20,17 @@ namespace Tests
 			typeof(fPrincipal).GetMethod(sManejador, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fP, new object[] { null, EventArgs.Empty });
 		}
 
+		/// <summary>
+		/// La ventana principal detrás de la licencia, con la bienvenida cerrada con Aceptar.
+		/// </summary>
+		private static fPrincipal Abrir()
+		{
+			Entorno.Preparar();
+			Entorno.Olvidar();
+			Entorno.Pulsar("Bienvenido", "Aceptar");
+			return new fPrincipal();
+		}
+
 		private static T Control<T>(fPrincipal fP, string sNombre)
 		{
 			return (T)typeof(fPrincipal).GetField(sNombre, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fP);
@@ -123,10 +134,7 @@ namespace Tests
 		[Fact]
 		public void CadaBotonDelMenuAbreSuVentana()
 		{
-			Entorno.Preparar();
-			Entorno.Olvidar();
-			Entorno.Pulsar("Bienvenido", "Aceptar");
-			fPrincipal fP = new fPrincipal();
+			fPrincipal fP = Abrir();
 			// Sin competidores, Personal Training pide uno antes de abrirse
 			foreach (var t in new[] { Tuple.Create("pbPlanificaciones_Click", "fListaPlanificaciones"),
 				Tuple.Create("pbEntrenadores_Click", "fListaEntrenadores"),
@@ -144,10 +152,7 @@ namespace Tests
 		[Fact]
 		public void LasOpcionesConfiguranLaImpresoraDeTodosLosInformes()
 		{
-			Entorno.Preparar();
-			Entorno.Olvidar();
-			Entorno.Pulsar("Bienvenido", "Aceptar");
-			fPrincipal fP = new fPrincipal();
+			fPrincipal fP = Abrir();
 			// El diálogo de impresión se abre desde las opciones; se piden 2 copias
 			Entorno.Cuando(f => f is fOpciones, f => f.BeginInvoke((Action)(() => Entorno.Boton(f, "Configurar impresora...").PerformClick())));
 			Entorno.Cuando(f => f.Text == "Print", f =>
