@@ -46,13 +46,13 @@ namespace Tests
 			try
 			{
 				Entorno.Olvidar();
-				Responder("No");
+				Entorno.Mensaje("No");
 				mMain.Invoke(null, null);
 				Assert.StartsWith("El software debe ser activado.", Entorno.lVistos.Single());
 
 				// Sí: se lanza PelroVo.exe, que está junto al programa, y Main termina
 				int[] iAntes = Procesos().ToArray();
-				Responder("Yes");
+				Entorno.Mensaje("Yes");
 				mMain.Invoke(null, null);
 				int[] iNuevos = null;
 				for (int i = 0; i < 100 && (iNuevos == null || iNuevos.Length == 0); i++)
@@ -77,18 +77,6 @@ namespace Tests
 		{
 			FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 			return fi != null ? (string)fi.GetValue(f) : f.GetType().Name;
-		}
-
-		/// <summary>
-		/// Cuando se abra un mensaje, se guarda su texto y se pulsa su botón.
-		/// </summary>
-		private static void Responder(string sBoton)
-		{
-			Entorno.Cuando(f => f.GetType().Name == "MessageBoxForm", f =>
-			{
-				Entorno.lVistos.Add(Texto(f));
-				Entorno.Boton(f, sBoton).PerformClick();
-			});
 		}
 
 		/// <summary>
@@ -154,7 +142,7 @@ namespace Tests
 		{
 			fPrincipal fP = Abrir();
 			// El diálogo de impresión se abre desde las opciones; se piden 2 copias
-			Entorno.Cuando(f => f is fOpciones, f => f.BeginInvoke((Action)(() => Entorno.Boton(f, "Configurar impresora...").PerformClick())));
+			Entorno.Cuando(f => f is fOpciones, f => Entorno.Boton(f, "Configurar impresora...").PerformClick());
 			Entorno.Cuando(f => f.Text == "Print", f =>
 			{
 				Entorno.Controles<NumericUpDown>(f).First().Value = 2;
