@@ -1,15 +1,28 @@
-// PENDIENTE: esqueleto para compilar; se completa en su issue.
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-
 namespace MiveVio
 {
-	public class fSeleccionarCompetidores : Form
-	{
-		public fSeleccionarCompetidores() { }
-		public fSeleccionarCompetidores(string sIDCompetidor) { }
-		public void setMensaje(string sMensaje) { }
-		public string getListaCompetidores() { return ""; }
-	}
+    /// <summary>
+    /// Selección de los competidores adscritos a una planificación.
+    /// </summary>
+    public class fSeleccionarCompetidores : fSeleccionarLista
+    {
+        public fSeleccionarCompetidores() : base("Competidores", "Seleccionar competidores")
+        {
+        }
+
+        /// <summary>
+        /// Empieza con ese competidor ya marcado (se puede desmarcar)
+        /// </summary>
+        public fSeleccionarCompetidores(string sIDCompetidor) : this()
+        {
+            Seleccionar(sIDCompetidor);
+        }
+
+        /// <summary>
+        /// IDs de los competidores elegidos: "001,002"
+        /// </summary>
+        public string getListaCompetidores()
+        {
+            return sLista;
+        }
+    }
 }

@@ -1,16 +1,30 @@
-// PENDIENTE: esqueleto para compilar; se completa en su issue.
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-
 namespace MiveVio
 {
-	public class fSeleccionarEntrenadores : Form
-	{
-		public fSeleccionarEntrenadores() { }
-		public void setMensaje(string sMensaje) { }
-		public int getNumEntrenadores() { return 0; }
-		public string getNombreEntrenador(int i) { return ""; }
-		public string getListaEntrenadores() { return ""; }
-	}
+    /// <summary>
+    /// Selección de los entrenadores responsables de una planificación.
+    /// </summary>
+    public class fSeleccionarEntrenadores : fSeleccionarLista
+    {
+        public fSeleccionarEntrenadores() : base("Entrenadores", "Seleccionar entrenadores")
+        {
+        }
+
+        public int getNumEntrenadores()
+        {
+            return sNombres.Length;
+        }
+
+        public string getNombreEntrenador(int i)
+        {
+            return sNombres[i];
+        }
+
+        /// <summary>
+        /// IDs de los entrenadores elegidos: "001,004"
+        /// </summary>
+        public string getListaEntrenadores()
+        {
+            return sLista;
+        }
+    }
 }
