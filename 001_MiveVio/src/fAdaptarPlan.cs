@@ -111,8 +111,9 @@ namespace MiveVio
                 OleDbConnection cn = new OleDbConnection(Global.sConexionBD);
                 cn.Open();
                 OleDbDataAdapter da = new OleDbDataAdapter(new OleDbCommand("SELECT * FROM Entrenadores ORDER BY ID", cn));
-                DataTable dtEntrenadores = new DataTable();
-                da.Fill(dtEntrenadores);
+                DataSet ds = new DataSet();
+                da.Fill(ds);
+                DataTable dtEntrenadores = ds.Tables[0];
                 da.Dispose();
                 cn.Close();
                 cn.Dispose();

@@ -74,8 +74,9 @@ namespace MiveVio
                 OleDbConnection cn = new OleDbConnection(Global.sConexionBD);
                 cn.Open();
                 OleDbDataAdapter da = new OleDbDataAdapter(new OleDbCommand("SELECT * FROM " + sTabla + " ORDER BY ID", cn));
-                dtLista = new DataTable();
-                da.Fill(dtLista);
+                DataSet ds = new DataSet();
+                da.Fill(ds);
+                dtLista = ds.Tables[0];
                 da.Dispose();
                 cn.Close();
                 cn.Dispose();

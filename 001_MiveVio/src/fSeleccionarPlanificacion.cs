@@ -65,8 +65,9 @@ namespace MiveVio
                 OleDbConnection cn = new OleDbConnection(Global.sConexionBD);
                 cn.Open();
                 OleDbDataAdapter da = new OleDbDataAdapter(new OleDbCommand("SELECT * FROM Planes WHERE PT = false ORDER BY ID", cn));
-                DataTable dtPlanes = new DataTable();
-                da.Fill(dtPlanes);
+                DataSet ds = new DataSet();
+                da.Fill(ds);
+                DataTable dtPlanes = ds.Tables[0];
                 da.Dispose();
                 cn.Close();
                 cn.Dispose();

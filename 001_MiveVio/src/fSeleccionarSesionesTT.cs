@@ -95,8 +95,9 @@ namespace MiveVio
                     "TecnicoTacticoSesiones.Nombre, Entrenadores.Nombre " +
                     "FROM TecnicoTacticoSesiones, Entrenadores " +
                     "WHERE TecnicoTacticoSesiones.IDEntrenador = Entrenadores.ID ORDER BY TecnicoTacticoSesiones.ID", cn));
-                dtSesiones = new DataTable();
-                da.Fill(dtSesiones);
+                DataSet ds = new DataSet();
+                da.Fill(ds);
+                dtSesiones = ds.Tables[0];
                 da.Dispose();
                 cn.Close();
                 cn.Dispose();

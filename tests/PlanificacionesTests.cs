@@ -1,0 +1,502 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Mono.Data.Sqlite;
+using MiveVio;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// Las planificaciones desde su lista: el asistente de una nueva (fNuevaPlanificacion +
+	/// fCalendario y sus selectores), los test de sus competidores, y ver/modificar, adaptar,
+	/// clonar y eliminar una guardada.
+	/// </summary>
+	public class PlanificacionesTests
+	{
+		private static readonly DateTime dtInicio = new DateTime(2011, 7, 11);
+		private const BindingFlags PRIVADO = BindingFlags.NonPublic | BindingFlags.Instance;
+
+		#region Datos
+
+		private static object Sql(string sSql)
+		{
+			using (SqliteConnection cn = new SqliteConnection("Data Source=" + Global.sPath + "/Data/MiveVio.dat"))
+			{
+				cn.Open();
+				return new SqliteCommand(sSql, cn).ExecuteScalar();
+			}
+		}
+
+		/// <summary>
+		/// Un segundo entrenador, dos competidores y tres sesiones técnico-tácticas (la 9 sin entrenador).
+		/// </summary>
+		private static void Preparar()
+		{
+			Entorno.Olvidar();
+			Entorno.Preparar();
+			Sql("INSERT INTO Entrenadores VALUES ('002', 'Ana Ruiz', NULL, NULL, NULL, NULL);" +
+				"INSERT INTO Competidores (ID, Nombre, FechaNacimiento) VALUES ('001', 'Luis', '1990-01-01 00:00:00'), ('002', 'Eva', '1992-05-05 00:00:00');" +
+				"INSERT INTO TecnicoTacticoSesiones VALUES (3, 'Ataque', '001', NULL), (8, 'Defensa', '002', NULL), (9, 'Huérfana', '007', NULL);");
+		}
+
+		/// <summary>
+		/// Un plan de 10 días desde dtInicio con sus tres etapas, los test fijos de los días 0 y 1,
+		/// fuerza y carrera el día 0 y la sesión 3 el día 2, guardado como lo guarda el programa.
+		/// </summary>
+		private static int GuardarPlan(string sObjetivo)
+		{
+			object o = new Planificacion
+			{
+				sObjetivo = sObjetivo, sEntrenadores = "001,002", dtFechaInicio = dtInicio, dtFechaObjetivo = dtInicio.AddDays(9),
+				iNumDias = 10, iDiaInicioFaseA = 0, iDiaFinFaseA = 3, iDiaInicioFaseT = 4, iDiaFinFaseT = 7, iDiaInicioFaseR = 8, iDiaFinFaseR = 9
+			};
+			foreach (FieldInfo fi in typeof(Planificacion).GetFields().Where(fi => fi.FieldType.IsArray))
+			{
+				Array a = Array.CreateInstance(fi.FieldType.GetElementType(), 10);
+				for (int i = 0; i < 10; i++)
+				{
+					if (fi.FieldType == typeof(string[][])) a.SetValue(Enumerable.Repeat("", CTE.MAX).ToArray(), i);
+					if (fi.FieldType == typeof(int[][])) a.SetValue(new int[CTE.MAX], i);
+				}
+				fi.SetValue(o, a);
+			}
+			Planificacion p = (Planificacion)o;
+			p.sListaEjerciciosFT[0] = "MPIE001,C000001";
+			p.sListaEjerciciosFTSesion[0] = "12";
+			p.sListaSesionesTT[2] = "3";
+			p.bTestFuerza[0] = true;
+			p.bTestVelocidad[1] = true;
+			return PlanesBD.GuardarPlanBD(p, -1);
+		}
+
+		private static Planificacion Cargar(int iID)
+		{
+			Planificacion p;
+			Assert.Equal(0, PlanesBD.CargarPlanBD(out p, iID));
+			return p;
+		}
+
+		private static int[] Fases(Planificacion p)
+		{
+			return new[] { p.iDiaInicioFaseA, p.iDiaFinFaseA, p.iDiaInicioFaseT, p.iDiaFinFaseT, p.iDiaInicioFaseR, p.iDiaFinFaseR };
+		}
+
+		private static int[] Dias(bool[] b)
+		{
+			return Enumerable.Range(0, b.Length).Where(i => b[i]).ToArray();
+		}
+
+		#endregion
+
+		#region Manejo de las ventanas
+
+		/// <summary>
+		/// Una respuesta que abre otra ventana modal: se ejecuta fuera del tic del temporizador,
+		/// para que las respuestas siguientes se atiendan mientras esa ventana está abierta.
+		/// </summary>
+		private static void Paso<T>(Action<T> aAccion, Func<T, bool> bCondicion = null) where T : Form
+		{
+			Entorno.Cuando(f => f is T && (bCondicion == null || bCondicion((T)f)), f => f.BeginInvoke(new Action(() => aAccion((T)f))));
+		}
+
+		private static void Responder<T>(Action<T> aAccion) where T : Form
+		{
+			Entorno.Cuando(f => f is T, f => aAccion((T)f));
+		}
+
+		private static T Control<T>(Control c, string sNombre) where T : Control
+		{
+			return Entorno.Controles<T>(c).First(h => h.Name == sNombre);
+		}
+
+		private static T Campo<T>(object o, string sNombre)
+		{
+			return (T)o.GetType().GetField(sNombre, PRIVADO).GetValue(o);
+		}
+
+		/// <summary>
+		/// Lo que hace el ratón sobre un control: Click, DoubleClick o MouseClick con un botón.
+		/// </summary>
+		private static void Raton(Control c, string sEvento, MouseButtons mb = MouseButtons.Left)
+		{
+			object oArgs = sEvento == "OnMouseClick" ? new MouseEventArgs(mb, 1, 0, 0, 0) : EventArgs.Empty;
+			typeof(Control).GetMethod(sEvento, PRIVADO).Invoke(c, new[] { oArgs });
+		}
+
+		/// <summary>
+		/// La casilla de un día en el calendario (el panel 0 es el mes de inicio).
+		/// </summary>
+		private static Label Casilla(Form f, DateTime dt)
+		{
+			int iMes = (dt.Year - dtInicio.Year) * 12 + dt.Month - dtInicio.Month;
+			return Entorno.Controles<Label>(f).First(l => l.Name.StartsWith("lblCasillasDias_" + iMes + "_") && l.Visible && l.Text == dt.Day.ToString());
+		}
+
+		private static void Clic(Form f, int iDia, MouseButtons mb = MouseButtons.Left)
+		{
+			Raton(Casilla(f, dtInicio.AddDays(iDia)), "OnMouseClick", mb);
+		}
+
+		private static bool EnPaso(fCalendario f, int iPaso)
+		{
+			return Campo<int>(f, "iPasoActual") == iPaso;
+		}
+
+		/// <summary>
+		/// En fSeleccionarDia se elige un día del plan (el primero de la lista es iDiaMinimo).
+		/// </summary>
+		private static void ElegirDia(int iDia)
+		{
+			Responder<fSeleccionarDia>(f =>
+			{
+				ListBox lb = Entorno.Controles<ListBox>(f).First();
+				lb.SelectedIndex = lb.Items.IndexOf(dtInicio.AddDays(iDia).ToLongDateString());
+				Entorno.Boton(f, "Aceptar").PerformClick();
+			});
+		}
+
+		/// <summary>
+		/// Marca en la rejilla de planes de un formulario la fila de ese ID.
+		/// </summary>
+		private static void Elegir(Form f, int iIDPlan)
+		{
+			DataGridView dgv = Entorno.Controles<DataGridView>(f).First();
+			dgv.ClearSelection();
+			dgv.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == iIDPlan.ToString()).Selected = true;
+		}
+
+		#endregion
+
+		[Fact]
+		public void UnaNuevaPlanificacionSeCreaConElAsistente()
+		{
+			Preparar();
+			int iOrigen = GuardarPlan("Plan de origen");
+			fListaPlanificaciones fl = new fListaPlanificaciones();
+			fl.Show();
+
+			// Objetivo, dos entrenadores y fecha de inicio
+			Paso<fNuevaPlanificacion>(f =>
+			{
+				Control<TextBox>(f, "tbObjetivo").Text = "Campeonato de Europa";
+				Control<DateTimePicker>(f, "dtpFechaInicio").Value = dtInicio;
+				Entorno.Boton(f, "...").PerformClick();
+			});
+			Responder<fSeleccionarEntrenadores>(f =>
+			{
+				ListBox lb = Entorno.Controles<ListBox>(f).First();
+				lb.SetSelected(0, true);
+				lb.SetSelected(1, true);
+				Entorno.Boton(f, "Aceptar").PerformClick();
+			});
+			Paso<fNuevaPlanificacion>(f => Entorno.Boton(f, "Crear planificación").PerformClick());
+
+			// Paso 1: sin objetivo no se avanza; luego el objetivo el día 19
+			Paso<fCalendario>(f => Entorno.Boton(f, "Paso siguiente  >>").PerformClick(), f => EnPaso(f, 1));
+			Entorno.Mensaje("OK");
+			int iPasoTrasNegativa = 0;
+			Paso<fCalendario>(f => { iPasoTrasNegativa = Campo<int>(f, "iPasoActual"); Clic(f, 19); Entorno.Boton(f, "Paso siguiente  >>").PerformClick(); });
+			Entorno.Mensaje("Yes");
+			// Pasos 2 a 5: fin de la acumulación (día 4) y de la transformación (11), test de fuerza el día
+			// 14 y de carrera el 15 además de los fijos
+			foreach (int iDia in new[] { 4, 11, 14, 15 })
+				Paso<fCalendario>(f => { Clic(f, iDia); Entorno.Boton(f, "Paso siguiente  >>").PerformClick(); });
+
+			// Paso 6: importar los ejercicios del día 0 del plan de origen al día 7
+			Paso<fCalendario>(f => Entorno.Boton(f, "Importar ejercicios").PerformClick(), f => EnPaso(f, 6));
+			Responder<fSeleccionarPlanificacion>(f => { Elegir(f, iOrigen); Entorno.Boton(f, "Aceptar").PerformClick(); });
+			Paso<fCopiarEjerciciosB>(f => Raton(Control<Label>(f, "lblDestinoA"), "OnClick"));
+			ElegirDia(7);
+			Responder<fCopiarEjerciciosB>(f => Entorno.Boton(f, "Importar").PerformClick());
+			// copiarlos del día 7 a los días 1 y 2; cancelar la elección de un día lo deja como estaba
+			Paso<fCalendario>(f => Entorno.Boton(f, "Copiar ejercicios").PerformClick());
+			Paso<fCopiarEjercicios>(f => Raton(Control<Label>(f, "lblOrigen"), "OnClick"));
+			ElegirDia(7);
+			Paso<fCopiarEjercicios>(f => Raton(Control<Label>(f, "lblDestinoA"), "OnClick"));
+			ElegirDia(1);
+			Paso<fCopiarEjercicios>(f => Raton(Control<Label>(f, "lblDestinoB"), "OnClick"));
+			Responder<fSeleccionarDia>(f => Entorno.Boton(f, "Cancelar").PerformClick());
+			Paso<fCopiarEjercicios>(f => Raton(Control<Label>(f, "lblDestinoB"), "OnClick"), f => Control<Label>(f, "lblDestinoB").Text == dtInicio.AddDays(1).ToShortDateString());
+			ElegirDia(2);
+			Responder<fCopiarEjercicios>(f => Entorno.Boton(f, "Copiar").PerformClick());
+
+			// sesiones 8 y 3 (en ese orden) en los días 1, 2 y 3; se quitan del 3
+			Paso<fCalendario>(f =>
+			{
+				Clic(f, 1); Clic(f, 2); Clic(f, 3);
+				Entorno.Boton(f, "Asignar sesiones tácticas...").PerformClick();
+			});
+			string[] sOfrecidas = null;
+			Responder<fSeleccionarSesionesTT>(f =>
+			{
+				ListBox lb = Control<ListBox>(f, "lbSesiones");
+				sOfrecidas = lb.Items.Cast<string>().ToArray();
+				lb.SelectedIndex = 1;
+				Entorno.Boton(f, ">>").PerformClick();
+				lb.SelectedIndex = 0;
+				Entorno.Boton(f, ">>").PerformClick();
+				Entorno.Boton(f, "Aceptar").PerformClick();
+			});
+			Paso<fCalendario>(f =>
+			{
+				Entorno.Boton(f, "Deseleccionar").PerformClick();
+				Clic(f, 3);
+				Entorno.Boton(f, "Eliminar sesiones tácticas...").PerformClick();
+			});
+			Entorno.Mensaje("Yes");
+			// doble clic en el día 5: sesiones técnico-tácticas, la 3
+			Paso<fCalendario>(f => Raton(Casilla(f, dtInicio.AddDays(5)), "OnDoubleClick"));
+			Responder<fElegirFT_TT>(f => { Control<RadioButton>(f, "rbTT").Checked = true; Entorno.Boton(f, "Aceptar").PerformClick(); });
+			Responder<fSeleccionarSesionesTT>(f =>
+			{
+				Control<ListBox>(f, "lbSesiones").SelectedIndex = 0;
+				Entorno.Boton(f, ">>").PerformClick();
+				Entorno.Boton(f, "Aceptar").PerformClick();
+			});
+			// el día 1 en fPlanDia (botón derecho), con sus ejercicios y sus sesiones dibujados
+			Paso<fCalendario>(f => Clic(f, 1, MouseButtons.Right));
+			Responder<fPlanDia>(f =>
+			{
+				foreach (string s in new[] { "pnlDiagramaFT", "pnlDiagramaTT" })
+				{
+					Control c = Control<Control>(f, s);
+					c.DrawToBitmap(new Bitmap(c.Width, c.Height), new Rectangle(0, 0, c.Width, c.Height));
+				}
+				f.Close();
+			});
+
+			// guardar; los dos competidores y su ventana de test
+			Paso<fCalendario>(f => Entorno.Boton(f, "Guardar planificación").PerformClick());
+			Responder<fSeleccionarCompetidores>(f =>
+			{
+				Entorno.Controles<ListBox>(f).First().SetSelected(0, true);
+				Entorno.Controles<ListBox>(f).First().SetSelected(1, true);
+				Entorno.Boton(f, "Aceptar").PerformClick();
+			});
+			Responder<fTest>(f => Entorno.Boton(f, "Cerrar").PerformClick());
+
+			Entorno.Boton(fl, "Nueva planificación").PerformClick();
+			Assert.Equal(1, iPasoTrasNegativa);
+			Assert.Contains("Debe seleccionar la fecha del objetivo para continuar", Entorno.lVistos[0]);
+			// la sesión sin entrenador no se ofrece
+			Assert.Equal(new[] { "Ataque (Entrenador personal)", "Defensa (Ana Ruiz)" }, sOfrecidas);
+			Entorno.Olvidar();
+
+			int iID = iOrigen + 1;
+			Planificacion p = Cargar(iID);
+			Assert.Equal("Campeonato de Europa", p.sObjetivo);
+			Assert.Equal("001,002", p.sEntrenadores);
+			Assert.Equal(new[] { dtInicio, dtInicio.AddDays(19) }, new[] { p.dtFechaInicio, p.dtFechaObjetivo });
+			Assert.Equal(20, p.iNumDias);
+			Assert.Equal(new[] { 0, 4, 5, 11, 12, 19 }, Fases(p));
+			Assert.Equal(new[] { 0, 14 }, Dias(p.bTestFuerza));
+			Assert.Equal(new[] { 1, 15 }, Dias(p.bTestVelocidad));
+			Assert.Equal(new[] { 1, 2, 7 }, Enumerable.Range(0, 20).Where(i => p.sListaEjerciciosFT[i] == "MPIE001,C000001"));
+			Assert.Equal(new[] { 1, 2, 7 }, Enumerable.Range(0, 20).Where(i => p.sListaEjerciciosFT[i] != null));
+			Assert.Equal(new[] { null, "8,3", "8,3", null, null, "3" }, p.sListaSesionesTT.Take(6));
+			Assert.Equal(2L, Sql("SELECT COUNT(*) FROM PlanesCompetidores WHERE IDPlan = " + iID));
+			Assert.Equal("Campeonato de Europa", Entorno.Controles<DataGridView>(fl).First().SelectedCells[1].Value);
+			fl.Close();
+		}
+
+		/// <summary>
+		/// Cuando se abra la vista previa de una hoja, se dibujan sus páginas y se cierra.
+		/// </summary>
+		private static void Hoja(System.Collections.Generic.List<int> lPaginas)
+		{
+			Responder<PrintPreviewDialog>(f =>
+			{
+				PreviewPrintController pc = new PreviewPrintController();
+				f.Document.PrintController = pc;
+				try { f.Document.Print(); lPaginas.Add(pc.GetPreviewPageInfo().Length); }
+				catch (Exception) { lPaginas.Add(-1); }
+				f.Close();
+			});
+		}
+
+		private static string[] Fila(Form f)
+		{
+			return Entorno.Controles<DataGridView>(f).First().Rows[0].Cells.Cast<DataGridViewCell>().Take(4).Select(c => c.FormattedValue.ToString()).ToArray();
+		}
+
+		[Fact]
+		public void LosTestDeUnCompetidorSeGuardanYSeVenEnSusResultados()
+		{
+			Preparar();
+			int iID = GuardarPlan("Campeonato de Europa");
+			fTest ft = new fTest(iID, "001,002", Cargar(iID));
+			ft.Show();
+			var lPaginas = new System.Collections.Generic.List<int>();
+
+			// fuerza: 100 kg a 5 repeticiones
+			Campo<TextBox[]>(ft, "tbFuerzaPeso")[0].Text = "100";
+			Campo<TextBox[]>(ft, "tbFuerzaRep")[0].Text = "5";
+			Entorno.Mensaje("Yes");
+			Entorno.Mensaje("OK");
+			Entorno.Boton(ft, "Asignar").PerformClick();
+			Hoja(lPaginas);
+			Entorno.Boton(ft, "Imprimir hoja de test").PerformClick();
+			// carrera: 60 m en 8,5 s
+			ft.setTestCarrera();
+			Campo<TextBox[]>(ft, "tbVelocidadTiempo2")[0].Text = "08";
+			Campo<TextBox[]>(ft, "tbVelocidadTiempo3")[0].Text = "500";
+			Entorno.Mensaje("Yes");
+			Entorno.Mensaje("OK");
+			Entorno.Boton(ft, "Asignar").PerformClick();
+			Hoja(lPaginas);
+			Entorno.Boton(ft, "Imprimir hoja de test").PerformClick();
+			Entorno.Boton(ft, "Cerrar").PerformClick();
+
+			Assert.Equal(new[] { "Test del competidor 'Luis'", "Los resultados han sido guardados", "Test del competidor 'Luis'", "Los resultados han sido guardados" },
+				Entorno.lVistos.Select(v => v.Contains("guardados") ? "Los resultados han sido guardados" : v.Substring(v.IndexOf("Test del"))));
+			Assert.Equal(new[] { 1, 1 }, lPaginas);
+			Entorno.Olvidar();
+
+			fResultadosTest fr = new fResultadosTest("001", "Luis");
+			fr.Show();
+			Assert.Equal(new[] { "MPIE001", "Sentadilla", "112,5 kg" }, Fila(fr).Take(3));
+			Control<RadioButton>(fr, "rbCarrera").Checked = true;
+			Assert.Equal(new[] { "C000001", "Carrera de 60 metros", "60 m", "0:08.500" }, Fila(fr));
+			fr.Close();
+			// la otra competidora no tiene resultados
+			fr = new fResultadosTest("002", "Eva");
+			fr.Show();
+			Assert.Empty(Entorno.Controles<DataGridView>(fr).First().Rows.Cast<DataGridViewRow>());
+			fr.Close();
+		}
+
+		[Fact]
+		public void UnaPlanificacionAbiertaSeGuardaConSuMismoID()
+		{
+			Preparar();
+			int iID = GuardarPlan("Campeonato de Europa");
+			fListaPlanificaciones fl = new fListaPlanificaciones();
+			fl.Show();
+			Elegir(fl, iID);
+
+			// se abre en el paso 6: la sesión 8 el día 3, y al cerrar se guarda
+			Paso<fPlanificacion>(f => { Clic(f, 3); Entorno.Boton(f, "Asignar sesiones tácticas...").PerformClick(); }, f => EnPaso(f, 6));
+			Responder<fSeleccionarSesionesTT>(f =>
+			{
+				Control<ListBox>(f, "lbSesiones").SelectedIndex = 1;
+				Entorno.Boton(f, ">>").PerformClick();
+				Entorno.Boton(f, "Aceptar").PerformClick();
+			});
+			Paso<fPlanificacion>(f => Entorno.Boton(f, "Cerrar").PerformClick());
+			Entorno.Mensaje("Yes");
+			Entorno.Boton(fl, "Abrir planificación").PerformClick();
+			Entorno.Olvidar();
+			fl.Close();
+
+			Assert.Equal(1L, Sql("SELECT COUNT(*) FROM Planes WHERE PT = 0"));
+			Planificacion p = Cargar(iID);
+			Assert.Equal(new[] { null, null, "3", "8", null }, p.sListaSesionesTT.Take(5));
+			Assert.Equal("MPIE001,C000001", p.sListaEjerciciosFT[0]);
+			Assert.Equal(new[] { 0, 3, 4, 7, 8, 9 }, Fases(p));
+			Assert.Equal("001,002", p.sEntrenadores);
+		}
+
+		[Fact]
+		public void UnaPlanificacionSeAdaptaAUnPlazoMasLargo()
+		{
+			Preparar();
+			int iID = GuardarPlan("Campeonato de Europa");
+			fListaPlanificaciones fl = new fListaPlanificaciones();
+			fl.Show();
+			Elegir(fl, iID);
+
+			// cuatro días más al principio, otro objetivo y sólo la segunda entrenadora
+			Paso<fAdaptarPlan>(f =>
+			{
+				Control<TextBox>(f, "tbObjetivo").Text = "Open de Francia";
+				Control<DateTimePicker>(f, "dtpFechaInicio").Value = dtInicio.AddDays(-4);
+				Entorno.Boton(f, "...").PerformClick();
+			});
+			Responder<fSeleccionarEntrenadores>(f =>
+			{
+				Entorno.Controles<ListBox>(f).First().SetSelected(1, true);
+				Entorno.Boton(f, "Aceptar").PerformClick();
+			});
+			Responder<fAdaptarPlan>(f => Entorno.Boton(f, "Adaptar planificación").PerformClick());
+			Entorno.Boton(fl, "Adaptar planificación a otra fecha").PerformClick();
+			Entorno.Olvidar();
+			fl.Close();
+
+			Planificacion p = Cargar(iID + 1);
+			Assert.Equal("Open de Francia", p.sObjetivo);
+			Assert.Equal("002", p.sEntrenadores);
+			Assert.Equal(new[] { dtInicio.AddDays(-4), dtInicio.AddDays(9) }, new[] { p.dtFechaInicio, p.dtFechaObjetivo });
+			Assert.Equal(14, p.iNumDias);
+			// la primera etapa se alarga hasta el día 0 y las demás se desplazan
+			Assert.Equal(new[] { 0, 7, 8, 11, 12, 13 }, Fases(p));
+			Assert.Equal("MPIE001,C000001", p.sListaEjerciciosFT[4]);
+			Assert.Equal("3", p.sListaSesionesTT[6]);
+			Assert.Equal(new[] { 0 }, Dias(p.bTestFuerza));
+			Assert.Equal(new[] { 1 }, Dias(p.bTestVelocidad));
+			// el original sigue igual
+			Assert.Equal(10, Cargar(iID).iNumDias);
+		}
+
+		[Fact]
+		public void UnaAdaptacionMasCortaSeRechazaYCancelarNoGuardaNada()
+		{
+			Preparar();
+			int iID = GuardarPlan("Campeonato de Europa");
+			fListaPlanificaciones fl = new fListaPlanificaciones();
+			fl.Show();
+			Elegir(fl, iID);
+
+			Paso<fAdaptarPlan>(f =>
+			{
+				Control<DateTimePicker>(f, "dtpFechaInicio").Value = dtInicio.AddDays(1);
+				Entorno.Boton(f, "Adaptar planificación").PerformClick();
+			});
+			Entorno.Mensaje("OK");
+			Entorno.Pulsar("Adaptar planificación", "Cancelar");
+			Entorno.Boton(fl, "Adaptar planificación a otra fecha").PerformClick();
+			Assert.Contains("al menos 10 días", Entorno.lVistos.Single());
+			Entorno.Olvidar();
+			fl.Close();
+
+			Assert.Equal(1L, Sql("SELECT COUNT(*) FROM Planes WHERE PT = 0"));
+		}
+
+		[Fact]
+		public void UnaPlanificacionSeClonaYSeEliminaConTodasSusFilas()
+		{
+			Preparar();
+			int iID = GuardarPlan("Campeonato de Europa");
+			Sql("INSERT INTO PlanesCompetidores VALUES (" + iID + ", '001');" +
+				"INSERT INTO PlanesCompetidorTestFuerza VALUES (" + iID + ", '001', 'MPIE001', 112.5, '2011-07-11 00:00:00');" +
+				"INSERT INTO PlanesCompetidorTestVelocidad VALUES (" + iID + ", '001', 'C000001', 60, 0, 8, 500, '2011-07-12 00:00:00');" +
+				"INSERT INTO PlanesResultados VALUES (" + iID + ", '001', 1, '---');");
+			fListaPlanificaciones fl = new fListaPlanificaciones();
+			fl.Show();
+
+			Elegir(fl, iID);
+			Entorno.Mensaje("Yes");
+			Entorno.Boton(fl, "Clonar planificación").PerformClick();
+			Planificacion p = Cargar(iID + 1);
+			Assert.Equal("Campeonato de Europa (copia)", p.sObjetivo);
+			Assert.Equal("MPIE001,C000001", p.sListaEjerciciosFT[0]);
+			Assert.Equal("3", p.sListaSesionesTT[2]);
+
+			Elegir(fl, iID);
+			Entorno.Mensaje("Yes");
+			Entorno.Boton(fl, "Eliminar planificación").PerformClick();
+			Entorno.Olvidar();
+			Assert.Equal(1, Entorno.Controles<DataGridView>(fl).First().Rows.Count);
+			fl.Close();
+
+			Assert.Equal(0L, Sql("SELECT COUNT(*) FROM Planes WHERE ID = " + iID));
+			foreach (string sTabla in new[] { "PlanesEntrenadores", "PlanesCompetidores", "PlanesEjerciciosFisicoTecnicos", "PlanesSesionesTecnicoTacticas",
+				"PlanesTestFuerza", "PlanesTestVelocidad", "PlanesCompetidorTestFuerza", "PlanesCompetidorTestVelocidad", "PlanesResultados" })
+				Assert.Equal(0L, Sql("SELECT COUNT(*) FROM " + sTabla + " WHERE IDPlan = " + iID));
+			Assert.Equal("Campeonato de Europa (copia)", Cargar(iID + 1).sObjetivo);
+		}
+	}
+}
