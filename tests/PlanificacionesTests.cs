@@ -44,10 +44,11 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Un plan de 10 días desde dtInicio con sus tres etapas, los test fijos de los días 0 y 1,
-		/// fuerza y carrera el día 0 y la sesión 3 el día 2, guardado como lo guarda el programa.
+		/// Un plan de 10 días desde dtInicio con sus tres etapas (o sin la de acumulación), los test
+		/// fijos de los días 0 y 1, fuerza y carrera el día 0 y la sesión 3 el día 2, guardado como lo
+		/// guarda el programa.
 		/// </summary>
-		private static int GuardarPlan(string sObjetivo)
+		private static int GuardarPlan(string sObjetivo, bool bFaseA = true)
 		{
 			object o = new Planificacion
 			{
@@ -65,6 +66,7 @@ namespace Tests
 				fi.SetValue(o, a);
 			}
 			Planificacion p = (Planificacion)o;
+			if (!bFaseA) { p.iDiaInicioFaseA = p.iDiaFinFaseA = -1; p.iDiaInicioFaseT = 0; }
 			p.sListaEjerciciosFT[0] = "MPIE001,C000001";
 			p.sListaEjerciciosFTSesion[0] = "12";
 			p.sListaSesionesTT[2] = "3";
@@ -400,11 +402,13 @@ namespace Tests
 			Assert.Equal("001,002", p.sEntrenadores);
 		}
 
-		[Fact]
-		public void UnaPlanificacionSeAdaptaAUnPlazoMasLargo()
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void UnaPlanificacionSeAdaptaAUnPlazoMasLargo(bool bFaseA)
 		{
 			Preparar();
-			int iID = GuardarPlan("Campeonato de Europa");
+			int iID = GuardarPlan("Campeonato de Europa", bFaseA);
 			fListaPlanificaciones fl = new fListaPlanificaciones();
 			fl.Show();
 			Elegir(fl, iID);
@@ -431,8 +435,8 @@ namespace Tests
 			Assert.Equal("002", p.sEntrenadores);
 			Assert.Equal(new[] { dtInicio.AddDays(-4), dtInicio.AddDays(9) }, new[] { p.dtFechaInicio, p.dtFechaObjetivo });
 			Assert.Equal(14, p.iNumDias);
-			// la primera etapa se alarga hasta el día 0 y las demás se desplazan
-			Assert.Equal(new[] { 0, 7, 8, 11, 12, 13 }, Fases(p));
+			// la primera etapa se alarga hasta el día 0 y las demás se desplazan; la que no hay sigue sin estar
+			Assert.Equal(bFaseA ? new[] { 0, 7, 8, 11, 12, 13 } : new[] { -1, -1, 0, 11, 12, 13 }, Fases(p));
 			Assert.Equal("MPIE001,C000001", p.sListaEjerciciosFT[4]);
 			Assert.Equal("3", p.sListaSesionesTT[6]);
 			Assert.Equal(new[] { 0 }, Dias(p.bTestFuerza));

@@ -712,6 +712,7 @@ namespace MiveVio
                 PlanNuevo.iNumDias = iDiasTotal;
                 // A value of -1 marks a phase that is absent. The first phase present is stretched
                 // back to start at day 0, and every later boundary moves by iDiasNuevo.
+                PlanNuevo.iDiaInicioFaseA = PlanNuevo.iDiaFinFaseA = PlanNuevo.iDiaInicioFaseT = PlanNuevo.iDiaFinFaseT = -1;
                 if (Plan.iDiaInicioFaseA > -1)
                 {
                     PlanNuevo.iDiaInicioFaseA = 0;
