@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
 using System.Windows.Forms;
 
 namespace MiveVio
@@ -106,29 +105,12 @@ namespace MiveVio
         /// </summary>
         private void NombresEntrenadores()
         {
-            try
+            foreach (DataRow dr in fSeleccionar.Consulta("SELECT * FROM Entrenadores ORDER BY ID").Rows)
             {
-                OleDbConnection cn = new OleDbConnection(Global.sConexionBD);
-                cn.Open();
-                OleDbDataAdapter da = new OleDbDataAdapter(new OleDbCommand("SELECT * FROM Entrenadores ORDER BY ID", cn));
-                DataSet ds = new DataSet();
-                da.Fill(ds);
-                DataTable dtEntrenadores = ds.Tables[0];
-                da.Dispose();
-                cn.Close();
-                cn.Dispose();
-                foreach (DataRow dr in dtEntrenadores.Rows)
+                if (("," + sIDEntrenadores + ",").Contains("," + dr[0].ToString() + ","))
                 {
-                    if (("," + sIDEntrenadores + ",").Contains("," + dr[0].ToString() + ","))
-                    {
-                        lbEntrenadores.Items.Add(dr[1].ToString());
-                    }
+                    lbEntrenadores.Items.Add(dr[1].ToString());
                 }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show("Ha ocurrido un error accediendo a la base de datos: " + ex.Message, "Base de datos",
-                    MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             CambioTexto();
         }

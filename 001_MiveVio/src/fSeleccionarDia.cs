@@ -10,7 +10,7 @@ namespace MiveVio
     /// Los que llaman leen getDiaSeleccionado tras Dispose y sin mirar el resultado, así que el
     /// día se guarda en un campo y al cancelar sigue siendo el de partida.
     /// </summary>
-    public class fSeleccionarDia : Form
+    public class fSeleccionarDia : fSeleccionar
     {
         #region VARIABLES DEL FORMULARIO
         private DateTime dtFechaInicio;
@@ -19,13 +19,10 @@ namespace MiveVio
         private int iDiaMinimo;
         private int iDiaSeleccionado;
 
-        private System.Windows.Forms.Label lblObjetivo;
         private System.Windows.Forms.ListBox lbDias;
         private System.Windows.Forms.Label lblFaseA;
         private System.Windows.Forms.Label lblFaseT;
         private System.Windows.Forms.Label lblFaseR;
-        private System.Windows.Forms.Button btnAceptar;
-        private System.Windows.Forms.Button btnCancelar;
         #endregion
 
         #region CONSTRUCTOR
@@ -33,6 +30,7 @@ namespace MiveVio
         /// Una etapa ausente viene con -1 en su inicio y su fin.
         /// </summary>
         public fSeleccionarDia(string sObjetivo, DateTime dtFechaInicio, int iNumDias, int iDiaInicioFaseA, int iDiaFinFaseA, int iDiaInicioFaseT, int iDiaFinFaseT, int iDiaInicioFaseR, int iDiaFinFaseR, int iDiaMinimo, int iDiaMaximo, DateTime dtSeleccionado)
+            : base("Seleccionar día")
         {
             this.dtFechaInicio = dtFechaInicio.Date;
             this.iNumDias = iNumDias;
@@ -48,7 +46,7 @@ namespace MiveVio
             iDiaSeleccionado = Math.Min(Math.Max(dtSeleccionado.Date.Subtract(this.dtFechaInicio).Days, iDiaMinimo), iDiaMaximo);
 
             InitializeComponent();
-            lblObjetivo.Text = "Objetivo: '" + sObjetivo + "'";
+            setMensaje("Objetivo: '" + sObjetivo + "'");
             lblFaseA.BackColor = ((SolidBrush)Global.bFaseA).Color;
             lblFaseT.BackColor = ((SolidBrush)Global.bFaseT).Color;
             lblFaseR.BackColor = ((SolidBrush)Global.bFaseR).Color;
@@ -62,11 +60,6 @@ namespace MiveVio
         #endregion
 
         #region EVENTOS DEL USUARIO
-        private void btnAceptar_Click(object sender, EventArgs e)
-        {
-            iDiaSeleccionado = lbDias.SelectedIndex + iDiaMinimo;
-        }
-
         private void lbDias_DoubleClick(object sender, EventArgs e)
         {
             btnAceptar.PerformClick();
@@ -98,30 +91,22 @@ namespace MiveVio
         #endregion
 
         #region METODOS PRIVADOS
+        protected override void Aceptar()
+        {
+            iDiaSeleccionado = lbDias.SelectedIndex + iDiaMinimo;
+        }
+
         private void InitializeComponent()
         {
-            this.lblObjetivo = new System.Windows.Forms.Label();
             this.lbDias = new System.Windows.Forms.ListBox();
             this.lblFaseA = new System.Windows.Forms.Label();
             this.lblFaseT = new System.Windows.Forms.Label();
             this.lblFaseR = new System.Windows.Forms.Label();
-            this.btnAceptar = new System.Windows.Forms.Button();
-            this.btnCancelar = new System.Windows.Forms.Button();
-            this.SuspendLayout();
-            // 
-            // lblObjetivo
-            // 
-            this.lblObjetivo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblObjetivo.Location = new System.Drawing.Point(12, 9);
-            this.lblObjetivo.Name = "lblObjetivo";
-            this.lblObjetivo.Size = new System.Drawing.Size(330, 36);
-            this.lblObjetivo.TabIndex = 0;
-            this.lblObjetivo.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // lbDias
             // 
             this.lbDias.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
-            this.lbDias.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lbDias.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
             this.lbDias.ItemHeight = 18;
             this.lbDias.Location = new System.Drawing.Point(12, 50);
             this.lbDias.Name = "lbDias";
@@ -130,73 +115,21 @@ namespace MiveVio
             this.lbDias.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.lbDias_DrawItem);
             this.lbDias.DoubleClick += new System.EventHandler(this.lbDias_DoubleClick);
             // 
-            // lblFaseA
+            // lblFaseA, lblFaseT, lblFaseR: leyenda de las etapas
             // 
             this.lblFaseA.Location = new System.Drawing.Point(12, 350);
-            this.lblFaseA.Name = "lblFaseA";
             this.lblFaseA.Size = new System.Drawing.Size(106, 20);
             this.lblFaseA.Text = "Acumulación";
             this.lblFaseA.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // lblFaseT
-            // 
             this.lblFaseT.Location = new System.Drawing.Point(124, 350);
-            this.lblFaseT.Name = "lblFaseT";
             this.lblFaseT.Size = new System.Drawing.Size(106, 20);
             this.lblFaseT.Text = "Transformación";
             this.lblFaseT.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // lblFaseR
-            // 
             this.lblFaseR.Location = new System.Drawing.Point(236, 350);
-            this.lblFaseR.Name = "lblFaseR";
             this.lblFaseR.Size = new System.Drawing.Size(106, 20);
             this.lblFaseR.Text = "Realización";
             this.lblFaseR.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // btnAceptar
-            // 
-            this.btnAceptar.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnAceptar.Location = new System.Drawing.Point(95, 382);
-            this.btnAceptar.Name = "btnAceptar";
-            this.btnAceptar.Size = new System.Drawing.Size(77, 29);
-            this.btnAceptar.TabIndex = 10;
-            this.btnAceptar.Text = "Aceptar";
-            this.btnAceptar.UseVisualStyleBackColor = true;
-            this.btnAceptar.Click += new System.EventHandler(this.btnAceptar_Click);
-            // 
-            // btnCancelar
-            // 
-            this.btnCancelar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancelar.Location = new System.Drawing.Point(182, 382);
-            this.btnCancelar.Name = "btnCancelar";
-            this.btnCancelar.Size = new System.Drawing.Size(77, 29);
-            this.btnCancelar.TabIndex = 20;
-            this.btnCancelar.Text = "Cancelar";
-            this.btnCancelar.UseVisualStyleBackColor = true;
-            // 
-            // fSeleccionarDia
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.btnCancelar;
-            this.ClientSize = new System.Drawing.Size(354, 423);
-            this.Controls.Add(this.lblObjetivo);
-            this.Controls.Add(this.lbDias);
-            this.Controls.Add(this.lblFaseA);
-            this.Controls.Add(this.lblFaseT);
-            this.Controls.Add(this.lblFaseR);
-            this.Controls.Add(this.btnAceptar);
-            this.Controls.Add(this.btnCancelar);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "fSeleccionarDia";
-            this.ShowIcon = false;
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Seleccionar día";
-            this.ResumeLayout(false);
+            Colocar(330, 320, this.lbDias, this.lblFaseA, this.lblFaseT, this.lblFaseR);
         }
         #endregion
 

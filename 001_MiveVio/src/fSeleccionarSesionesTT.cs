@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace MiveVio
@@ -9,9 +9,10 @@ namespace MiveVio
     /// <summary>
     /// Elige, en orden, las sesiones técnico-tácticas de los días seleccionados. Se ofrecen sólo
     /// las sesiones que tienen entrenador (la misma consulta con la que las leen fPlanDia y los
-    /// informes). El resultado son sus IDs en el orden elegido: "3,8".
+    /// informes). El resultado son sus IDs en el orden elegido: "3,8"; sólo se puede aceptar
+    /// con alguna (quitarlas todas es otra acción del calendario).
     /// </summary>
-    public class fSeleccionarSesionesTT : Form
+    public class fSeleccionarSesionesTT : fSeleccionar
     {
         #region VARIABLES DEL FORMULARIO
         private DataTable dtSesiones;
@@ -21,26 +22,34 @@ namespace MiveVio
         private List<string> sIDSeleccionadas;
         private string sListaSesiones;
 
-        private System.Windows.Forms.Label lblMensaje;
         private System.Windows.Forms.ListBox lbSesiones;
         private System.Windows.Forms.ListBox lbSeleccionadas;
         private System.Windows.Forms.Button btnAñadir;
         private System.Windows.Forms.Button btnQuitar;
-        private System.Windows.Forms.Button btnAceptar;
-        private System.Windows.Forms.Button btnCancelar;
         #endregion
 
         #region CONSTRUCTOR
         /// <summary>
         /// sListaSesiones: las sesiones que ya tienen los días ("3,8"), o "" / null
         /// </summary>
-        public fSeleccionarSesionesTT(string sListaSesiones)
+        public fSeleccionarSesionesTT(string sListaSesiones) : base("Sesiones Técnico Tácticas")
         {
             sIDSeleccionadas = new List<string>();
             this.sListaSesiones = "";
             InitializeComponent();
-            ObtenerDatosBD();
-            if (sListaSesiones == null || dtSesiones == null) return;
+            btnAceptar.Enabled = false;
+
+            dtSesiones = Consulta("SELECT TecnicoTacticoSesiones.ID, " +
+                "TecnicoTacticoSesiones.Nombre, Entrenadores.Nombre " +
+                "FROM TecnicoTacticoSesiones, Entrenadores " +
+                "WHERE TecnicoTacticoSesiones.IDEntrenador = Entrenadores.ID ORDER BY TecnicoTacticoSesiones.ID");
+            foreach (DataRow dr in dtSesiones.Rows)
+            {
+                lbSesiones.Items.Add(dr[1].ToString() + " (" + dr[2].ToString() + ")");
+            }
+
+            // las sesiones que ya tienen los días, en su orden
+            if (sListaSesiones == null) return;
             foreach (string sID in sListaSesiones.Split(','))
             {
                 for (int i = 0; i < dtSesiones.Rows.Count; i++)
@@ -65,14 +74,14 @@ namespace MiveVio
             sIDSeleccionadas.RemoveAt(i);
             btnAceptar.Enabled = sIDSeleccionadas.Count > 0;
         }
-
-        private void btnAceptar_Click(object sender, EventArgs e)
-        {
-            sListaSesiones = String.Join(",", sIDSeleccionadas.ToArray());
-        }
         #endregion
 
         #region METODOS PRIVADOS
+        protected override void Aceptar()
+        {
+            sListaSesiones = String.Join(",", sIDSeleccionadas.ToArray());
+        }
+
         /// <summary>
         /// Añade al final de las elegidas la sesión de esa fila, si no lo estaba ya
         /// </summary>
@@ -85,58 +94,16 @@ namespace MiveVio
             btnAceptar.Enabled = true;
         }
 
-        private void ObtenerDatosBD()
-        {
-            try
-            {
-                OleDbConnection cn = new OleDbConnection(Global.sConexionBD);
-                cn.Open();
-                OleDbDataAdapter da = new OleDbDataAdapter(new OleDbCommand("SELECT TecnicoTacticoSesiones.ID, " +
-                    "TecnicoTacticoSesiones.Nombre, Entrenadores.Nombre " +
-                    "FROM TecnicoTacticoSesiones, Entrenadores " +
-                    "WHERE TecnicoTacticoSesiones.IDEntrenador = Entrenadores.ID ORDER BY TecnicoTacticoSesiones.ID", cn));
-                DataSet ds = new DataSet();
-                da.Fill(ds);
-                dtSesiones = ds.Tables[0];
-                da.Dispose();
-                cn.Close();
-                cn.Dispose();
-                foreach (DataRow dr in dtSesiones.Rows)
-                {
-                    lbSesiones.Items.Add(dr[1].ToString() + " (" + dr[2].ToString() + ")");
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show("Ha ocurrido un error accediendo a la base de datos: " + ex.Message, "Base de datos",
-                    MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
-
         private void InitializeComponent()
         {
-            this.lblMensaje = new System.Windows.Forms.Label();
             this.lbSesiones = new System.Windows.Forms.ListBox();
             this.lbSeleccionadas = new System.Windows.Forms.ListBox();
             this.btnAñadir = new System.Windows.Forms.Button();
             this.btnQuitar = new System.Windows.Forms.Button();
-            this.btnAceptar = new System.Windows.Forms.Button();
-            this.btnCancelar = new System.Windows.Forms.Button();
-            this.SuspendLayout();
-            // 
-            // lblMensaje
-            // 
-            this.lblMensaje.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblMensaje.Location = new System.Drawing.Point(12, 9);
-            this.lblMensaje.Name = "lblMensaje";
-            this.lblMensaje.Size = new System.Drawing.Size(600, 36);
-            this.lblMensaje.TabIndex = 0;
-            this.lblMensaje.Text = "<mensaje>";
-            this.lblMensaje.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // lbSesiones
             // 
-            this.lbSesiones.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lbSesiones.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
             this.lbSesiones.ItemHeight = 16;
             this.lbSesiones.Location = new System.Drawing.Point(12, 50);
             this.lbSesiones.Name = "lbSesiones";
@@ -165,66 +132,17 @@ namespace MiveVio
             // 
             // lbSeleccionadas
             // 
-            this.lbSeleccionadas.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lbSeleccionadas.Font = this.lbSesiones.Font;
             this.lbSeleccionadas.ItemHeight = 16;
             this.lbSeleccionadas.Location = new System.Drawing.Point(352, 50);
             this.lbSeleccionadas.Name = "lbSeleccionadas";
             this.lbSeleccionadas.Size = new System.Drawing.Size(260, 260);
             this.lbSeleccionadas.TabIndex = 4;
-            // 
-            // btnAceptar
-            // 
-            this.btnAceptar.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnAceptar.Enabled = false;
-            this.btnAceptar.Location = new System.Drawing.Point(230, 325);
-            this.btnAceptar.Name = "btnAceptar";
-            this.btnAceptar.Size = new System.Drawing.Size(77, 29);
-            this.btnAceptar.TabIndex = 10;
-            this.btnAceptar.Text = "Aceptar";
-            this.btnAceptar.UseVisualStyleBackColor = true;
-            this.btnAceptar.Click += new System.EventHandler(this.btnAceptar_Click);
-            // 
-            // btnCancelar
-            // 
-            this.btnCancelar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancelar.Location = new System.Drawing.Point(317, 325);
-            this.btnCancelar.Name = "btnCancelar";
-            this.btnCancelar.Size = new System.Drawing.Size(77, 29);
-            this.btnCancelar.TabIndex = 20;
-            this.btnCancelar.Text = "Cancelar";
-            this.btnCancelar.UseVisualStyleBackColor = true;
-            // 
-            // fSeleccionarSesionesTT
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.btnCancelar;
-            this.ClientSize = new System.Drawing.Size(624, 366);
-            this.Controls.Add(this.lblMensaje);
-            this.Controls.Add(this.lbSesiones);
-            this.Controls.Add(this.btnAñadir);
-            this.Controls.Add(this.btnQuitar);
-            this.Controls.Add(this.lbSeleccionadas);
-            this.Controls.Add(this.btnAceptar);
-            this.Controls.Add(this.btnCancelar);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "fSeleccionarSesionesTT";
-            this.ShowIcon = false;
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Sesiones Técnico Tácticas";
-            this.ResumeLayout(false);
+            Colocar(600, 260, this.lbSesiones, this.btnAñadir, this.btnQuitar, this.lbSeleccionadas);
         }
         #endregion
 
         #region METODOS PUBLICOS
-        public void setMensaje(string sMensaje)
-        {
-            lblMensaje.Text = sMensaje;
-        }
-
         /// <summary>
         /// IDs de las sesiones en el orden elegido: "3,8"
         /// </summary>
