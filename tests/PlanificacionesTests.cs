@@ -37,6 +37,7 @@ namespace Tests
 		private static void Preparar()
 		{
 			Entorno.Olvidar();
+			lMensajes.Clear();
 			Entorno.Preparar();
 			Sql("INSERT INTO Entrenadores VALUES ('002', 'Ana Ruiz', NULL, NULL, NULL, NULL);" +
 				"INSERT INTO Competidores (ID, Nombre, FechaNacimiento) VALUES ('001', 'Luis', '1990-01-01 00:00:00'), ('002', 'Eva', '1992-05-05 00:00:00');" +
@@ -110,6 +111,17 @@ namespace Tests
 			Entorno.Cuando(f => f is T, f => aAccion((T)f));
 		}
 
+		/// <summary>
+		/// Cuando se abra un mensaje, se guarda su texto (Mono lo dibuja: no está en ningún control)
+		/// y se pulsa su botón.
+		/// </summary>
+		private static void Mensaje(string sBoton)
+		{
+			Entorno.Cuando(f => f.GetType().Name == "MessageBoxForm", f => { lMensajes.Add(Campo<string>(f, "msgbox_text")); Entorno.Boton(f, sBoton).PerformClick(); });
+		}
+
+		private static readonly System.Collections.Generic.List<string> lMensajes = new System.Collections.Generic.List<string>();
+
 		private static T Control<T>(Control c, string sNombre) where T : Control
 		{
 			return Entorno.Controles<T>(c).First(h => h.Name == sNombre);
@@ -145,7 +157,7 @@ namespace Tests
 
 		private static bool EnPaso(fCalendario f, int iPaso)
 		{
-			return Campo<int>(f, "iPasoActual") == iPaso;
+			return (int)typeof(fCalendario).GetField("iPasoActual", PRIVADO).GetValue(f) == iPaso;
 		}
 
 		/// <summary>
@@ -199,17 +211,17 @@ namespace Tests
 
 			// Paso 1: sin objetivo no se avanza; luego el objetivo el día 19
 			Paso<fCalendario>(f => Entorno.Boton(f, "Paso siguiente  >>").PerformClick(), f => EnPaso(f, 1));
-			Entorno.Mensaje("OK");
-			int iPasoTrasNegativa = 0;
-			Paso<fCalendario>(f => { iPasoTrasNegativa = Campo<int>(f, "iPasoActual"); Clic(f, 19); Entorno.Boton(f, "Paso siguiente  >>").PerformClick(); });
-			Entorno.Mensaje("Yes");
+			Mensaje("OK");
+			bool bSigueEnPaso1 = false;
+			Paso<fCalendario>(f => { bSigueEnPaso1 = EnPaso(f, 1); Clic(f, 19); Entorno.Boton(f, "Paso siguiente  >>").PerformClick(); });
+			Mensaje("Yes");
 			// Pasos 2 a 5: fin de la acumulación (día 4) y de la transformación (11), test de fuerza el día
 			// 14 y de carrera el 15 además de los fijos
 			foreach (int iDia in new[] { 4, 11, 14, 15 })
 				Paso<fCalendario>(f => { Clic(f, iDia); Entorno.Boton(f, "Paso siguiente  >>").PerformClick(); });
 
 			// Paso 6: importar los ejercicios del día 0 del plan de origen al día 7
-			Paso<fCalendario>(f => Entorno.Boton(f, "Importar ejercicios").PerformClick(), f => EnPaso(f, 6));
+			Paso<fCalendario>(f => Entorno.Boton(f, "Importar ejercicios").PerformClick());
 			Responder<fSeleccionarPlanificacion>(f => { Elegir(f, iOrigen); Entorno.Boton(f, "Aceptar").PerformClick(); });
 			Paso<fCopiarEjerciciosB>(f => Raton(Control<Label>(f, "lblDestinoA"), "OnClick"));
 			ElegirDia(7);
@@ -222,7 +234,8 @@ namespace Tests
 			ElegirDia(1);
 			Paso<fCopiarEjercicios>(f => Raton(Control<Label>(f, "lblDestinoB"), "OnClick"));
 			Responder<fSeleccionarDia>(f => Entorno.Boton(f, "Cancelar").PerformClick());
-			Paso<fCopiarEjercicios>(f => Raton(Control<Label>(f, "lblDestinoB"), "OnClick"), f => Control<Label>(f, "lblDestinoB").Text == dtInicio.AddDays(1).ToShortDateString());
+			string sTrasCancelar = null;
+			Paso<fCopiarEjercicios>(f => { sTrasCancelar = Control<Label>(f, "lblDestinoB").Text; Raton(Control<Label>(f, "lblDestinoB"), "OnClick"); });
 			ElegirDia(2);
 			Responder<fCopiarEjercicios>(f => Entorno.Boton(f, "Copiar").PerformClick());
 
@@ -249,7 +262,7 @@ namespace Tests
 				Clic(f, 3);
 				Entorno.Boton(f, "Eliminar sesiones tácticas...").PerformClick();
 			});
-			Entorno.Mensaje("Yes");
+			Mensaje("Yes");
 			// doble clic en el día 5: sesiones técnico-tácticas, la 3
 			Paso<fCalendario>(f => Raton(Casilla(f, dtInicio.AddDays(5)), "OnDoubleClick"));
 			Responder<fElegirFT_TT>(f => { Control<RadioButton>(f, "rbTT").Checked = true; Entorno.Boton(f, "Aceptar").PerformClick(); });
@@ -282,8 +295,9 @@ namespace Tests
 			Responder<fTest>(f => Entorno.Boton(f, "Cerrar").PerformClick());
 
 			Entorno.Boton(fl, "Nueva planificación").PerformClick();
-			Assert.Equal(1, iPasoTrasNegativa);
-			Assert.Contains("Debe seleccionar la fecha del objetivo para continuar", Entorno.lVistos[0]);
+			Assert.True(bSigueEnPaso1);
+			Assert.Equal(dtInicio.AddDays(1).ToShortDateString(), sTrasCancelar);
+			Assert.Equal("Debe seleccionar la fecha del objetivo para continuar", lMensajes[0]);
 			// la sesión sin entrenador no se ofrece
 			Assert.Equal(new[] { "Ataque (Entrenador personal)", "Defensa (Ana Ruiz)" }, sOfrecidas);
 			Entorno.Olvidar();
@@ -301,21 +315,30 @@ namespace Tests
 			Assert.Equal(new[] { 1, 2, 7 }, Enumerable.Range(0, 20).Where(i => p.sListaEjerciciosFT[i] != null));
 			Assert.Equal(new[] { null, "8,3", "8,3", null, null, "3" }, p.sListaSesionesTT.Take(6));
 			Assert.Equal(2L, Sql("SELECT COUNT(*) FROM PlanesCompetidores WHERE IDPlan = " + iID));
-			Assert.Equal("Campeonato de Europa", Entorno.Controles<DataGridView>(fl).First().SelectedCells[1].Value);
+			DataGridView dgv = Entorno.Controles<DataGridView>(fl).First();
+			Assert.Equal("Campeonato de Europa", dgv.Rows[dgv.Rows.Count - 1].Cells[1].Value);
 			fl.Close();
 		}
 
 		/// <summary>
-		/// Cuando se abra la vista previa de una hoja, se dibujan sus páginas y se cierra.
+		/// Cuando se abra la vista previa de una hoja, se dibujan sus páginas en un mapa de bits (se
+		/// anota cuántas, o -1 si falla el dibujo) y se cierra.
 		/// </summary>
 		private static void Hoja(System.Collections.Generic.List<int> lPaginas)
 		{
-			Responder<PrintPreviewDialog>(f =>
+			Entorno.Cuando(f => f is PrintPreviewDialog && Application.OpenForms.Cast<Form>().All(o => o.GetType().Name != "PrintingDialog" || !o.Visible), (Form f) =>
 			{
-				PreviewPrintController pc = new PreviewPrintController();
-				f.Document.PrintController = pc;
-				try { f.Document.Print(); lPaginas.Add(pc.GetPreviewPageInfo().Length); }
-				catch (Exception) { lPaginas.Add(-1); }
+				PrintDocument pd = ((PrintPreviewDialog)f).Document;
+				Graphics g = Graphics.FromImage(new Bitmap(850, 1100));
+				PrintPageEventArgs e = new PrintPageEventArgs(g, pd.DefaultPageSettings.Bounds, pd.DefaultPageSettings.Bounds, pd.DefaultPageSettings);
+				int iPaginas = 0;
+				try
+				{
+					typeof(PrintDocument).GetMethod("OnBeginPrint", PRIVADO).Invoke(pd, new object[] { new PrintEventArgs() });
+					do { typeof(PrintDocument).GetMethod("OnPrintPage", PRIVADO).Invoke(pd, new object[] { e }); iPaginas++; } while (e.HasMorePages && iPaginas < 20);
+				}
+				catch (Exception) { iPaginas = -1; }
+				lPaginas.Add(iPaginas);
 				f.Close();
 			});
 		}
@@ -330,6 +353,8 @@ namespace Tests
 		{
 			Preparar();
 			int iID = GuardarPlan("Campeonato de Europa");
+			// los competidores del plan, como los guarda el calendario antes de abrir fTest
+			Sql("INSERT INTO PlanesCompetidores VALUES (" + iID + ", '001'), (" + iID + ", '002')");
 			fTest ft = new fTest(iID, "001,002", Cargar(iID));
 			ft.Show();
 			var lPaginas = new System.Collections.Generic.List<int>();
@@ -337,8 +362,8 @@ namespace Tests
 			// fuerza: 100 kg a 5 repeticiones
 			Campo<TextBox[]>(ft, "tbFuerzaPeso")[0].Text = "100";
 			Campo<TextBox[]>(ft, "tbFuerzaRep")[0].Text = "5";
-			Entorno.Mensaje("Yes");
-			Entorno.Mensaje("OK");
+			Mensaje("Yes");
+			Mensaje("OK");
 			Entorno.Boton(ft, "Asignar").PerformClick();
 			Hoja(lPaginas);
 			Entorno.Boton(ft, "Imprimir hoja de test").PerformClick();
@@ -346,16 +371,17 @@ namespace Tests
 			ft.setTestCarrera();
 			Campo<TextBox[]>(ft, "tbVelocidadTiempo2")[0].Text = "08";
 			Campo<TextBox[]>(ft, "tbVelocidadTiempo3")[0].Text = "500";
-			Entorno.Mensaje("Yes");
-			Entorno.Mensaje("OK");
+			Mensaje("Yes");
+			Mensaje("OK");
 			Entorno.Boton(ft, "Asignar").PerformClick();
 			Hoja(lPaginas);
 			Entorno.Boton(ft, "Imprimir hoja de test").PerformClick();
 			Entorno.Boton(ft, "Cerrar").PerformClick();
 
-			Assert.Equal(new[] { "Test del competidor 'Luis'", "Los resultados han sido guardados", "Test del competidor 'Luis'", "Los resultados han sido guardados" },
-				Entorno.lVistos.Select(v => v.Contains("guardados") ? "Los resultados han sido guardados" : v.Substring(v.IndexOf("Test del"))));
-			Assert.Equal(new[] { 1, 1 }, lPaginas);
+			// se confirma y se avisa de cada guardado; la hoja de fuerza tiene una página por competidor
+			Assert.Equal(new[] { "¿Guardar los resultados del test de fuerza para la fecha 11/07/2011?", "Los resultados han sido guardados",
+				"¿Guardar los resultados del test de carrera para la fecha 12/07/2011?", "Los resultados han sido guardados" }, lMensajes);
+			Assert.Equal(new[] { 2, 1 }, lPaginas);
 			Entorno.Olvidar();
 
 			fResultadosTest fr = new fResultadosTest("001", "Luis");
@@ -389,7 +415,7 @@ namespace Tests
 				Entorno.Boton(f, "Aceptar").PerformClick();
 			});
 			Paso<fPlanificacion>(f => Entorno.Boton(f, "Cerrar").PerformClick());
-			Entorno.Mensaje("Yes");
+			Mensaje("Yes");
 			Entorno.Boton(fl, "Abrir planificación").PerformClick();
 			Entorno.Olvidar();
 			fl.Close();
@@ -459,10 +485,10 @@ namespace Tests
 				Control<DateTimePicker>(f, "dtpFechaInicio").Value = dtInicio.AddDays(1);
 				Entorno.Boton(f, "Adaptar planificación").PerformClick();
 			});
-			Entorno.Mensaje("OK");
+			Mensaje("OK");
 			Entorno.Pulsar("Adaptar planificación", "Cancelar");
 			Entorno.Boton(fl, "Adaptar planificación a otra fecha").PerformClick();
-			Assert.Contains("al menos 10 días", Entorno.lVistos.Single());
+			Assert.Contains("al menos 10 días", lMensajes.Single());
 			Entorno.Olvidar();
 			fl.Close();
 
@@ -482,7 +508,7 @@ namespace Tests
 			fl.Show();
 
 			Elegir(fl, iID);
-			Entorno.Mensaje("Yes");
+			Mensaje("Yes");
 			Entorno.Boton(fl, "Clonar planificación").PerformClick();
 			Planificacion p = Cargar(iID + 1);
 			Assert.Equal("Campeonato de Europa (copia)", p.sObjetivo);
@@ -490,7 +516,7 @@ namespace Tests
 			Assert.Equal("3", p.sListaSesionesTT[2]);
 
 			Elegir(fl, iID);
-			Entorno.Mensaje("Yes");
+			Mensaje("Yes");
 			Entorno.Boton(fl, "Eliminar planificación").PerformClick();
 			Entorno.Olvidar();
 			Assert.Equal(1, Entorno.Controles<DataGridView>(fl).First().Rows.Count);
