@@ -274,13 +274,19 @@ namespace Tests
 			});
 			// el día 1 en fPlanDia (botón derecho), con sus ejercicios y sus sesiones dibujados
 			Paso<fCalendario>(f => Clic(f, 1, MouseButtons.Right));
+			string sDibujo = null;
 			Responder<fPlanDia>(f =>
 			{
-				foreach (string s in new[] { "pnlDiagramaFT", "pnlDiagramaTT" })
+				try
 				{
-					Control c = Control<Control>(f, s);
-					c.DrawToBitmap(new Bitmap(c.Width, c.Height), new Rectangle(0, 0, c.Width, c.Height));
+					foreach (string s in new[] { "pnlDiagramaFT", "pnlDiagramaTT" })
+					{
+						Control c = Control<Control>(f, s);
+						c.DrawToBitmap(new Bitmap(c.Width, c.Height), new Rectangle(0, 0, c.Width, c.Height));
+					}
+					sDibujo = "";
 				}
+				catch (Exception e) { sDibujo = e.ToString(); }
 				f.Close();
 			});
 
@@ -296,6 +302,7 @@ namespace Tests
 
 			Entorno.Boton(fl, "Nueva planificación").PerformClick();
 			Assert.True(bSigueEnPaso1);
+			Assert.Equal("", sDibujo);
 			Assert.Equal(dtInicio.AddDays(1).ToShortDateString(), sTrasCancelar);
 			Assert.Equal("Debe seleccionar la fecha del objetivo para continuar", lMensajes[0]);
 			// la sesión sin entrenador no se ofrece
