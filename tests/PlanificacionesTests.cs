@@ -37,7 +37,6 @@ namespace Tests
 		private static void Preparar()
 		{
 			Entorno.Olvidar();
-			lMensajes.Clear();
 			Entorno.Preparar();
 			Sql("INSERT INTO Entrenadores VALUES ('002', 'Ana Ruiz', NULL, NULL, NULL, NULL);" +
 				"INSERT INTO Competidores (ID, Nombre, FechaNacimiento) VALUES ('001', 'Luis', '1990-01-01 00:00:00'), ('002', 'Eva', '1992-05-05 00:00:00');" +
@@ -98,29 +97,12 @@ namespace Tests
 		#region Manejo de las ventanas
 
 		/// <summary>
-		/// Una respuesta que abre otra ventana modal: se ejecuta fuera del tic del temporizador,
-		/// para que las respuestas siguientes se atiendan mientras esa ventana está abierta.
+		/// Cuando se abra una ventana de ese tipo (y cumpla la condición), se actúa sobre ella.
 		/// </summary>
-		private static void Paso<T>(Action<T> aAccion, Func<T, bool> bCondicion = null) where T : Form
+		private static void Responder<T>(Action<T> aAccion, Func<T, bool> bCondicion = null) where T : Form
 		{
-			Entorno.Cuando(f => f is T && (bCondicion == null || bCondicion((T)f)), f => f.BeginInvoke(new Action(() => aAccion((T)f))));
+			Entorno.Cuando(f => f is T && (bCondicion == null || bCondicion((T)f)), f => aAccion((T)f));
 		}
-
-		private static void Responder<T>(Action<T> aAccion) where T : Form
-		{
-			Entorno.Cuando(f => f is T, f => aAccion((T)f));
-		}
-
-		/// <summary>
-		/// Cuando se abra un mensaje, se guarda su texto (Mono lo dibuja: no está en ningún control)
-		/// y se pulsa su botón.
-		/// </summary>
-		private static void Mensaje(string sBoton)
-		{
-			Entorno.Cuando(f => f.GetType().Name == "MessageBoxForm", f => { lMensajes.Add(Campo<string>(f, "msgbox_text")); Entorno.Boton(f, sBoton).PerformClick(); });
-		}
-
-		private static readonly System.Collections.Generic.List<string> lMensajes = new System.Collections.Generic.List<string>();
 
 		private static T Control<T>(Control c, string sNombre) where T : Control
 		{
@@ -194,7 +176,7 @@ namespace Tests
 			fl.Show();
 
 			// Objetivo, dos entrenadores y fecha de inicio
-			Paso<fNuevaPlanificacion>(f =>
+			Responder<fNuevaPlanificacion>(f =>
 			{
 				Control<TextBox>(f, "tbObjetivo").Text = "Campeonato de Europa";
 				Control<DateTimePicker>(f, "dtpFechaInicio").Value = dtInicio;
@@ -207,40 +189,40 @@ namespace Tests
 				lb.SetSelected(1, true);
 				Entorno.Boton(f, "Aceptar").PerformClick();
 			});
-			Paso<fNuevaPlanificacion>(f => Entorno.Boton(f, "Crear planificación").PerformClick());
+			Responder<fNuevaPlanificacion>(f => Entorno.Boton(f, "Crear planificación").PerformClick());
 
 			// Paso 1: sin objetivo no se avanza; luego el objetivo el día 19
-			Paso<fCalendario>(f => Entorno.Boton(f, "Paso siguiente  >>").PerformClick(), f => EnPaso(f, 1));
-			Mensaje("OK");
+			Responder<fCalendario>(f => Entorno.Boton(f, "Paso siguiente  >>").PerformClick(), f => EnPaso(f, 1));
+			Entorno.Mensaje("OK");
 			bool bSigueEnPaso1 = false;
-			Paso<fCalendario>(f => { bSigueEnPaso1 = EnPaso(f, 1); Clic(f, 19); Entorno.Boton(f, "Paso siguiente  >>").PerformClick(); });
-			Mensaje("Yes");
+			Responder<fCalendario>(f => { bSigueEnPaso1 = EnPaso(f, 1); Clic(f, 19); Entorno.Boton(f, "Paso siguiente  >>").PerformClick(); });
+			Entorno.Mensaje("Yes");
 			// Pasos 2 a 5: fin de la acumulación (día 4) y de la transformación (11), test de fuerza el día
 			// 14 y de carrera el 15 además de los fijos
 			foreach (int iDia in new[] { 4, 11, 14, 15 })
-				Paso<fCalendario>(f => { Clic(f, iDia); Entorno.Boton(f, "Paso siguiente  >>").PerformClick(); });
+				Responder<fCalendario>(f => { Clic(f, iDia); Entorno.Boton(f, "Paso siguiente  >>").PerformClick(); });
 
 			// Paso 6: importar los ejercicios del día 0 del plan de origen al día 7
-			Paso<fCalendario>(f => Entorno.Boton(f, "Importar ejercicios").PerformClick());
+			Responder<fCalendario>(f => Entorno.Boton(f, "Importar ejercicios").PerformClick());
 			Responder<fSeleccionarPlanificacion>(f => { Elegir(f, iOrigen); Entorno.Boton(f, "Aceptar").PerformClick(); });
-			Paso<fCopiarEjerciciosB>(f => Raton(Control<Label>(f, "lblDestinoA"), "OnClick"));
+			Responder<fCopiarEjerciciosB>(f => Raton(Control<Label>(f, "lblDestinoA"), "OnClick"));
 			ElegirDia(7);
 			Responder<fCopiarEjerciciosB>(f => Entorno.Boton(f, "Importar").PerformClick());
 			// copiarlos del día 7 a los días 1 y 2; cancelar la elección de un día lo deja como estaba
-			Paso<fCalendario>(f => Entorno.Boton(f, "Copiar ejercicios").PerformClick());
-			Paso<fCopiarEjercicios>(f => Raton(Control<Label>(f, "lblOrigen"), "OnClick"));
+			Responder<fCalendario>(f => Entorno.Boton(f, "Copiar ejercicios").PerformClick());
+			Responder<fCopiarEjercicios>(f => Raton(Control<Label>(f, "lblOrigen"), "OnClick"));
 			ElegirDia(7);
-			Paso<fCopiarEjercicios>(f => Raton(Control<Label>(f, "lblDestinoA"), "OnClick"));
+			Responder<fCopiarEjercicios>(f => Raton(Control<Label>(f, "lblDestinoA"), "OnClick"));
 			ElegirDia(1);
-			Paso<fCopiarEjercicios>(f => Raton(Control<Label>(f, "lblDestinoB"), "OnClick"));
+			Responder<fCopiarEjercicios>(f => Raton(Control<Label>(f, "lblDestinoB"), "OnClick"));
 			Responder<fSeleccionarDia>(f => Entorno.Boton(f, "Cancelar").PerformClick());
 			string sTrasCancelar = null;
-			Paso<fCopiarEjercicios>(f => { sTrasCancelar = Control<Label>(f, "lblDestinoB").Text; Raton(Control<Label>(f, "lblDestinoB"), "OnClick"); });
+			Responder<fCopiarEjercicios>(f => { sTrasCancelar = Control<Label>(f, "lblDestinoB").Text; Raton(Control<Label>(f, "lblDestinoB"), "OnClick"); });
 			ElegirDia(2);
 			Responder<fCopiarEjercicios>(f => Entorno.Boton(f, "Copiar").PerformClick());
 
 			// sesiones 8 y 3 (en ese orden) en los días 1, 2 y 3; se quitan del 3
-			Paso<fCalendario>(f =>
+			Responder<fCalendario>(f =>
 			{
 				Clic(f, 1); Clic(f, 2); Clic(f, 3);
 				Entorno.Boton(f, "Asignar sesiones tácticas...").PerformClick();
@@ -256,15 +238,15 @@ namespace Tests
 				Entorno.Boton(f, ">>").PerformClick();
 				Entorno.Boton(f, "Aceptar").PerformClick();
 			});
-			Paso<fCalendario>(f =>
+			Responder<fCalendario>(f =>
 			{
 				Entorno.Boton(f, "Deseleccionar").PerformClick();
 				Clic(f, 3);
 				Entorno.Boton(f, "Eliminar sesiones tácticas...").PerformClick();
 			});
-			Mensaje("Yes");
+			Entorno.Mensaje("Yes");
 			// doble clic en el día 5: sesiones técnico-tácticas, la 3
-			Paso<fCalendario>(f => Raton(Casilla(f, dtInicio.AddDays(5)), "OnDoubleClick"));
+			Responder<fCalendario>(f => Raton(Casilla(f, dtInicio.AddDays(5)), "OnDoubleClick"));
 			Responder<fElegirFT_TT>(f => { Control<RadioButton>(f, "rbTT").Checked = true; Entorno.Boton(f, "Aceptar").PerformClick(); });
 			Responder<fSeleccionarSesionesTT>(f =>
 			{
@@ -273,7 +255,7 @@ namespace Tests
 				Entorno.Boton(f, "Aceptar").PerformClick();
 			});
 			// el día 1 en fPlanDia (botón derecho), con sus ejercicios y sus sesiones dibujados
-			Paso<fCalendario>(f => Clic(f, 1, MouseButtons.Right));
+			Responder<fCalendario>(f => Clic(f, 1, MouseButtons.Right));
 			string sDibujo = null;
 			Responder<fPlanDia>(f =>
 			{
@@ -291,7 +273,7 @@ namespace Tests
 			});
 
 			// guardar; los dos competidores y su ventana de test
-			Paso<fCalendario>(f => Entorno.Boton(f, "Guardar planificación").PerformClick());
+			Responder<fCalendario>(f => Entorno.Boton(f, "Guardar planificación").PerformClick());
 			Responder<fSeleccionarCompetidores>(f =>
 			{
 				Entorno.Controles<ListBox>(f).First().SetSelected(0, true);
@@ -304,7 +286,7 @@ namespace Tests
 			Assert.True(bSigueEnPaso1);
 			Assert.Equal("", sDibujo);
 			Assert.Equal(dtInicio.AddDays(1).ToShortDateString(), sTrasCancelar);
-			Assert.Equal("Debe seleccionar la fecha del objetivo para continuar", lMensajes[0]);
+			Assert.Equal("Debe seleccionar la fecha del objetivo para continuar Planificación temporal", Entorno.lVistos[0]);
 			// la sesión sin entrenador no se ofrece
 			Assert.Equal(new[] { "Ataque (Entrenador personal)", "Defensa (Ana Ruiz)" }, sOfrecidas);
 			Entorno.Olvidar();
@@ -328,26 +310,12 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Cuando se abra la vista previa de una hoja, se dibujan sus páginas en un mapa de bits (se
-		/// anota cuántas, o -1 si falla el dibujo) y se cierra.
+		/// Cuando la vista previa de una hoja tenga sus páginas, se anota cuántas y se cierra.
 		/// </summary>
 		private static void Hoja(System.Collections.Generic.List<int> lPaginas)
 		{
-			Entorno.Cuando(f => f is PrintPreviewDialog && Application.OpenForms.Cast<Form>().All(o => o.GetType().Name != "PrintingDialog" || !o.Visible), (Form f) =>
-			{
-				PrintDocument pd = ((PrintPreviewDialog)f).Document;
-				Graphics g = Graphics.FromImage(new Bitmap(850, 1100));
-				PrintPageEventArgs e = new PrintPageEventArgs(g, pd.DefaultPageSettings.Bounds, pd.DefaultPageSettings.Bounds, pd.DefaultPageSettings);
-				int iPaginas = 0;
-				try
-				{
-					typeof(PrintDocument).GetMethod("OnBeginPrint", PRIVADO).Invoke(pd, new object[] { new PrintEventArgs() });
-					do { typeof(PrintDocument).GetMethod("OnPrintPage", PRIVADO).Invoke(pd, new object[] { e }); iPaginas++; } while (e.HasMorePages && iPaginas < 20);
-				}
-				catch (Exception) { iPaginas = -1; }
-				lPaginas.Add(iPaginas);
-				f.Close();
-			});
+			Func<Form, PreviewPageInfo[]> fPaginas = f => (PreviewPageInfo[])typeof(PrintPreviewControl).GetField("page_infos", PRIVADO).GetValue(((PrintPreviewDialog)f).PrintPreviewControl);
+			Entorno.Cuando(f => f is PrintPreviewDialog && fPaginas(f) != null, f => { lPaginas.Add(fPaginas(f).Length); f.Close(); });
 		}
 
 		private static string[] Fila(Form f)
@@ -369,8 +337,8 @@ namespace Tests
 			// fuerza: 100 kg a 5 repeticiones
 			Campo<TextBox[]>(ft, "tbFuerzaPeso")[0].Text = "100";
 			Campo<TextBox[]>(ft, "tbFuerzaRep")[0].Text = "5";
-			Mensaje("Yes");
-			Mensaje("OK");
+			Entorno.Mensaje("Yes");
+			Entorno.Mensaje("OK");
 			Entorno.Boton(ft, "Asignar").PerformClick();
 			Hoja(lPaginas);
 			Entorno.Boton(ft, "Imprimir hoja de test").PerformClick();
@@ -378,16 +346,17 @@ namespace Tests
 			ft.setTestCarrera();
 			Campo<TextBox[]>(ft, "tbVelocidadTiempo2")[0].Text = "08";
 			Campo<TextBox[]>(ft, "tbVelocidadTiempo3")[0].Text = "500";
-			Mensaje("Yes");
-			Mensaje("OK");
+			Entorno.Mensaje("Yes");
+			Entorno.Mensaje("OK");
 			Entorno.Boton(ft, "Asignar").PerformClick();
 			Hoja(lPaginas);
 			Entorno.Boton(ft, "Imprimir hoja de test").PerformClick();
 			Entorno.Boton(ft, "Cerrar").PerformClick();
 
 			// se confirma y se avisa de cada guardado; la hoja de fuerza tiene una página por competidor
-			Assert.Equal(new[] { "¿Guardar los resultados del test de fuerza para la fecha 11/07/2011?", "Los resultados han sido guardados",
-				"¿Guardar los resultados del test de carrera para la fecha 12/07/2011?", "Los resultados han sido guardados" }, lMensajes);
+			Assert.Equal(new[] { "¿Guardar los resultados del test de fuerza para la fecha 11/07/2011? Test del competidor 'Luis'",
+				"Los resultados han sido guardados Test de fuerza", "¿Guardar los resultados del test de carrera para la fecha 12/07/2011? Test del competidor 'Luis'",
+				"Los resultados han sido guardados Test de carrera" }, Entorno.lVistos);
 			Assert.Equal(new[] { 2, 1 }, lPaginas);
 			Entorno.Olvidar();
 
@@ -414,15 +383,15 @@ namespace Tests
 			Elegir(fl, iID);
 
 			// se abre en el paso 6: la sesión 8 el día 3, y al cerrar se guarda
-			Paso<fPlanificacion>(f => { Clic(f, 3); Entorno.Boton(f, "Asignar sesiones tácticas...").PerformClick(); }, f => EnPaso(f, 6));
+			Responder<fPlanificacion>(f => { Clic(f, 3); Entorno.Boton(f, "Asignar sesiones tácticas...").PerformClick(); }, f => EnPaso(f, 6));
 			Responder<fSeleccionarSesionesTT>(f =>
 			{
 				Control<ListBox>(f, "lbSesiones").SelectedIndex = 1;
 				Entorno.Boton(f, ">>").PerformClick();
 				Entorno.Boton(f, "Aceptar").PerformClick();
 			});
-			Paso<fPlanificacion>(f => Entorno.Boton(f, "Cerrar").PerformClick());
-			Mensaje("Yes");
+			Responder<fPlanificacion>(f => Entorno.Boton(f, "Cerrar").PerformClick());
+			Entorno.Mensaje("Yes");
 			Entorno.Boton(fl, "Abrir planificación").PerformClick();
 			Entorno.Olvidar();
 			fl.Close();
@@ -447,7 +416,7 @@ namespace Tests
 			Elegir(fl, iID);
 
 			// cuatro días más al principio, otro objetivo y sólo la segunda entrenadora
-			Paso<fAdaptarPlan>(f =>
+			Responder<fAdaptarPlan>(f =>
 			{
 				Control<TextBox>(f, "tbObjetivo").Text = "Open de Francia";
 				Control<DateTimePicker>(f, "dtpFechaInicio").Value = dtInicio.AddDays(-4);
@@ -487,15 +456,15 @@ namespace Tests
 			fl.Show();
 			Elegir(fl, iID);
 
-			Paso<fAdaptarPlan>(f =>
+			Responder<fAdaptarPlan>(f =>
 			{
 				Control<DateTimePicker>(f, "dtpFechaInicio").Value = dtInicio.AddDays(1);
 				Entorno.Boton(f, "Adaptar planificación").PerformClick();
 			});
-			Mensaje("OK");
+			Entorno.Mensaje("OK");
 			Entorno.Pulsar("Adaptar planificación", "Cancelar");
 			Entorno.Boton(fl, "Adaptar planificación a otra fecha").PerformClick();
-			Assert.Contains("al menos 10 días", lMensajes.Single());
+			Assert.Contains("al menos 10 días", Entorno.lVistos.Single());
 			Entorno.Olvidar();
 			fl.Close();
 
@@ -515,7 +484,7 @@ namespace Tests
 			fl.Show();
 
 			Elegir(fl, iID);
-			Mensaje("Yes");
+			Entorno.Mensaje("Yes");
 			Entorno.Boton(fl, "Clonar planificación").PerformClick();
 			Planificacion p = Cargar(iID + 1);
 			Assert.Equal("Campeonato de Europa (copia)", p.sObjetivo);
@@ -523,7 +492,7 @@ namespace Tests
 			Assert.Equal("3", p.sListaSesionesTT[2]);
 
 			Elegir(fl, iID);
-			Mensaje("Yes");
+			Entorno.Mensaje("Yes");
 			Entorno.Boton(fl, "Eliminar planificación").PerformClick();
 			Entorno.Olvidar();
 			Assert.Equal(1, Entorno.Controles<DataGridView>(fl).First().Rows.Count);
