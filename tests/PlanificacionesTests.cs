@@ -427,7 +427,7 @@ namespace Tests
 				Entorno.Controles<ListBox>(f).First().SetSelected(1, true);
 				Entorno.Boton(f, "Aceptar").PerformClick();
 			});
-			Responder<fAdaptarPlan>(f => Entorno.Boton(f, "Adaptar planificación").PerformClick());
+			Responder<fAdaptarPlan>(f => Entorno.Boton(f, "Aceptar").PerformClick());
 			Entorno.Boton(fl, "Adaptar planificación a otra fecha").PerformClick();
 			Entorno.Olvidar();
 			fl.Close();
@@ -459,7 +459,7 @@ namespace Tests
 			Responder<fAdaptarPlan>(f =>
 			{
 				Control<DateTimePicker>(f, "dtpFechaInicio").Value = dtInicio.AddDays(1);
-				Entorno.Boton(f, "Adaptar planificación").PerformClick();
+				Entorno.Boton(f, "Aceptar").PerformClick();
 			});
 			Entorno.Mensaje("OK");
 			Entorno.Pulsar("Adaptar planificación", "Cancelar");
