@@ -99,7 +99,7 @@ namespace Tests
 
 				// Sin nombre se rechaza
 				C<TextBox>(f, "tbNombre").Text = "";
-				Mensaje("OK");
+				Entorno.Mensaje("OK");
 				Pulsar(f, "Aplicar cambios");
 				Assert.Contains("El ejercicio debe tener un nombre", Entorno.lVistos.Single());
 				Assert.Equal("Carrera de 300 metros", Valor("SELECT Nombre FROM Ejercicios WHERE Codigo = 'C000002'"));
@@ -122,15 +122,15 @@ namespace Tests
 
 				// Usado en un plan: se rechaza
 				Seleccionar(f, "MPIE004");
-				Mensaje(SI);
-				Mensaje("OK");
+				Entorno.Mensaje(SI);
+				Entorno.Mensaje("OK");
 				Pulsar(f, "Eliminar ejercicio");
 				Assert.Contains("Campeonato", Entorno.lVistos[1]);
 				Assert.Equal(1L, Valor("SELECT COUNT(*) FROM Ejercicios WHERE Codigo = 'MPIE004'"));
 
 				// Sin usar: se elimina y los siguientes se renumeran, en planes, tests e imágenes
 				Seleccionar(f, "MPIE003");
-				Mensaje(SI);
+				Entorno.Mensaje(SI);
 				Pulsar(f, "Eliminar ejercicio");
 				Assert.Equal("Sentadilla frontal", Valor("SELECT Nombre FROM Ejercicios WHERE Codigo = 'MPIE003'"));
 				Assert.Equal(0L, Valor("SELECT COUNT(*) FROM Ejercicios WHERE Codigo = 'MPIE004'"));
@@ -152,8 +152,8 @@ namespace Tests
 				C<TextBox>(f, "tbNombre").Text = "Otro nombre";
 				Pulsar(f, "Aplicar cambios");
 
-				Mensaje(SI);
-				Mensaje("OK");
+				Entorno.Mensaje(SI);
+				Entorno.Mensaje("OK");
 				Pulsar(f, "Reestablecer ejercicios de origen");
 				Assert.Contains("reestablecidos correctamente", Entorno.lVistos[1]);
 				Assert.Equal(Valor("SELECT COUNT(*) FROM EjerciciosOrigen"), Valor("SELECT COUNT(*) FROM Ejercicios"));
@@ -168,7 +168,7 @@ namespace Tests
 			{
 				Pulsar(f, "Carrera");
 				Seleccionar(f, "C000001");
-				Mensaje("OK");
+				Entorno.Mensaje("OK");
 				Pulsar(f, "Visualizar ejecución");
 				Assert.Contains("no está disponible", Entorno.lVistos.Single());
 
@@ -253,15 +253,6 @@ namespace Tests
 		{
 			DataGridView dgv = C<DataGridView>(f, "dgvTabla");
 			dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == sCodigo).Cells[1];
-		}
-
-		/// <summary>
-		/// Cuando se abra un mensaje, se guarda su texto (Mono lo pinta, no es un control) y se
-		/// pulsa su botón.
-		/// </summary>
-		private static void Mensaje(string sBoton)
-		{
-			Entorno.Cuando(m => m.GetType().Name == "MessageBoxForm", m => { Entorno.lVistos.Add((string)Campo(m, "msgbox_text")); Entorno.Boton(m, sBoton).PerformClick(); });
 		}
 
 		private static string[] Codigos(Form f)

@@ -23,6 +23,7 @@ namespace Tests
 		/// </summary>
 		public static string Preparar()
 		{
+			Olvidar();
 			string sOrigen = Path.GetDirectoryName(typeof(Global).Assembly.Location);
 			string sPath = Path.Combine(Path.GetTempPath(), "MiveVio-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(Path.Combine(sPath, "Data"));
