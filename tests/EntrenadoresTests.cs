@@ -70,7 +70,6 @@ namespace Tests
 		public static T Lista<T>() where T : Form, new()
 		{
 			Entorno.Preparar();
-			Entorno.Olvidar();
 			T f = new T();
 			f.Show();
 			return f;
@@ -79,6 +78,20 @@ namespace Tests
 		public static DataRow Fila(string sTabla, string sCampo, string sID)
 		{
 			return Consulta("SELECT * FROM " + sTabla + " WHERE " + sCampo + " = '" + sID + "'").Rows.Cast<DataRow>().FirstOrDefault();
+		}
+
+		/// <summary>
+		/// Cuando se abra el selector de ficheros se elige el fichero, y cuando se abra el recorte
+		/// de la imagen se acepta.
+		/// </summary>
+		public static void Archivo(string sFichero)
+		{
+			Entorno.Cuando(f => f.GetType().Name == "DialogForm", f =>
+			{
+				Entorno.Controles<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = sFichero;
+				Entorno.Boton(f, "Open").PerformClick();
+			});
+			Entorno.Pulsar("Cortar imagen", "Aceptar");
 		}
 
 		public static DataTable Consulta(string sSQL)
@@ -134,10 +147,14 @@ namespace Tests
 			// El ID nuevo sigue al más alto, aunque haya huecos: tras "001" y "010" viene "011".
 			Fichas.Ejecutar("INSERT INTO Entrenadores (ID, Nombre) VALUES ('010', 'Pepe')");
 			string sID1 = "011";
+			// La foto se elige de un fichero y se recorta a 75 x 100.
+			string sFichero = Path.Combine(Global.sPath, "foto.png");
+			Fichas.Imagen(300, 600).Save(sFichero);
 			Fichas.Ficha<fEntrenador>("Ana Pérez", "Aceptar", e =>
 			{
 				Fichas.Control<TextBox>(e, "tbFederacion").Text = "Federación Vasca";
-				Fichas.Control<PictureBox>(e, "pbFoto").Image = Fichas.Imagen(75, 100);
+				Fichas.Archivo(sFichero);
+				Entorno.Boton(e, "Foto...").PerformClick();
 				Fichas.Control<PictureBox>(e, "pbLogo").Image = Fichas.Imagen(100, 100);
 			});
 			Entorno.Boton(f, "Nuevo entrenador").PerformClick();
@@ -147,7 +164,7 @@ namespace Tests
 
 			Assert.Equal("Ana Pérez", Fila(sID1)[1]);
 			Assert.Equal("Federación Vasca", Fila(sID1)[2]);
-			Assert.Equal(75, Utiles.CargarImagen(Global.sPathEntrenadores + "pic" + sID1 + ".img").Width);
+			Assert.Equal(new Size(75, 100), Utiles.CargarImagen(Global.sPathEntrenadores + "pic" + sID1 + ".img").Size);
 			Assert.Equal(100, Utiles.CargarImagen(Global.sPathEntrenadores + "log" + sID1 + ".img").Height);
 			Assert.Equal("Luis Gil", Fila(sID2)[1]);
 			Assert.False(File.Exists(Global.sPathEntrenadores + "pic" + sID2 + ".img"));
