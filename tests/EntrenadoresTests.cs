@@ -28,10 +28,10 @@ namespace Tests
 			dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == sID).Cells[0];
 		}
 
-		/// <summary>Si la fila del ID está seleccionada en la lista.</summary>
+		/// <summary>Si la fila del ID es la seleccionada, la que leen los botones de la lista.</summary>
 		public static bool Seleccionada(Form f, string sID)
 		{
-			return Rejilla(f).Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == sID).Selected;
+			return Rejilla(f).SelectedCells[0].Value.ToString() == sID;
 		}
 
 		/// <summary>

@@ -170,7 +170,7 @@ namespace MiveVio
 					}
 				}
 
-				dgvCompetidores.Rows[iFila].Selected = true;
+				dgvCompetidores.CurrentCell = dgvCompetidores.Rows[iFila].Cells[1];
 				dgvCompetidores.FirstDisplayedScrollingRowIndex = iFila;
 			}
 
@@ -200,7 +200,7 @@ namespace MiveVio
 			//seleccionar de nuevo el competidor
 			if(dgvCompetidores.Rows.Count > iFila)
 				{
-					dgvCompetidores.Rows[iFila].Selected = true;
+					dgvCompetidores.CurrentCell = dgvCompetidores.Rows[iFila].Cells[1];
 					dgvCompetidores.FirstDisplayedScrollingRowIndex = iFila;
 				}
 
@@ -355,12 +355,12 @@ namespace MiveVio
 			//seleccionar el siguiente competidor/a de la lista
 			if(dgvCompetidores.Rows.Count > iFila)
 			{
-				dgvCompetidores.Rows[iFila].Selected = true;
+				dgvCompetidores.CurrentCell = dgvCompetidores.Rows[iFila].Cells[1];
 				dgvCompetidores.FirstDisplayedScrollingRowIndex = iFila;
 			}
 			else if(dgvCompetidores.Rows.Count > 0)
 			{
-				dgvCompetidores.Rows[dgvCompetidores.Rows.Count-1].Selected = true;
+				dgvCompetidores.CurrentCell = dgvCompetidores.Rows[dgvCompetidores.Rows.Count-1].Cells[1];
 				dgvCompetidores.FirstDisplayedScrollingRowIndex = dgvCompetidores.Rows.Count-1;
 			}
 		}

@@ -157,7 +157,7 @@ namespace MiveVio
 						break;
 					}
 				}
-				this.dgvEntrenadores.Rows[num2].Selected = true;
+				this.dgvEntrenadores.CurrentCell = this.dgvEntrenadores.Rows[num2].Cells[1];
 				this.dgvEntrenadores.FirstDisplayedScrollingRowIndex = num2;
 			}
 			this.Show();
@@ -181,7 +181,7 @@ namespace MiveVio
 			this.ObtenerDatosBD();
 			if (this.dgvEntrenadores.Rows.Count > index)
 			{
-				this.dgvEntrenadores.Rows[index].Selected = true;
+				this.dgvEntrenadores.CurrentCell = this.dgvEntrenadores.Rows[index].Cells[1];
 				this.dgvEntrenadores.FirstDisplayedScrollingRowIndex = index;
 			}
 			this.Show();
@@ -307,13 +307,13 @@ namespace MiveVio
 			// rows selects index 3.
 			if (this.dgvEntrenadores.Rows.Count > index)
 			{
-				this.dgvEntrenadores.Rows[index].Selected = true;
+				this.dgvEntrenadores.CurrentCell = this.dgvEntrenadores.Rows[index].Cells[1];
 				this.dgvEntrenadores.FirstDisplayedScrollingRowIndex = index;
 				return;
 			}
 			if (this.dgvEntrenadores.Rows.Count > 0)
 			{
-				this.dgvEntrenadores.Rows[this.dgvEntrenadores.Rows.Count - 1].Selected = true;
+				this.dgvEntrenadores.CurrentCell = this.dgvEntrenadores.Rows[this.dgvEntrenadores.Rows.Count - 1].Cells[1];
 				this.dgvEntrenadores.FirstDisplayedScrollingRowIndex = this.dgvEntrenadores.Rows.Count - 1;
 			}
 		}

@@ -413,7 +413,7 @@ namespace MiveVio
             if (bCreada)
             {
                 // The new plan is the last row because of the ID ordering in ObtenerDatosBD.
-                dgvTabla.Rows[dgvTabla.Rows.Count - 1].Selected = true;
+                dgvTabla.CurrentCell = dgvTabla.Rows[dgvTabla.Rows.Count - 1].Cells[1];
                 dgvTabla.FirstDisplayedScrollingRowIndex = dgvTabla.Rows.Count - 1;
             }
             this.Show();
@@ -440,7 +440,7 @@ namespace MiveVio
             btnVerMod.Cursor = Cursors.Hand;
             if (dgvTabla.Rows.Count > iIndex)
             {
-                dgvTabla.Rows[iIndex].Selected = true;
+                dgvTabla.CurrentCell = dgvTabla.Rows[iIndex].Cells[1];
                 dgvTabla.FirstDisplayedScrollingRowIndex = iIndex;
             }
             this.Show();
@@ -460,14 +460,14 @@ namespace MiveVio
                 // selected when the list is empty.
                 if (dgvTabla.Rows.Count > iIndex)
                 {
-                    dgvTabla.Rows[iIndex].Selected = true;
+                    dgvTabla.CurrentCell = dgvTabla.Rows[iIndex].Cells[1];
                     dgvTabla.FirstDisplayedScrollingRowIndex = iIndex;
                 }
                 else
                 {
                     if (dgvTabla.Rows.Count > 0)
                     {
-                        dgvTabla.Rows[dgvTabla.Rows.Count - 1].Selected = true;
+                        dgvTabla.CurrentCell = dgvTabla.Rows[dgvTabla.Rows.Count - 1].Cells[1];
                         dgvTabla.FirstDisplayedScrollingRowIndex = dgvTabla.Rows.Count - 1;
                     }
                 }
@@ -775,7 +775,7 @@ namespace MiveVio
             PlanesBD.GuardarPlanBD(Plan, -1);
 
             ObtenerDatosBD();
-            dgvTabla.Rows[dgvTabla.Rows.Count - 1].Selected = true;
+            dgvTabla.CurrentCell = dgvTabla.Rows[dgvTabla.Rows.Count - 1].Cells[1];
             this.Show();
 
         }
@@ -799,7 +799,7 @@ namespace MiveVio
             PlanesBD.GuardarPlanBD(PlanNuevo, -1);
 
             ObtenerDatosBD();
-            dgvTabla.Rows[dgvTabla.Rows.Count - 1].Selected = true;
+            dgvTabla.CurrentCell = dgvTabla.Rows[dgvTabla.Rows.Count - 1].Cells[1];
             btnClonar.Cursor = Cursors.Hand;
 
         }

@@ -503,7 +503,7 @@ namespace MiveVio
 			{
 				if (int.Parse(dvSesiones[i][0].ToString()) == iID)
 				{
-					dgvSesiones.Rows[i].Selected = true;
+					dgvSesiones.CurrentCell = dgvSesiones.Rows[i].Cells[1];
 					dgvSesiones.FirstDisplayedScrollingRowIndex = i;
 				}
 			}
