@@ -41,6 +41,22 @@ namespace Tests
 			return typeof(Upd.Program).GetMethod(sMetodo, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 		}
 
+		/// <summary>
+		/// Lo que Main hace tras la licencia: comprueba los ficheros y abre la ventana, donde se
+		/// pulsa Actualizar.
+		/// </summary>
+		private static void Actualizar(string sPath, string sEdicion)
+		{
+			Upd.Program.sPath = sPath;
+			Upd.Program.sEdicion = sEdicion;
+			Ficheros(Upd.Program.FICHEROS);
+			Assert.True((bool)Llamar("ComprobarFicherosInstalacion"));
+			Entorno.Pulsar("Actualización", "Actualizar");
+			Entorno.Mensaje("OK");
+			using (Upd.frmUpd f = new Upd.frmUpd())
+				f.ShowDialog();
+		}
+
 		[Fact]
 		public void Main_ComprobacionesEnOrden_SinLicenciaNoActualiza()
 		{
@@ -78,16 +94,7 @@ namespace Tests
 		[InlineData("PER")]
 		public void Actualizar_CopiaCadaFicheroEnLaInstalacion(string sEdicion)
 		{
-			Upd.Program.sPath = sInstalacion;
-			Upd.Program.sEdicion = sEdicion;
-			Ficheros(Upd.Program.FICHEROS);
-			Assert.True((bool)Llamar("ComprobarFicherosInstalacion"));
-
-			Entorno.Pulsar("Actualización", "Actualizar");
-			Entorno.Mensaje("OK");
-			using (Upd.frmUpd f = new Upd.frmUpd())
-				f.ShowDialog();
-
+			Actualizar(sInstalacion, sEdicion);
 			Assert.Contains("correctamente", Entorno.lVistos.Single());
 			int iPrograma = sEdicion == "PRO" ? 1 : 2;
 			Assert.Equal("fichero " + iPrograma, File.ReadAllText(Path.Combine(sInstalacion, "MiveVio.exe")));
@@ -99,16 +106,7 @@ namespace Tests
 		[Fact]
 		public void Actualizar_SinCarpetaDeDestino_AvisaDelError()
 		{
-			Upd.Program.sPath = Path.Combine(sDir, "noexiste");
-			Upd.Program.sEdicion = "PRO";
-			Ficheros(Upd.Program.FICHEROS);
-			Assert.True((bool)Llamar("ComprobarFicherosInstalacion"));
-
-			Entorno.Pulsar("Actualización", "Actualizar");
-			Entorno.Mensaje("OK");
-			using (Upd.frmUpd f = new Upd.frmUpd())
-				f.ShowDialog();
-
+			Actualizar(Path.Combine(sDir, "noexiste"), "PRO");
 			Assert.Contains("No se ha podido instalar", Entorno.lVistos.Single());
 		}
 	}
