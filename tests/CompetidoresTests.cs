@@ -66,9 +66,9 @@ namespace Tests
 		private static string ConResultados(fListaCompetidores f)
 		{
 			string sID = Nuevo(f, "Eva Ruiz", new DateTime(2000, 3, 15));
-			Fichas.Ejecutar("INSERT INTO Planes (ID, Objetivo, FechaInicio, FechaObjetivo, PT) VALUES (900, 'Campeonato', '2011-07-01 00:00:00', '2011-09-30 00:00:00', 0)");
-			string sFuerza = Fichas.Consulta("SELECT Codigo FROM Ejercicios WHERE IDCategoria = 'M'").Rows[0][0].ToString();
-			string sCarrera = Fichas.Consulta("SELECT Codigo FROM Ejercicios WHERE IDCategoria = 'C' AND Codigo <> 'C000004'").Rows[0][0].ToString();
+			Entorno.Valor("INSERT INTO Planes (ID, Objetivo, FechaInicio, FechaObjetivo, PT) VALUES (900, 'Campeonato', '2011-07-01 00:00:00', '2011-09-30 00:00:00', 0)");
+			string sFuerza = Entorno.Consulta("SELECT Codigo FROM Ejercicios WHERE IDCategoria = 'M'").Rows[0][0].ToString();
+			string sCarrera = Entorno.Consulta("SELECT Codigo FROM Ejercicios WHERE IDCategoria = 'C' AND Codigo <> 'C000004'").Rows[0][0].ToString();
 			Guardar("PlanesCompetidorTestFuerza",
 				new object[] { 900, sID, sFuerza, 80.0, "11/07/2011" },
 				new object[] { 900, sID, sFuerza, 100.0, "08/08/2011" });
@@ -131,7 +131,7 @@ namespace Tests
 			fListaCompetidores f = Lista();
 			string sID = ConResultados(f);
 			Utiles.GuardarImagen(Fichas.Imagen(75, 100), Global.sPathCompetidores + "pic" + sID + ".img");
-			Fichas.Ejecutar("INSERT INTO PlanesResultados (IDPlan, IDCompetidor, Resultado) VALUES (900, '" + sID + "', 1)");
+			Entorno.Valor("INSERT INTO PlanesResultados (IDPlan, IDCompetidor, Resultado) VALUES (900, '" + sID + "', 1)");
 
 			Entorno.Mensaje("Yes");
 			Entorno.Boton(f, "Eliminar competidor").PerformClick();
@@ -141,7 +141,7 @@ namespace Tests
 				Assert.Null(Fila(sTabla, "IDCompetidor", sID));
 
 			string sUsado = Nuevo(f, "Juan", new DateTime(1999, 12, 1));
-			Fichas.Ejecutar("INSERT INTO PlanesCompetidores VALUES (900, '" + sUsado + "')");
+			Entorno.Valor("INSERT INTO PlanesCompetidores VALUES (900, '" + sUsado + "')");
 			Fichas.Seleccionar(f, sUsado);
 			Entorno.Olvidar();
 			Entorno.Mensaje("Yes");

@@ -65,7 +65,7 @@ namespace Tests
 				new Bitmap(600, 300).Save(sFichero, System.Drawing.Imaging.ImageFormat.Png);
 				Pulsar(f, "Musculación");
 				Nuevo(f, "Sentadilla búlgara", sFichero);
-				Assert.Equal("Sentadilla búlgara", Valor("SELECT Nombre FROM Ejercicios WHERE Codigo = 'MPIE003'"));
+				Assert.Equal("Sentadilla búlgara", Entorno.Valor("SELECT Nombre FROM Ejercicios WHERE Codigo = 'MPIE003'"));
 				Assert.Equal(new Size(240, 192), Utiles.CargarImagen(Global.sPathEjercicios + "MPIE003").Size);
 				Assert.True(File.Exists(Global.sPathGifs + "MPIE003"));
 				Assert.Null(C<PictureBox>(f, "pbImagenNuevo").Image);
@@ -77,7 +77,7 @@ namespace Tests
 				Pulsar(f, "Carrera");
 				C<NumericUpDown>(f, "nudDistanciaNuevo").Value = 150;
 				Nuevo(f, "Carrera de 150 metros", null);
-				Assert.Equal("150", Valor("SELECT Distancia FROM Ejercicios WHERE Codigo = 'C000005'"));
+				Assert.Equal("150", Entorno.Valor("SELECT Distancia FROM Ejercicios WHERE Codigo = 'C000005'"));
 
 				// Sin nombre no se puede añadir
 				Assert.False(C<Button>(f, "btnNuevo").Enabled);
@@ -94,15 +94,15 @@ namespace Tests
 				C<TextBox>(f, "tbNombre").Text = "Carrera de 300 metros";
 				C<NumericUpDown>(f, "nudDistancia").Value = 300;
 				Pulsar(f, "Aplicar cambios");
-				Assert.Equal("Carrera de 300 metros", Valor("SELECT Nombre FROM Ejercicios WHERE Codigo = 'C000002'"));
-				Assert.Equal("300", Valor("SELECT Distancia FROM Ejercicios WHERE Codigo = 'C000002'"));
+				Assert.Equal("Carrera de 300 metros", Entorno.Valor("SELECT Nombre FROM Ejercicios WHERE Codigo = 'C000002'"));
+				Assert.Equal("300", Entorno.Valor("SELECT Distancia FROM Ejercicios WHERE Codigo = 'C000002'"));
 
 				// Sin nombre se rechaza
 				C<TextBox>(f, "tbNombre").Text = "";
 				Entorno.Mensaje("OK");
 				Pulsar(f, "Aplicar cambios");
 				Assert.Contains("El ejercicio debe tener un nombre", Entorno.lVistos.Single());
-				Assert.Equal("Carrera de 300 metros", Valor("SELECT Nombre FROM Ejercicios WHERE Codigo = 'C000002'"));
+				Assert.Equal("Carrera de 300 metros", Entorno.Valor("SELECT Nombre FROM Ejercicios WHERE Codigo = 'C000002'"));
 			});
 		}
 
@@ -116,9 +116,9 @@ namespace Tests
 				Nuevo(f, "Sentadilla frontal", null);
 				Utiles.GuardarImagen(new Bitmap(240, 192), Global.sPathEjercicios + "MPIE004");
 				// Un plan y un test de fuerza usan MPIE004
-				Valor("INSERT INTO Planes VALUES (1, 'Campeonato', '2024-03-01 00:00:00', '2024-06-01 00:00:00', 92, 0, 30, 60, 29, 59, 91, 0)");
-				Valor("INSERT INTO PlanesEjerciciosFisicoTecnicos VALUES (1, 0, 0, 'MPIE004', '1', '', '', '', '', '', '', '', '', 0)");
-				Valor("INSERT INTO PlanesCompetidorTestFuerza VALUES (1, '001', 'MPIE004', 80, '2024-03-01 00:00:00')");
+				Entorno.Valor("INSERT INTO Planes VALUES (1, 'Campeonato', '2024-03-01 00:00:00', '2024-06-01 00:00:00', 92, 0, 30, 60, 29, 59, 91, 0)");
+				Entorno.Valor("INSERT INTO PlanesEjerciciosFisicoTecnicos VALUES (1, 0, 0, 'MPIE004', '1', '', '', '', '', '', '', '', '', 0)");
+				Entorno.Valor("INSERT INTO PlanesCompetidorTestFuerza VALUES (1, '001', 'MPIE004', 80, '2024-03-01 00:00:00')");
 
 				// Usado en un plan: se rechaza
 				Seleccionar(f, "MPIE004");
@@ -126,16 +126,16 @@ namespace Tests
 				Entorno.Mensaje("OK");
 				Pulsar(f, "Eliminar ejercicio");
 				Assert.Contains("Campeonato", Entorno.lVistos[1]);
-				Assert.Equal(1L, Valor("SELECT COUNT(*) FROM Ejercicios WHERE Codigo = 'MPIE004'"));
+				Assert.Equal(1L, Entorno.Valor("SELECT COUNT(*) FROM Ejercicios WHERE Codigo = 'MPIE004'"));
 
 				// Sin usar: se elimina y los siguientes se renumeran, en planes, tests e imágenes
 				Seleccionar(f, "MPIE003");
 				Entorno.Mensaje(SI);
 				Pulsar(f, "Eliminar ejercicio");
-				Assert.Equal("Sentadilla frontal", Valor("SELECT Nombre FROM Ejercicios WHERE Codigo = 'MPIE003'"));
-				Assert.Equal(0L, Valor("SELECT COUNT(*) FROM Ejercicios WHERE Codigo = 'MPIE004'"));
-				Assert.Equal("MPIE003", Valor("SELECT CodigoEjercicio FROM PlanesEjerciciosFisicoTecnicos WHERE IDPlan = 1"));
-				Assert.Equal("MPIE003", Valor("SELECT CodigoEjercicio FROM PlanesCompetidorTestFuerza WHERE IDPlan = 1"));
+				Assert.Equal("Sentadilla frontal", Entorno.Valor("SELECT Nombre FROM Ejercicios WHERE Codigo = 'MPIE003'"));
+				Assert.Equal(0L, Entorno.Valor("SELECT COUNT(*) FROM Ejercicios WHERE Codigo = 'MPIE004'"));
+				Assert.Equal("MPIE003", Entorno.Valor("SELECT CodigoEjercicio FROM PlanesEjerciciosFisicoTecnicos WHERE IDPlan = 1"));
+				Assert.Equal("MPIE003", Entorno.Valor("SELECT CodigoEjercicio FROM PlanesCompetidorTestFuerza WHERE IDPlan = 1"));
 				Assert.True(File.Exists(Global.sPathEjercicios + "MPIE003"));
 				Assert.False(File.Exists(Global.sPathEjercicios + "MPIE004"));
 			});
@@ -156,8 +156,8 @@ namespace Tests
 				Entorno.Mensaje("OK");
 				Pulsar(f, "Reestablecer ejercicios de origen");
 				Assert.Contains("reestablecidos correctamente", Entorno.lVistos[1]);
-				Assert.Equal(Valor("SELECT COUNT(*) FROM EjerciciosOrigen"), Valor("SELECT COUNT(*) FROM Ejercicios"));
-				Assert.Equal(0L, Valor("SELECT COUNT(*) FROM (SELECT * FROM Ejercicios EXCEPT SELECT * FROM EjerciciosOrigen)"));
+				Assert.Equal(Entorno.Valor("SELECT COUNT(*) FROM EjerciciosOrigen"), Entorno.Valor("SELECT COUNT(*) FROM Ejercicios"));
+				Assert.Equal(0L, Entorno.Valor("SELECT COUNT(*) FROM (SELECT * FROM Ejercicios EXCEPT SELECT * FROM EjerciciosOrigen)"));
 			});
 		}
 
@@ -191,26 +191,13 @@ namespace Tests
 			C<TextBox>(f, "tbNombreNuevo").Text = sNombre;
 			if (sFichero != null)
 			{
-				FileDialog dlg = (FileDialog)Campo(f, "dlgFoto");
-				Entorno.Cuando(d => d.Visible && Campo(dlg, "form") == d, d =>
-				{
-					((ComboBox)Campo(dlg, "fileNameComboBox")).Text = sFichero;
-					((Button)Campo(dlg, "openSaveButton")).PerformClick();
-				});
-				Entorno.Pulsar("Cortar imagen", "Aceptar");
+				Entorno.Archivo(Entorno.Campo<FileDialog>(f, "dlgFoto"), sFichero);
 				Pulsar(f, "...");
 				Assert.Equal(new Size(240, 192), C<PictureBox>(f, "pbImagenNuevo").Image.Size);
 			}
 			Pulsar(f, "Añadir ejercicio");
 		}
 
-		private static object Campo(object o, string sNombre)
-		{
-			Type t = o.GetType();
-			while (t.GetField(sNombre, BindingFlags.NonPublic | BindingFlags.Instance) == null)
-				t = t.BaseType;
-			return t.GetField(sNombre, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-		}
 
 		/// <summary>
 		/// Abre la ventana con datos nuevos y hace el trabajo cuando ya se ve.
@@ -260,13 +247,5 @@ namespace Tests
 			return C<DataGridView>(f, "dgvTabla").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToArray();
 		}
 
-		private static object Valor(string sSQL)
-		{
-			using (SqliteConnection cn = new SqliteConnection("Data Source=" + Path.Combine(sPath, "Data", "MiveVio.dat")))
-			{
-				cn.Open();
-				return new SqliteCommand(sSQL, cn).ExecuteScalar();
-			}
-		}
 	}
 }

@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Collections.Generic;
+using System.Data;
+using Mono.Data.Sqlite;
 using System.Windows.Forms;
 using MiveVio;
 using Xunit;
@@ -42,6 +44,42 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// Las filas de una consulta sobre el fichero de datos de la prueba, leído aparte del programa.
+		/// </summary>
+		public static DataTable Consulta(string sSQL)
+		{
+			using (SqliteConnection cn = new SqliteConnection("Data Source=" + Path.Combine(Global.sPath, "Data", "MiveVio.dat")))
+			{
+				DataTable dt = new DataTable();
+				new SqliteDataAdapter(sSQL, cn).Fill(dt);
+				return dt;
+			}
+		}
+
+		/// <summary>
+		/// Ejecuta SQL sobre el fichero de datos de la prueba y devuelve el primer valor, si lo hay.
+		/// </summary>
+		public static object Valor(string sSQL)
+		{
+			using (SqliteConnection cn = new SqliteConnection("Data Source=" + Path.Combine(Global.sPath, "Data", "MiveVio.dat")))
+			{
+				cn.Open();
+				return new SqliteCommand(sSQL, cn).ExecuteScalar();
+			}
+		}
+
+		/// <summary>
+		/// Un campo privado del objeto, declarado en su clase o en una base.
+		/// </summary>
+		public static T Campo<T>(object o, string sNombre)
+		{
+			Type t = o.GetType();
+			while (t.GetField(sNombre, BindingFlags.NonPublic | BindingFlags.Instance) == null)
+				t = t.BaseType;
+			return (T)t.GetField(sNombre, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+		}
+
+		/// <summary>
 		/// Respuestas pendientes: cada una espera a que se abra una ventana que cumpla su condición
 		/// y actúa sobre ella, en el orden en que se dieron.
 		/// </summary>
@@ -69,6 +107,22 @@ namespace Tests
 		public static void Pulsar(string sTitulo, string sBoton)
 		{
 			Cuando(f => f.Text.Contains(sTitulo), f => Boton(f, sBoton).PerformClick());
+		}
+
+		/// <summary>
+		/// Cuando se abra el selector de ficheros se elige el fichero, y cuando se abra el recorte
+		/// de la imagen (fFoto) se acepta. Mono abre el selector en la última carpeta que recuerda
+		/// (~/.mono/mwf_config); se abre en la del fichero para no depender de ella.
+		/// </summary>
+		public static void Archivo(FileDialog dlg, string sFichero)
+		{
+			dlg.InitialDirectory = Path.GetDirectoryName(sFichero);
+			Cuando(d => d.Visible && Campo<Form>(dlg, "form") == d, d =>
+			{
+				Campo<ComboBox>(dlg, "fileNameComboBox").Text = sFichero;
+				Campo<Button>(dlg, "openSaveButton").PerformClick();
+			});
+			Pulsar("Cortar imagen", "Aceptar");
 		}
 
 		/// <summary>

@@ -77,46 +77,13 @@ namespace Tests
 
 		public static DataRow Fila(string sTabla, string sCampo, string sID)
 		{
-			return Consulta("SELECT * FROM " + sTabla + " WHERE " + sCampo + " = '" + sID + "'").Rows.Cast<DataRow>().FirstOrDefault();
-		}
-
-		/// <summary>
-		/// Cuando se abra el selector de ficheros se elige el fichero, y cuando se abra el recorte
-		/// de la imagen se acepta.
-		/// </summary>
-		public static void Archivo(string sFichero)
-		{
-			Entorno.Cuando(f => f.GetType().Name == "DialogForm", f =>
-			{
-				Entorno.Controles<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = sFichero;
-				Entorno.Boton(f, "Open").PerformClick();
-			});
-			Entorno.Pulsar("Cortar imagen", "Aceptar");
-		}
-
-		public static DataTable Consulta(string sSQL)
-		{
-			using (SqliteConnection c = new SqliteConnection("Data Source=" + Path.Combine(Global.sPath, "Data", "MiveVio.dat")))
-			{
-				DataTable dt = new DataTable();
-				new SqliteDataAdapter(sSQL, c).Fill(dt);
-				return dt;
-			}
-		}
-
-		public static void Ejecutar(string sSQL)
-		{
-			using (SqliteConnection c = new SqliteConnection("Data Source=" + Path.Combine(Global.sPath, "Data", "MiveVio.dat")))
-			{
-				c.Open();
-				new SqliteCommand(sSQL, c).ExecuteNonQuery();
-			}
+			return Entorno.Consulta("SELECT * FROM " + sTabla + " WHERE " + sCampo + " = '" + sID + "'").Rows.Cast<DataRow>().FirstOrDefault();
 		}
 
 		/// <summary>El ID siguiente al más alto de la tabla, como lo da la ficha ("004").</summary>
 		public static string Siguiente(string sTabla)
 		{
-			DataTable dt = Consulta("SELECT ID FROM " + sTabla + " ORDER BY ID");
+			DataTable dt = Entorno.Consulta("SELECT ID FROM " + sTabla + " ORDER BY ID");
 			return (dt.Rows.Count == 0 ? 1 : int.Parse(dt.Rows[dt.Rows.Count - 1][0].ToString()) + 1).ToString("000");
 		}
 
@@ -145,7 +112,7 @@ namespace Tests
 		{
 			fListaEntrenadores f = Lista();
 			// El ID nuevo sigue al más alto, aunque haya huecos: tras "001" y "010" viene "011".
-			Fichas.Ejecutar("INSERT INTO Entrenadores (ID, Nombre) VALUES ('010', 'Pepe')");
+			Entorno.Valor("INSERT INTO Entrenadores (ID, Nombre) VALUES ('010', 'Pepe')");
 			string sID1 = "011";
 			// La foto se elige de un fichero y se recorta a 75 x 100.
 			string sFichero = Path.Combine(Global.sPath, "foto.png");
@@ -153,7 +120,7 @@ namespace Tests
 			Fichas.Ficha<fEntrenador>("Ana Pérez", "Aceptar", e =>
 			{
 				Fichas.Control<TextBox>(e, "tbFederacion").Text = "Federación Vasca";
-				Fichas.Archivo(sFichero);
+				Entorno.Archivo(Entorno.Campo<FileDialog>(e, "dlgFoto"), sFichero);
 				Entorno.Boton(e, "Foto...").PerformClick();
 				Fichas.Control<PictureBox>(e, "pbLogo").Image = Fichas.Imagen(100, 100);
 			});
@@ -236,11 +203,11 @@ namespace Tests
 				Entorno.Boton(f, "Nuevo entrenador").PerformClick();
 				if (i < 2)
 				{
-					Fichas.Ejecutar("INSERT INTO Planes (ID, Objetivo, PT) VALUES (90" + i + ", 'Plan " + i + "', " + i + ")");
-					Fichas.Ejecutar("INSERT INTO PlanesEntrenadores VALUES (90" + i + ", '" + sUsado + "')");
+					Entorno.Valor("INSERT INTO Planes (ID, Objetivo, PT) VALUES (90" + i + ", 'Plan " + i + "', " + i + ")");
+					Entorno.Valor("INSERT INTO PlanesEntrenadores VALUES (90" + i + ", '" + sUsado + "')");
 				}
 				else
-					Fichas.Ejecutar("INSERT INTO TecnicoTacticoSesiones (ID, Nombre, IDEntrenador) VALUES (900, 'Sesión', '" + sUsado + "')");
+					Entorno.Valor("INSERT INTO TecnicoTacticoSesiones (ID, Nombre, IDEntrenador) VALUES (900, 'Sesión', '" + sUsado + "')");
 
 				Entorno.Olvidar();
 				Fichas.Seleccionar(f, sUsado);

@@ -31,7 +31,7 @@ namespace Tests
 		public void InformeEtapas_PrevisualizaLasTablasDeCadaEtapaYSaltaLaQueFalta()
 		{
 			string sPath = Entorno.Preparar();
-			Sql(sPath, "INSERT INTO TecnicoTacticoSesiones VALUES (1, 'Combate', '001', '');" +
+			Entorno.Valor("INSERT INTO TecnicoTacticoSesiones VALUES (1, 'Combate', '001', '');" +
 				"INSERT INTO Tablas VALUES (7, 3, 'T', 'Vel', 'Velocidad de reacción', 'Velocidad');" +
 				"INSERT INTO TablasAtributos VALUES (3, 'T', 0, 'Intensidad');");
 			// Sin acumulación: transformación los días 0 a 13 y realización del 14 al 20
@@ -117,7 +117,7 @@ namespace Tests
 			p.bTestFuerza[0] = p.bTestFuerza[20] = p.bTestVelocidad[0] = true;
 			int iID = PlanesBD.GuardarPlanBD(p, -1);
 			// Lo que dejan los test del plan (fTest) y los resultados de sus competidores
-			Sql(sPath, ("INSERT INTO Competidores (ID, Nombre, FechaNacimiento) VALUES ('001', 'Ana', '2000-01-01 00:00:00'), ('002', 'Luis', '2001-02-02 00:00:00');" +
+			Entorno.Valor(("INSERT INTO Competidores (ID, Nombre, FechaNacimiento) VALUES ('001', 'Ana', '2000-01-01 00:00:00'), ('002', 'Luis', '2001-02-02 00:00:00');" +
 				"INSERT INTO PlanesCompetidores VALUES (@, '001'), (@, '002');" +
 				"INSERT INTO PlanesCompetidorTestFuerza VALUES (@, '001', 'MPIE001', 80, '2024-09-02 00:00:00'), (@, '001', 'MPIE001', 90, '2024-09-22 00:00:00')," +
 				" (@, '002', 'MBIC001', 40, '2024-09-02 00:00:00');" +
@@ -139,21 +139,9 @@ namespace Tests
 		{
 			public object oInforme;
 			public List<Bitmap> lPaginas = new List<Bitmap>();
-			public T Campo<T>(string sNombre) { return (T)oInforme.GetType().GetField(sNombre, PRIVADO).GetValue(oInforme); }
+			public T Campo<T>(string sNombre) { return Entorno.Campo<T>(oInforme, sNombre); }
 		}
 
-		/// <summary>
-		/// Ejecuta SQL sobre el fichero de datos del entorno (datos que escriben otras partes del programa).
-		/// </summary>
-		static void Sql(string sPath, string sSql)
-		{
-			using (SqliteConnection c = new SqliteConnection("Data Source=" + Path.Combine(sPath, "Data", "MiveVio.dat")))
-			{
-				c.Open();
-				using (SqliteCommand cmd = new SqliteCommand(sSql, c))
-					cmd.ExecuteNonQuery();
-			}
-		}
 
 		/// <summary>
 		/// Un plan vacío de iNumDias días desde dtInicio, con las etapas dadas (inicio y fin de A, T y

@@ -32,7 +32,7 @@ namespace Tests
 
 		private static void Competidor(string sID, string sNombre, int iEdad)
 		{
-			Fichas.Ejecutar("INSERT INTO Competidores (ID, Nombre, FechaNacimiento) VALUES ('" + sID + "', '" + sNombre + "', '" +
+			Entorno.Valor("INSERT INTO Competidores (ID, Nombre, FechaNacimiento) VALUES ('" + sID + "', '" + sNombre + "', '" +
 				DateTime.Today.AddYears(-iEdad).AddDays(-1).ToString("yyyy-MM-dd") + " 00:00:00')");
 		}
 
@@ -57,7 +57,7 @@ namespace Tests
 				c => Fichas.Control<DateTimePicker>(c, "dtpFechaNacimiento").Value = DateTime.Today.AddYears(-20));
 			PulsarPT(fp);
 			Assert.Contains("No hay ningún competidor registrado", Entorno.lVistos.Single());
-			Assert.Equal("Luis Gómez", Fichas.Consulta("SELECT Nombre FROM Competidores WHERE ID = '001'").Rows[0][0]);
+			Assert.Equal("Luis Gómez", Entorno.Consulta("SELECT Nombre FROM Competidores WHERE ID = '001'").Rows[0][0]);
 
 			Competidor("002", "Ana Sanz", 30);
 			string sTitulo = null;
@@ -78,17 +78,17 @@ namespace Tests
 			fp.Dispose();
 
 			Assert.Equal("Planificación temporal: 'Campeonato'", sTitulo);
-			DataRow drPlan = Fichas.Consulta("SELECT * FROM Planes WHERE Objetivo = 'Campeonato'").Rows.Cast<DataRow>().Single();
+			DataRow drPlan = Entorno.Consulta("SELECT * FROM Planes WHERE Objetivo = 'Campeonato'").Rows.Cast<DataRow>().Single();
 			string sID = drPlan["ID"].ToString();
 			Assert.Equal(56L, drPlan["NumDias"]);
 			Assert.False((bool)drPlan["PT"]);
-			Assert.Equal("001", Fichas.Consulta("SELECT IDEntrenador FROM PlanesEntrenadores WHERE IDPlan = " + sID).Rows[0][0]);
-			Assert.Equal(new[] { "001", "002" }, Fichas.Consulta("SELECT IDCompetidor FROM PlanesCompetidores WHERE IDPlan = " + sID +
+			Assert.Equal("001", Entorno.Consulta("SELECT IDEntrenador FROM PlanesEntrenadores WHERE IDPlan = " + sID).Rows[0][0]);
+			Assert.Equal(new[] { "001", "002" }, Entorno.Consulta("SELECT IDCompetidor FROM PlanesCompetidores WHERE IDPlan = " + sID +
 				" ORDER BY IDCompetidor").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
 			// Empezando en lunes, cada día lleva los ejercicios del mismo día de la plantilla
 			string sDias = "SELECT Dia, NumEjercicio, CodigoEjercicio, CargasM FROM PlanesEjerciciosFisicoTecnicos WHERE IDPlan = ";
-			Assert.Equal(Fichas.Consulta(sDias + "0 ORDER BY Dia, NumEjercicio").Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)),
-				Fichas.Consulta(sDias + sID + " ORDER BY Dia, NumEjercicio").Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+			Assert.Equal(Entorno.Consulta(sDias + "0 ORDER BY Dia, NumEjercicio").Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)),
+				Entorno.Consulta(sDias + sID + " ORDER BY Dia, NumEjercicio").Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
 		}
 
 		[Fact]
@@ -112,7 +112,7 @@ namespace Tests
 			Assert.Equal(2, Entorno.lVistos.Count);
 			Assert.Contains("sólo diseña planificaciones para competidores con un mínimo de 12 años", Entorno.lVistos[0]);
 			Assert.Contains("La duración mínima para una planificación es de 7 días", Entorno.lVistos[1]);
-			Assert.Equal(1, Fichas.Consulta("SELECT * FROM Planes").Rows.Count);
+			Assert.Equal(1, Entorno.Consulta("SELECT * FROM Planes").Rows.Count);
 		}
 	}
 }

@@ -22,14 +22,6 @@ namespace Tests
 
 		#region Datos
 
-		private static object Sql(string sSql)
-		{
-			using (SqliteConnection cn = new SqliteConnection("Data Source=" + Global.sPath + "/Data/MiveVio.dat"))
-			{
-				cn.Open();
-				return new SqliteCommand(sSql, cn).ExecuteScalar();
-			}
-		}
 
 		/// <summary>
 		/// Un segundo entrenador, dos competidores y tres sesiones técnico-tácticas (la 9 sin entrenador).
@@ -38,7 +30,7 @@ namespace Tests
 		{
 			Entorno.Olvidar();
 			Entorno.Preparar();
-			Sql("INSERT INTO Entrenadores VALUES ('002', 'Ana Ruiz', NULL, NULL, NULL, NULL);" +
+			Entorno.Valor("INSERT INTO Entrenadores VALUES ('002', 'Ana Ruiz', NULL, NULL, NULL, NULL);" +
 				"INSERT INTO Competidores (ID, Nombre, FechaNacimiento) VALUES ('001', 'Luis', '1990-01-01 00:00:00'), ('002', 'Eva', '1992-05-05 00:00:00');" +
 				"INSERT INTO TecnicoTacticoSesiones VALUES (3, 'Ataque', '001', NULL), (8, 'Defensa', '002', NULL), (9, 'Huérfana', '007', NULL);");
 		}
@@ -109,10 +101,6 @@ namespace Tests
 			return Entorno.Controles<T>(c).First(h => h.Name == sNombre);
 		}
 
-		private static T Campo<T>(object o, string sNombre)
-		{
-			return (T)o.GetType().GetField(sNombre, PRIVADO).GetValue(o);
-		}
 
 		/// <summary>
 		/// Lo que hace el ratón sobre un control: Click, DoubleClick o MouseClick con un botón.
@@ -303,7 +291,7 @@ namespace Tests
 			Assert.Equal(new[] { 1, 2, 7 }, Enumerable.Range(0, 20).Where(i => p.sListaEjerciciosFT[i] == "MPIE001,C000001"));
 			Assert.Equal(new[] { 1, 2, 7 }, Enumerable.Range(0, 20).Where(i => p.sListaEjerciciosFT[i] != null));
 			Assert.Equal(new[] { null, "8,3", "8,3", null, null, "3" }, p.sListaSesionesTT.Take(6));
-			Assert.Equal(2L, Sql("SELECT COUNT(*) FROM PlanesCompetidores WHERE IDPlan = " + iID));
+			Assert.Equal(2L, Entorno.Valor("SELECT COUNT(*) FROM PlanesCompetidores WHERE IDPlan = " + iID));
 			DataGridView dgv = Entorno.Controles<DataGridView>(fl).First();
 			Assert.Equal("Campeonato de Europa", dgv.Rows[dgv.Rows.Count - 1].Cells[1].Value);
 			fl.Close();
@@ -329,14 +317,14 @@ namespace Tests
 			Preparar();
 			int iID = GuardarPlan("Campeonato de Europa");
 			// los competidores del plan, como los guarda el calendario antes de abrir fTest
-			Sql("INSERT INTO PlanesCompetidores VALUES (" + iID + ", '001'), (" + iID + ", '002')");
+			Entorno.Valor("INSERT INTO PlanesCompetidores VALUES (" + iID + ", '001'), (" + iID + ", '002')");
 			fTest ft = new fTest(iID, "001,002", Cargar(iID));
 			ft.Show();
 			var lPaginas = new System.Collections.Generic.List<int>();
 
 			// fuerza: 100 kg a 5 repeticiones
-			Campo<TextBox[]>(ft, "tbFuerzaPeso")[0].Text = "100";
-			Campo<TextBox[]>(ft, "tbFuerzaRep")[0].Text = "5";
+			Entorno.Campo<TextBox[]>(ft, "tbFuerzaPeso")[0].Text = "100";
+			Entorno.Campo<TextBox[]>(ft, "tbFuerzaRep")[0].Text = "5";
 			Entorno.Mensaje("Yes");
 			Entorno.Mensaje("OK");
 			Entorno.Boton(ft, "Asignar").PerformClick();
@@ -344,8 +332,8 @@ namespace Tests
 			Entorno.Boton(ft, "Imprimir hoja de test").PerformClick();
 			// carrera: 60 m en 8,5 s
 			ft.setTestCarrera();
-			Campo<TextBox[]>(ft, "tbVelocidadTiempo2")[0].Text = "08";
-			Campo<TextBox[]>(ft, "tbVelocidadTiempo3")[0].Text = "500";
+			Entorno.Campo<TextBox[]>(ft, "tbVelocidadTiempo2")[0].Text = "08";
+			Entorno.Campo<TextBox[]>(ft, "tbVelocidadTiempo3")[0].Text = "500";
 			Entorno.Mensaje("Yes");
 			Entorno.Mensaje("OK");
 			Entorno.Boton(ft, "Asignar").PerformClick();
@@ -396,7 +384,7 @@ namespace Tests
 			Entorno.Olvidar();
 			fl.Close();
 
-			Assert.Equal(1L, Sql("SELECT COUNT(*) FROM Planes WHERE PT = 0"));
+			Assert.Equal(1L, Entorno.Valor("SELECT COUNT(*) FROM Planes WHERE PT = 0"));
 			Planificacion p = Cargar(iID);
 			Assert.Equal(new[] { null, null, "3", "8", null }, p.sListaSesionesTT.Take(5));
 			Assert.Equal("MPIE001,C000001", p.sListaEjerciciosFT[0]);
@@ -468,7 +456,7 @@ namespace Tests
 			Entorno.Olvidar();
 			fl.Close();
 
-			Assert.Equal(1L, Sql("SELECT COUNT(*) FROM Planes WHERE PT = 0"));
+			Assert.Equal(1L, Entorno.Valor("SELECT COUNT(*) FROM Planes WHERE PT = 0"));
 		}
 
 		[Fact]
@@ -476,7 +464,7 @@ namespace Tests
 		{
 			Preparar();
 			int iID = GuardarPlan("Campeonato de Europa");
-			Sql("INSERT INTO PlanesCompetidores VALUES (" + iID + ", '001');" +
+			Entorno.Valor("INSERT INTO PlanesCompetidores VALUES (" + iID + ", '001');" +
 				"INSERT INTO PlanesCompetidorTestFuerza VALUES (" + iID + ", '001', 'MPIE001', 112.5, '2011-07-11 00:00:00');" +
 				"INSERT INTO PlanesCompetidorTestVelocidad VALUES (" + iID + ", '001', 'C000001', 60, 0, 8, 500, '2011-07-12 00:00:00');" +
 				"INSERT INTO PlanesResultados VALUES (" + iID + ", '001', 1, '---');");
@@ -498,10 +486,10 @@ namespace Tests
 			Assert.Equal(1, Entorno.Controles<DataGridView>(fl).First().Rows.Count);
 			fl.Close();
 
-			Assert.Equal(0L, Sql("SELECT COUNT(*) FROM Planes WHERE ID = " + iID));
+			Assert.Equal(0L, Entorno.Valor("SELECT COUNT(*) FROM Planes WHERE ID = " + iID));
 			foreach (string sTabla in new[] { "PlanesEntrenadores", "PlanesCompetidores", "PlanesEjerciciosFisicoTecnicos", "PlanesSesionesTecnicoTacticas",
 				"PlanesTestFuerza", "PlanesTestVelocidad", "PlanesCompetidorTestFuerza", "PlanesCompetidorTestVelocidad", "PlanesResultados" })
-				Assert.Equal(0L, Sql("SELECT COUNT(*) FROM " + sTabla + " WHERE IDPlan = " + iID));
+				Assert.Equal(0L, Entorno.Valor("SELECT COUNT(*) FROM " + sTabla + " WHERE IDPlan = " + iID));
 			Assert.Equal("Campeonato de Europa (copia)", Cargar(iID + 1).sObjetivo);
 		}
 	}

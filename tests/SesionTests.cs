@@ -20,10 +20,6 @@ namespace Tests
 			return o.GetType().GetMethod(sMetodo, PRIVADO).Invoke(o, args);
 		}
 
-		private static T Campo<T>(object o, string sCampo)
-		{
-			return (T)o.GetType().GetField(sCampo, PRIVADO).GetValue(o);
-		}
 
 		private static T Control<T>(Control c, string sNombre) where T : Control
 		{
@@ -79,10 +75,10 @@ namespace Tests
 		{
 			fCalendario cal = new fCalendario(new Planificacion(), iID);
 			cal.Show();
-			for (int i = 0; i < 20 && Campo<int>(cal, "iPasoActual") != 6; i++) Application.DoEvents();
-			Assert.Equal(6, Campo<int>(cal, "iPasoActual"));
+			for (int i = 0; i < 20 && Entorno.Campo<int>(cal, "iPasoActual") != 6; i++) Application.DoEvents();
+			Assert.Equal(6, Entorno.Campo<int>(cal, "iPasoActual"));
 
-			Label[,] lbl = Campo<Label[,]>(cal, "lblCasillasDias");
+			Label[,] lbl = Entorno.Campo<Label[,]>(cal, "lblCasillasDias");
 			Label[] lVisibles = Enumerable.Range(0, lbl.GetLength(0))
 				.SelectMany(m => Enumerable.Range(0, lbl.GetLength(1)).Select(c => lbl[m, c])).Where(l => l.Visible).ToArray();
 			foreach (int d in iDias) Llamar(cal, "CasillaDia_Click", lVisibles[d], Raton(MouseButtons.Left));
@@ -195,7 +191,7 @@ namespace Tests
 		{
 			Entorno.Preparar();
 			fCalendario cal = AbrirCalendario(GuardarPlan(true), 2, 3);
-			Func<Planificacion> Plan = () => Campo<Planificacion>(cal, "pPlan");
+			Func<Planificacion> Plan = () => Entorno.Campo<Planificacion>(cal, "pPlan");
 
 			// Se abre con la lista del día 2; Volver no cambia nada
 			int iSesiones = 0;

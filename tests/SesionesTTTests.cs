@@ -20,26 +20,13 @@ namespace Tests
 		private fTecnicoTacticoSesiones f;
 		private string[] sCod;
 
-		private static T Campo<T>(object o, string sCampo)
-		{
-			return (T)o.GetType().GetField(sCampo, PRIVADO).GetValue(o);
-		}
 
-		private static DataTable Sql(string sSQL)
-		{
-			using (SqliteConnection con = new SqliteConnection("Data Source=" + Global.sPath + "/Data/MiveVio.dat"))
-			{
-				DataTable dt = new DataTable();
-				new SqliteDataAdapter(sSQL, con).Fill(dt);
-				return dt;
-			}
-		}
 
 		private void Abrir()
 		{
 			Entorno.Preparar();
 			Entorno.Olvidar();
-			sCod = Sql("SELECT Codigo FROM Ejercicios WHERE IDCategoria = 'T' ORDER BY Codigo LIMIT 3").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
+			sCod = Entorno.Consulta("SELECT Codigo FROM Ejercicios WHERE IDCategoria = 'T' ORDER BY Codigo LIMIT 3").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
 			f = new fTecnicoTacticoSesiones();
 			f.Show();
 			Application.DoEvents();
@@ -47,12 +34,12 @@ namespace Tests
 
 		private void Pulsar(string sBoton)
 		{
-			Campo<Button>(f, sBoton).PerformClick();
+			Entorno.Campo<Button>(f, sBoton).PerformClick();
 		}
 
 		private void Seleccionar(string sNombre)
 		{
-			DataGridView dgv = Campo<DataGridView>(f, "dgvSesiones");
+			DataGridView dgv = Entorno.Campo<DataGridView>(f, "dgvSesiones");
 			dgv.Rows.Cast<DataGridViewRow>().First(r => r.Cells[1].Value.ToString() == sNombre).Selected = true;
 		}
 
@@ -63,76 +50,76 @@ namespace Tests
 		private void Ejercicio(string sNombre, int iMinutos, params object[] oCasillas)
 		{
 			Pulsar("btnAddEjercicio");
-			Campo<TextBox>(f, "tbNombreEjercicio").Text = sNombre;
-			Campo<NumericUpDown>(f, "nudDuracion").Value = iMinutos;
+			Entorno.Campo<TextBox>(f, "tbNombreEjercicio").Text = sNombre;
+			Entorno.Campo<NumericUpDown>(f, "nudDuracion").Value = iMinutos;
 			for (int i = 0; i < oCasillas.Length; i += 3)
-				Campo<DataGridView>(f, "dgvCasillas").Rows[(int)oCasillas[i]].Cells[(int)oCasillas[i + 1]].Value = oCasillas[i + 2];
+				Entorno.Campo<DataGridView>(f, "dgvCasillas").Rows[(int)oCasillas[i]].Cells[(int)oCasillas[i + 1]].Value = oCasillas[i + 2];
 		}
 
 		private void Nueva(string sNombre)
 		{
 			Pulsar("btnNueva");
-			Campo<TextBox>(f, "tbNombre").Text = sNombre;
-			Campo<ComboBox>(f, "cbEntrenador").SelectedIndex = 0;
+			Entorno.Campo<TextBox>(f, "tbNombre").Text = sNombre;
+			Entorno.Campo<ComboBox>(f, "cbEntrenador").SelectedIndex = 0;
 		}
 
 		private int IDSesion(string sNombre)
 		{
-			return Convert.ToInt32(Sql("SELECT ID FROM TecnicoTacticoSesiones WHERE Nombre = '" + sNombre + "'").Rows[0][0]);
+			return Convert.ToInt32(Entorno.Consulta("SELECT ID FROM TecnicoTacticoSesiones WHERE Nombre = '" + sNombre + "'").Rows[0][0]);
 		}
 
 		private int Filas(string sTabla, string sClave, int iID)
 		{
-			return Sql("SELECT * FROM " + sTabla + " WHERE " + sClave + " = " + iID).Rows.Count;
+			return Entorno.Consulta("SELECT * FROM " + sTabla + " WHERE " + sClave + " = " + iID).Rows.Count;
 		}
 
 		[Fact]
 		public void Crear_modificar_y_eliminar_sesiones()
 		{
 			Abrir();
-			DataTable dtAntes = Sql("SELECT MAX(ID) FROM TecnicoTacticoSesiones");
+			DataTable dtAntes = Entorno.Consulta("SELECT MAX(ID) FROM TecnicoTacticoSesiones");
 			int iNueva = dtAntes.Rows[0][0] is DBNull ? 0 : Convert.ToInt32(dtAntes.Rows[0][0]) + 1;
 
 			// Primera sesión: la casilla 3 queda en el lugar 2, las técnicas en el orden que lee rSesionTT
 			Nueva("Sesión uno");
-			Campo<TextBox>(f, "tbDescripcion").Text = "Trabajo de ataque";
+			Entorno.Campo<TextBox>(f, "tbDescripcion").Text = "Trabajo de ataque";
 			Ejercicio("Ataque", 10, 0, 0, sCod[0], 0, 3, sCod[1], 0, 4, "FFFFFFF", 0, 6, "A",
 				2, 0, sCod[0], 2, 1, sCod[1], 2, 2, sCod[2], 2, 6, "B");
-			Campo<ComboBox>(f, "cbMaterial").SelectedIndex = 1;
-			Campo<RadioButton>(f, "rbTiempo").Checked = true;
-			Campo<NumericUpDown>(f, "nudRepTiempoA").Value = 2;
-			Campo<NumericUpDown>(f, "nudRepTiempoB").Value = 30;
-			Campo<NumericUpDown>(f, "nudSeries").Value = 3;
+			Entorno.Campo<ComboBox>(f, "cbMaterial").SelectedIndex = 1;
+			Entorno.Campo<RadioButton>(f, "rbTiempo").Checked = true;
+			Entorno.Campo<NumericUpDown>(f, "nudRepTiempoA").Value = 2;
+			Entorno.Campo<NumericUpDown>(f, "nudRepTiempoB").Value = 30;
+			Entorno.Campo<NumericUpDown>(f, "nudSeries").Value = 3;
 			Ejercicio("Defensa", 55);
 			Pulsar("btnGuardar");
 			Nueva("Sesión dos");
 			Ejercicio("Bloqueo", 5, 0, 3, sCod[2]);
 			Pulsar("btnGuardar");
 
-			DataTable dtSesiones = Sql("SELECT * FROM TecnicoTacticoSesiones ORDER BY ID");
+			DataTable dtSesiones = Entorno.Consulta("SELECT * FROM TecnicoTacticoSesiones ORDER BY ID");
 			Assert.Equal(new[] { "Sesión uno", "Sesión dos" }, dtSesiones.Rows.Cast<DataRow>().Skip(dtSesiones.Rows.Count - 2).Select(r => r[1].ToString()));
 			Assert.Equal(iNueva, IDSesion("Sesión uno"));
 			Assert.Equal(iNueva + 1, IDSesion("Sesión dos"));
-			Assert.Equal(Sql("SELECT ID FROM Entrenadores ORDER BY ID").Rows[0][0].ToString(), dtSesiones.Rows[dtSesiones.Rows.Count - 1][2].ToString());
-			DataTable dtEj = Sql("SELECT * FROM TecnicoTacticoEjercicios WHERE IDSesion = " + iNueva + " ORDER BY Ejercicio");
+			Assert.Equal(Entorno.Consulta("SELECT ID FROM Entrenadores ORDER BY ID").Rows[0][0].ToString(), dtSesiones.Rows[dtSesiones.Rows.Count - 1][2].ToString());
+			DataTable dtEj = Entorno.Consulta("SELECT * FROM TecnicoTacticoEjercicios WHERE IDSesion = " + iNueva + " ORDER BY Ejercicio");
 			Assert.Equal(new object[] { 1L, false, 2L, 30L, 3L, "Ataque", 600L }, new[] { 2, 5, 6, 7, 8, 14, 16 }.Select(c => dtEj.Rows[0][c]));
 			Assert.Equal("Defensa", dtEj.Rows[1][14]);
-			DataTable dtDet = Sql("SELECT * FROM TecnicoTacticoEjerciciosDetalle WHERE IDSesion = " + iNueva + " ORDER BY Ejercicio");
+			DataTable dtDet = Entorno.Consulta("SELECT * FROM TecnicoTacticoEjerciciosDetalle WHERE IDSesion = " + iNueva + " ORDER BY Ejercicio");
 			Assert.Equal(new[] { "-," + sCod[0] + ",-", sCod[1] + "," + sCod[0] + "," + sCod[2], "-,-,-", "FFFFFFF," + sCod[1] + ",-", "-,-,-", "A", "B", "-" },
 				new[] { 2, 3, 4, 9, 10, 16, 17, 18 }.Select(c => dtDet.Rows[0][c].ToString()));
 			Assert.Equal(2, dtDet.Rows.Count);
 
 			// Modificar la primera: se carga con sus casillas y se guarda sin duplicar ejercicios
 			Seleccionar("Sesión uno");
-			Assert.Equal("Trabajo de ataque", Campo<TextBox>(f, "tbDescripcion").Text);
-			Assert.Equal(2, Campo<ListBox>(f, "lbEjercicios").Items.Count);
-			Assert.Equal(sCod[2], Campo<DataGridView>(f, "dgvCasillas").Rows[1].Cells[2].Value);
-			Campo<TextBox>(f, "tbNombre").Text = "Sesión uno bis";
-			Campo<ListBox>(f, "lbEjercicios").SelectedIndex = 1;
-			Campo<NumericUpDown>(f, "nudSeries").Value = 4;
+			Assert.Equal("Trabajo de ataque", Entorno.Campo<TextBox>(f, "tbDescripcion").Text);
+			Assert.Equal(2, Entorno.Campo<ListBox>(f, "lbEjercicios").Items.Count);
+			Assert.Equal(sCod[2], Entorno.Campo<DataGridView>(f, "dgvCasillas").Rows[1].Cells[2].Value);
+			Entorno.Campo<TextBox>(f, "tbNombre").Text = "Sesión uno bis";
+			Entorno.Campo<ListBox>(f, "lbEjercicios").SelectedIndex = 1;
+			Entorno.Campo<NumericUpDown>(f, "nudSeries").Value = 4;
 			Pulsar("btnGuardar");
 			Assert.Equal(iNueva, IDSesion("Sesión uno bis"));
-			dtEj = Sql("SELECT * FROM TecnicoTacticoEjercicios WHERE IDSesion = " + iNueva + " ORDER BY Ejercicio");
+			dtEj = Entorno.Consulta("SELECT * FROM TecnicoTacticoEjercicios WHERE IDSesion = " + iNueva + " ORDER BY Ejercicio");
 			Assert.Equal(new object[] { 3L, 4L }, dtEj.Rows.Cast<DataRow>().Select(r => r[8]));
 			Assert.Equal(2, Filas("TecnicoTacticoEjerciciosDetalle", "IDSesion", iNueva));
 
@@ -151,21 +138,21 @@ namespace Tests
 		public void Rechaza_nombre_vacio_y_eliminar_sesion_de_un_plan()
 		{
 			Abrir();
-			int iSesiones = Sql("SELECT * FROM TecnicoTacticoSesiones").Rows.Count;
+			int iSesiones = Entorno.Consulta("SELECT * FROM TecnicoTacticoSesiones").Rows.Count;
 			Nueva(" ");
 			Ejercicio("Ataque", 10);
 			Entorno.Mensaje("OK");
 			Pulsar("btnGuardar");
 			Assert.Contains("nombre", Entorno.lVistos.Single());
-			Assert.Equal(iSesiones, Sql("SELECT * FROM TecnicoTacticoSesiones").Rows.Count);
+			Assert.Equal(iSesiones, Entorno.Consulta("SELECT * FROM TecnicoTacticoSesiones").Rows.Count);
 
 			// Una sesión asignada a un día de un plan no se elimina
-			Campo<TextBox>(f, "tbNombre").Text = "Usada";
+			Entorno.Campo<TextBox>(f, "tbNombre").Text = "Usada";
 			Pulsar("btnGuardar");
 			int iID = IDSesion("Usada");
-			Sql("INSERT INTO Planes (ID, Objetivo, FechaInicio, FechaObjetivo, NumDias, DiaInicioFaseA, DiaInicioFaseT, DiaInicioFaseR, DiaFinFaseA, DiaFinFaseT, DiaFinFaseR) " +
+			Entorno.Consulta("INSERT INTO Planes (ID, Objetivo, FechaInicio, FechaObjetivo, NumDias, DiaInicioFaseA, DiaInicioFaseT, DiaInicioFaseR, DiaFinFaseA, DiaFinFaseT, DiaFinFaseR) " +
 				"VALUES (900, 'Plan con sesión', '2011-07-11 00:00:00', '2011-08-11 00:00:00', 31, -1, -1, -1, -1, -1, 31)");
-			Sql("INSERT INTO PlanesSesionesTecnicoTacticas VALUES (900, 3, 0, " + iID + ")");
+			Entorno.Consulta("INSERT INTO PlanesSesionesTecnicoTacticas VALUES (900, 3, 0, " + iID + ")");
 			Entorno.Olvidar();
 			Seleccionar("Usada");
 			Entorno.Mensaje("Yes");
@@ -198,12 +185,12 @@ namespace Tests
 
 			// El informe lee la sesión y dibuja sus páginas por su PrintDocument en un mapa de bits
 			rSesionTT r = new rSesionTT(iID);
-			DataView dvEj = Campo<DataView>(r, "dvTTEjercicios");
+			DataView dvEj = Entorno.Campo<DataView>(r, "dvTTEjercicios");
 			Assert.Equal(5, dvEj.Count);
 			Assert.Equal("Ejercicio 4", dvEj[4][14]);
-			Assert.Equal(sCod[1] + "," + sCod[0] + "," + sCod[2], Campo<DataView>(r, "dvTTEjerciciosDetalle")[0][2]);
+			Assert.Equal(sCod[1] + "," + sCod[0] + "," + sCod[2], Entorno.Campo<DataView>(r, "dvTTEjerciciosDetalle")[0][2]);
 			Assert.Equal("1 hora, 5 minutos", typeof(rSesionTT).GetMethod("getDuracion", PRIVADO).Invoke(r, null));
-			PrintDocument pd = Campo<PrintDocument>(r, "pdImpresion");
+			PrintDocument pd = Entorno.Campo<PrintDocument>(r, "pdImpresion");
 			typeof(PrintDocument).GetMethod("OnBeginPrint", PRIVADO).Invoke(pd, new object[] { new PrintEventArgs() });
 			int iPaginas = 0;
 			PrintPageEventArgs e;
