@@ -20,22 +20,26 @@ namespace Tests
 	public static class Entorno
 	{
 		/// <summary>
-		/// Una carpeta nueva con su copia del fichero de datos: Global.sPath apunta a ella y las
+		/// Lo que la construcción del programa deja junto al exe (tests/bin/Debug/net48 → 001_MiveVio/bin/Debug/net48).
+		/// </summary>
+		public static readonly string sInstalacion = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Entorno).Assembly.Location),
+			"..", "..", "..", "..", "001_MiveVio", "bin", "Debug", "net48"));
+
+		/// <summary>
+		/// Una carpeta nueva con su copia del fichero de datos y de las carpetas de Media: Global.sPath apunta a ella y las
 		/// rutas globales se asignan con el propio código de fPrincipal.
 		/// </summary>
 		public static string Preparar()
 		{
 			Olvidar();
-			string sOrigen = Path.GetDirectoryName(typeof(Global).Assembly.Location);
 			string sPath = Path.Combine(Path.GetTempPath(), "MiveVio-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(Path.Combine(sPath, "Data"));
-			File.Copy(Path.Combine(sOrigen, "Data", "MiveVio.dat"), Path.Combine(sPath, "Data", "MiveVio.dat"));
-			foreach (string sDir in new[] { "mbt", "exp", "ex0", "ex1", "ex2", "ex3", "exg", "exx", "rpe", "svd", "bvd", "rpi", "cmp", "trp" })
-				Directory.CreateDirectory(Path.Combine(sPath, "Media", sDir));
-			string sMedia = Path.Combine(sOrigen, "Media");
-			if (Directory.Exists(sMedia))
-				foreach (string f in Directory.GetFiles(sMedia, "*", SearchOption.AllDirectories))
-					File.Copy(f, Path.Combine(sPath, "Media", f.Substring(sMedia.Length + 1)), true);
+			File.Copy(Path.Combine(sInstalacion, "Data", "MiveVio.dat"), Path.Combine(sPath, "Data", "MiveVio.dat"));
+			string sMedia = Path.Combine(sInstalacion, "Media");
+			foreach (string d in Directory.GetDirectories(sMedia, "*", SearchOption.AllDirectories))
+				Directory.CreateDirectory(Path.Combine(sPath, "Media", d.Substring(sMedia.Length + 1)));
+			foreach (string f in Directory.GetFiles(sMedia, "*", SearchOption.AllDirectories))
+				File.Copy(f, Path.Combine(sPath, "Media", f.Substring(sMedia.Length + 1)), true);
 			Global.sPath = sPath;
 			Global.sIdioma = Global.sIdiomaDefecto;
 			typeof(fPrincipal).GetMethod("AsignarParametrosGlobales", BindingFlags.NonPublic | BindingFlags.Instance)
