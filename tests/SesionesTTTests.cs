@@ -113,7 +113,7 @@ namespace Tests
 			Seleccionar("Sesión uno");
 			Assert.Equal("Trabajo de ataque", Entorno.Campo<TextBox>(f, "tbDescripcion").Text);
 			Assert.Equal(2, Entorno.Campo<ListBox>(f, "lbEjercicios").Items.Count);
-			Assert.Equal(sCod[2], Entorno.Campo<DataGridView>(f, "dgvCasillas").Rows[1].Cells[2].Value);
+			Assert.Equal(Entorno.Valor("SELECT Nombre FROM Ejercicios WHERE Codigo = '" + sCod[2] + "'"), Entorno.Campo<DataGridView>(f, "dgvCasillas").Rows[1].Cells[2].FormattedValue);
 			Entorno.Campo<TextBox>(f, "tbNombre").Text = "Sesión uno bis";
 			Entorno.Campo<ListBox>(f, "lbEjercicios").SelectedIndex = 1;
 			Entorno.Campo<NumericUpDown>(f, "nudSeries").Value = 4;
@@ -131,6 +131,30 @@ namespace Tests
 			Assert.Equal(0, Filas("TecnicoTacticoEjercicios", "IDSesion", iNueva + 1));
 			Assert.Equal(0, Filas("TecnicoTacticoEjerciciosDetalle", "IDSesion", iNueva + 1));
 			Assert.Equal(1, Filas("TecnicoTacticoSesiones", "ID", iNueva));
+			f.Close();
+		}
+
+		[Fact]
+		public void Una_tecnica_elegida_en_la_casilla_se_guarda_por_su_codigo()
+		{
+			Abrir();
+			// Se elige en el desplegable de B1 de la primera casilla, como con el ratón
+			Nueva("Con ratón");
+			Ejercicio("Bloqueos", 5);
+			DataGridView dgv = Entorno.Campo<DataGridView>(f, "dgvCasillas");
+			dgv.CurrentCell = dgv.Rows[0].Cells[3];
+			dgv.BeginEdit(false);
+			DataGridViewComboBoxEditingControl ec = (DataGridViewComboBoxEditingControl)dgv.EditingControl;
+			ec.SelectedIndex = ec.FindStringExact("Bloqueo bajo con brazo");
+			dgv.EndEdit();
+			Pulsar("btnGuardar");
+
+			// Se guarda el código y rSesionTT lo imprime con su nombre
+			int iID = IDSesion("Con ratón");
+			Assert.Equal("-,TBBR002,-", Entorno.Valor("SELECT B1 FROM TecnicoTacticoEjerciciosDetalle WHERE IDSesion = " + iID));
+			rSesionTT r = new rSesionTT(iID);
+			string sCodigo = Entorno.Campo<DataView>(r, "dvTTEjerciciosDetalle")[0][9].ToString().Split(',')[1];
+			Assert.Equal("Bloqueo bajo con brazo", typeof(rSesionTT).GetMethod("getNombreEjercicio", PRIVADO).Invoke(r, new object[] { sCodigo }));
 			f.Close();
 		}
 

@@ -21,6 +21,7 @@ namespace MiveVio
 		// Datos de acceso a la BD
 		private OleDbConnection dbConexion;
 		private DataView dvSesiones;
+		private DataTable dtCodigos;
 
 		// Sesión en edición (-1 si es nueva) y sus ejercicios
 		private int iIDSesion;
@@ -146,7 +147,7 @@ namespace MiveVio
 				RellenarLista(cbArea, "ListaAreaTrabajo");
 
 				// "-" es una posición vacía y "FFFFFFF" la acción libre
-				DataTable dtCodigos = Consulta("SELECT Codigo, Nombre FROM Ejercicios WHERE IDCategoria = ? ORDER BY Codigo", "T");
+				dtCodigos = Consulta("SELECT Codigo, Nombre FROM Ejercicios WHERE IDCategoria = ? ORDER BY Codigo", "T");
 				dtCodigos.Rows.InsertAt(dtCodigos.NewRow(), 0);
 				dtCodigos.Rows[0][0] = "-";
 				dtCodigos.Rows[0][1] = "-";
@@ -158,7 +159,7 @@ namespace MiveVio
 					DataGridViewComboBoxColumn dgvcCodigo = new DataGridViewComboBoxColumn();
 					dgvcCodigo.HeaderText = (i < 3 ? "A" : "B") + (i % 3 + 1).ToString();
 					dgvcCodigo.DataSource = dtCodigos;
-					dgvcCodigo.ValueMember = "Codigo";
+					dgvcCodigo.ValueMember = "Nombre";
 					dgvcCodigo.DisplayMember = "Nombre";
 					dgvcCodigo.Width = 90;
 					dgvCasillas.Columns.Add(dgvcCodigo);
@@ -370,7 +371,7 @@ namespace MiveVio
 				string[] sB = tEjercicio.sListaEjerciciosB[k].Split(',');
 				object[] oFila = { sA[1], sA[0], sA[2], sB[1], sB[0], sB[2], tEjercicio.cComienzo[k].ToString() };
 				for (int c = 0; c < oFila.Length; c++)
-					dgvCasillas.Rows[k].Cells[c].Value = oFila[c];
+					dgvCasillas.Rows[k].Cells[c].Value = (c < 6 ? Traducir(oFila[c], 0, 1) : oFila[c]);
 			}
 		}
 
@@ -436,13 +437,26 @@ namespace MiveVio
 			List<string> lCodigos = new List<string>();
 			for (int l = c; l < c + 3; l++)
 			{
-				string sCodigo = Convert.ToString(dgvCasillas.Rows[k].Cells[l].Value);
+				string sCodigo = Traducir(dgvCasillas.Rows[k].Cells[l].Value, 1, 0);
 				if (sCodigo != "" && sCodigo != "-")
 					lCodigos.Add(sCodigo);
 			}
 			while (lCodigos.Count < 3)
 				lCodigos.Add("-");
 			return lCodigos[1] + "," + lCodigos[0] + "," + lCodigos[2];
+		}
+
+		/// <summary>
+		/// Las casillas valen el nombre de la técnica (Mono no traduce entre el DisplayMember y el
+		/// ValueMember de la columna) y la BD guarda su código: traduce el valor de la columna iDe
+		/// de la lista de técnicas al de la columna iA (0 código, 1 nombre); si no está, queda igual
+		/// </summary>
+		private string Traducir(object oValor, int iDe, int iA)
+		{
+			foreach (DataRow dr in dtCodigos.Rows)
+				if (dr[iDe].Equals(oValor))
+					return dr[iA].ToString();
+			return Convert.ToString(oValor);
 		}
 
 		/// <summary>
