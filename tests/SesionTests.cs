@@ -1,5 +1,9 @@
 using System;
+using System.Data;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -58,8 +62,8 @@ namespace Tests
 			{
 				p.sListaEjerciciosFT[2] = "MPIE001,TDOB001+TDOB002";
 				p.sListaEjerciciosFTSesion[2] = "12";
-				p.sListaEjerciciosFTCargasM[2][0] = "&&&05M;10;3";
-				p.sListaEjerciciosFTCargasObservacionesM[2][0] = "&&&05M;nota";
+				p.sListaEjerciciosFTCargasM[2][0] = "&&&01M;10;3";
+				p.sListaEjerciciosFTCargasObservacionesM[2][0] = "&&&01M;nota";
 				p.sListaEjerciciosFTCargasT[2][1] = "&&&01E;80;10";
 				p.iListaEjerciciosFTMaterial[2][1] = 4;
 			}
@@ -105,6 +109,94 @@ namespace Tests
 		private static int Fila(int iFila)
 		{
 			return iFila * (int)typeof(fSesion).GetField("ALTO_FILA", BindingFlags.NonPublic | BindingFlags.Static).GetRawConstantValue() + 5;
+		}
+
+		/// <summary>
+		/// Pulsa el botón de fSesion y, en el editor de cargas que abre, lee sus casillas (valores y
+		/// observaciones de cada tabla, por orden), escribe los textos desde la casilla iDesde y pulsa sBoton.
+		/// </summary>
+		private static string[] Cargas(fSesion f, string sBotonSesion, string sBoton, int iDesde, params string[] sTextos)
+		{
+			string[] sLeidas = null;
+			Entorno.Cuando(d => d is fCargas, d =>
+			{
+				TextBox[] tb = Entorno.Controles<TextBox>(d).ToArray();
+				sLeidas = tb.Select(t => t.Text).ToArray();
+				for (int i = 0; i < sTextos.Length; i++) tb[iDesde + i].Text = sTextos[i];
+				Entorno.Boton(d, sBoton).PerformClick();
+			});
+			Entorno.Boton(f, sBotonSesion).PerformClick();
+			return sLeidas;
+		}
+
+		/// <summary>
+		/// La primera página del informe de cargas del plan, dibujada por su PrintDocument.
+		/// </summary>
+		private static byte[] InformeCargas(int iID)
+		{
+			PrintDocument pd = Entorno.Campo<PrintDocument>(new rTablaEntrenamientoCargas(iID, "Prueba sesiones"), "pdImpresion");
+			PreviewPrintController ppc = new PreviewPrintController();
+			pd.PrintController = ppc;
+			pd.Print();
+			MemoryStream ms = new MemoryStream();
+			new Bitmap(ppc.GetPreviewPageInfo()[0].Image).Save(ms, ImageFormat.Png);
+			return ms.ToArray();
+		}
+
+		[Fact]
+		public void CargasDelEditor_LleganAlPlanYAlInformeDeCargas()
+		{
+			Entorno.Preparar();
+			int iID = GuardarPlan(false);
+			fCalendario cal = AbrirCalendario(iID, 2);
+			string[] sAbiertas = null;
+
+			Ejercicios(cal, f =>
+			{
+				Llamar(f, "pbTT11_MouseClick", Control<PictureBox>(f, "pbTT11"), Raton(MouseButtons.Left));
+				// Dos tablas T (6 valores y observaciones, 5 y observaciones): la primera queda vacía
+				Cargas(f, "Cargas...", "Aceptar", 7, "90 %", "30 s", "", "1 min", "3 min", "nota");
+				// Abierto de nuevo muestra lo guardado; Cancelar no cambia nada
+				sAbiertas = Cargas(f, "Cargas...", "Cancelar", 7, "50 %");
+				Entorno.Boton(f, "Confirmar ejercicios").PerformClick();
+			});
+			Assert.Equal(new[] { "", "", "", "", "", "", "", "90 %", "30 s", "", "1 min", "3 min", "nota" }, sAbiertas);
+
+			Control<Button>(cal, "btnAvanzar").PerformClick();      // Guarda el plan y cierra
+			DataRow dr = Entorno.Consulta("SELECT CargasT, ObservacionesT FROM PlanesEjerciciosFisicoTecnicos WHERE IDPlan = " + iID).Rows[0];
+			Assert.Equal(new object[] { "&&&02T;90 %;30 s;;1 min;3 min", "&&&02T;nota" }, dr.ItemArray);
+
+			// El informe de cargas las imprime: sin ellas la página cambia
+			byte[] bConCargas = InformeCargas(iID);
+			Entorno.Valor("UPDATE PlanesEjerciciosFisicoTecnicos SET CargasT = ''");
+			Assert.NotEqual(bConCargas, InformeCargas(iID));
+		}
+
+		[Fact]
+		public void CasillaDeLaLista_AsignaNuevasCargasATodosLosDeLaCategoria()
+		{
+			Entorno.Preparar();
+			fCalendario cal = AbrirCalendario(GuardarPlan(true), 2);
+			string[] sAbiertas = null;
+
+			Ejercicios(cal, f =>
+			{
+				Entorno.Boton(f, "Musculación").PerformClick();
+				Llamar(f, "pbTT11_MouseClick", Control<PictureBox>(f, "pbM11"), Raton(MouseButtons.Left));
+				// Filas: Sesión 1, MPIE001 (con cargas), Sesión 2, combinación, M nuevo
+				Llamar(f, "pnlEjercicios_MouseClick", Control<Panel>(f, "pnlEjercicios"), Raton(MouseButtons.Left, Fila(1)));
+				Control<CheckBox>(f, "cbCargasSeleccion").Checked = true;
+				sAbiertas = Cargas(f, "Asignar nuevas cargas", "Aceptar", 0, "70 %", "12");
+				Entorno.Boton(f, "Confirmar ejercicios").PerformClick();
+			});
+
+			// El editor se abre vacío; sus cargas sustituyen a las de los dos M y no tocan la combinación T
+			Assert.All(sAbiertas, s => Assert.Equal("", s));
+			Planificacion p = Entorno.Campo<Planificacion>(cal, "pPlan");
+			Assert.Equal(new[] { "&&&01M;70 %;12;;;", "", "&&&01M;70 %;12;;;" }, p.sListaEjerciciosFTCargasM[2].Take(3));
+			Assert.Equal("", p.sListaEjerciciosFTCargasObservacionesM[2][0]);
+			Assert.Equal("&&&01E;80;10", p.sListaEjerciciosFTCargasT[2][1]);
+			Cerrar(cal);
 		}
 
 		[Fact]
@@ -209,8 +301,8 @@ namespace Tests
 			Planificacion p = Plan();
 			Assert.Equal("MPIE001,TDOB001+TDOB002", p.sListaEjerciciosFT[3]);
 			Assert.Equal("12", p.sListaEjerciciosFTSesion[3]);
-			Assert.Equal("&&&05M;10;3", p.sListaEjerciciosFTCargasM[3][0]);
-			Assert.Equal("&&&05M;nota", p.sListaEjerciciosFTCargasObservacionesM[3][0]);
+			Assert.Equal("&&&01M;10;3", p.sListaEjerciciosFTCargasM[3][0]);
+			Assert.Equal("&&&01M;nota", p.sListaEjerciciosFTCargasObservacionesM[3][0]);
 			Assert.Equal("&&&01E;80;10", p.sListaEjerciciosFTCargasT[3][1]);
 			Assert.Equal(4, p.iListaEjerciciosFTMaterial[3][1]);
 
@@ -229,7 +321,7 @@ namespace Tests
 			foreach (int d in new[] { 2, 3 })
 			{
 				Assert.Equal("MPIE001,TDOB001+TDOB002", p.sListaEjerciciosFT[d]);
-				Assert.Equal("&&&05M;10;3", p.sListaEjerciciosFTCargasM[d][0]);
+				Assert.Equal("&&&01M;10;3", p.sListaEjerciciosFTCargasM[d][0]);
 			}
 			Cerrar(cal);
 		}

@@ -611,6 +611,7 @@ namespace MiveVio
 				string sTexto = (i + 1).ToString() + ". " + getNombres(ej.sCodigo);
 				if (ej.sCodigo[0] == 'T') sTexto += " (" + cbTipoMaterial.Items[ej.iMaterial] + ")";
 				DibujarFila(e.Graphics, f, i == iSeleccionado, getCodigos(ej.sCodigo)[0], ej.iMaterial, sTexto, pnlEjercicios.Width);
+				if (cbCargasSeleccion.Checked) e.Graphics.DrawImage(ilLista.Images[0], pnlEjercicios.Width - 20, f * ALTO_FILA + 4);
 			}
 		}
 
@@ -699,18 +700,44 @@ namespace MiveVio
 			pnlEjercicios.Invalidate();
 		}
 
-		// Las cargas pasan sin cambios con su ejercicio (las nuevas, vacías): el editor de cargas
-		// no forma parte del programa.
+		/// <summary>
+		/// Abre el editor de cargas de la categoría del ejercicio seleccionado, con sus cargas o vacío
+		/// (nuevas cargas). Al aceptar, las cargas pasan al ejercicio o, con la casilla de la lista
+		/// marcada, a todos los de su categoría.
+		/// </summary>
+		private void EditarCargas(bool bNuevas)
+		{
+			if (iSeleccionado < 0) return;
+			EjercicioLista ej = lEjercicios[iSeleccionado];
+			int k = 2 * CATEGORIAS.IndexOf(ej.sCodigo[0]);
+			fCargas frm = new fCargas(ej.sCodigo[0], bNuevas ? "" : ej.sCargas[k], bNuevas ? "" : ej.sCargas[k + 1]);
+			frm.setMensaje(getNombres(ej.sCodigo));
+			if (frm.ShowDialog() == DialogResult.OK)
+			{
+				foreach (EjercicioLista ejOtro in lEjercicios)
+				{
+					if (ejOtro != ej && !(cbCargasSeleccion.Checked && ejOtro.sCodigo[0] == ej.sCodigo[0])) continue;
+					ejOtro.sCargas[k] = frm.getCargas();
+					ejOtro.sCargas[k + 1] = frm.getObservaciones();
+				}
+			}
+			frm.Dispose();
+		}
+
+		// Marca todos los ejercicios de la lista: las cargas se asignan a todos los de la categoría
 		private void cbCargasSeleccion_CheckedChanged(object sender, EventArgs e)
 		{
+			pnlEjercicios.Invalidate();
 		}
 
 		private void btnCargas_Click(object sender, EventArgs e)
 		{
+			EditarCargas(false);
 		}
 
 		private void btnAsignar_Click(object sender, EventArgs e)
 		{
+			EditarCargas(true);
 		}
 
 		private void btnImportar_Click(object sender, EventArgs e)
