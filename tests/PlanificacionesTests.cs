@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Data;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
@@ -123,6 +124,15 @@ namespace Tests
 		private static void Clic(Form f, int iDia, MouseButtons mb = MouseButtons.Left)
 		{
 			Raton(Casilla(f, dtInicio.AddDays(iDia)), "OnMouseClick", mb);
+		}
+
+		/// <summary>
+		/// Clic en el icono de test (pbTestFuerza o pbTestVelocidad) de un día del calendario.
+		/// </summary>
+		private static void ClicTest(Form f, string sIconos, int iDia)
+		{
+			string[] s = ((string)Casilla(f, dtInicio.AddDays(iDia)).Tag).Split(',');
+			Raton(Entorno.Campo<PictureBox[,]>(f, sIconos)[int.Parse(s[0]), int.Parse(s[1])], "OnMouseClick");
 		}
 
 		private static bool EnPaso(fCalendario f, int iPaso)
@@ -390,6 +400,109 @@ namespace Tests
 			Assert.Equal("MPIE001,C000001", p.sListaEjerciciosFT[0]);
 			Assert.Equal(new[] { 0, 3, 4, 7, 8, 9 }, Fases(p));
 			Assert.Equal("001,002", p.sEntrenadores);
+		}
+
+		[Fact]
+		public void LosTestDeUnDiaPosteriorSeGuardanDesdeLaPlanificacionAbierta()
+		{
+			Preparar();
+			int iID = GuardarPlan("Campeonato de Europa");
+			// otro test de carrera el día 6, y los competidores del plan
+			Entorno.Valor("INSERT INTO PlanesTestVelocidad VALUES (" + iID + ", 6); INSERT INTO PlanesCompetidores VALUES (" + iID + ", '001'), (" + iID + ", '002')");
+			fListaPlanificaciones fl = new fListaPlanificaciones();
+			fl.Show();
+			Elegir(fl, iID);
+
+			// el icono de fuerza abre los test en su pestaña; el de carrera del día 6, en la de carrera
+			var lPestanas = new System.Collections.Generic.List<int>();
+			Responder<fPlanificacion>(f =>
+			{
+				ClicTest(f, "pbTestFuerza", 0);
+				ClicTest(f, "pbTestVelocidad", 6);
+				Entorno.Boton(f, "Cerrar").PerformClick();
+			}, f => EnPaso(f, 6));
+			Responder<fTest>(f => { lPestanas.Add(Control<TabControl>(f, "tcTest").SelectedIndex); Entorno.Boton(f, "Cerrar").PerformClick(); });
+			Responder<fTest>(f =>
+			{
+				lPestanas.Add(Control<TabControl>(f, "tcTest").SelectedIndex);
+				Entorno.Campo<ComboBox>(f, "cbFecha").SelectedItem = dtInicio.AddDays(6).ToShortDateString();
+				Entorno.Campo<TextBox[]>(f, "tbVelocidadTiempo2")[0].Text = "08";
+				Entorno.Campo<TextBox[]>(f, "tbVelocidadTiempo3")[0].Text = "500";
+				Entorno.Boton(f, "Asignar").PerformClick();
+			});
+			Entorno.Mensaje("Yes");
+			Entorno.Mensaje("OK");
+			Responder<fTest>(f => Entorno.Boton(f, "Cerrar").PerformClick());
+			Entorno.Boton(fl, "Abrir planificación").PerformClick();
+			Entorno.Olvidar();
+			fl.Close();
+
+			Assert.Equal(new[] { 0, 1 }, lPestanas);
+			DataRow dr = Entorno.Consulta("SELECT IDCompetidor, TiempoSegundos, TiempoMilisegundos, Fecha FROM PlanesCompetidorTestVelocidad WHERE IDPlan = " + iID).Rows.Cast<DataRow>().Single();
+			Assert.Equal(new object[] { "001", 8L, 500L, dtInicio.AddDays(6) }, dr.ItemArray);
+		}
+
+		/// <summary>
+		/// Las páginas del informe físico de resultados del plan, pedido desde la lista.
+		/// </summary>
+		private static string[] InformeResultados(fListaPlanificaciones fl, int iID)
+		{
+			var lPaginas = new System.Collections.Generic.List<string>();
+			Func<Form, PreviewPageInfo[]> fPaginas = f => (PreviewPageInfo[])typeof(PrintPreviewControl).GetField("page_infos", PRIVADO).GetValue(((PrintPreviewDialog)f).PrintPreviewControl);
+			Entorno.Cuando(f => f is PrintPreviewDialog && fPaginas(f) != null, f =>
+			{
+				foreach (PreviewPageInfo ppi in fPaginas(f))
+				{
+					System.IO.MemoryStream ms = new System.IO.MemoryStream();
+					ppi.Image.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+					lPaginas.Add(Convert.ToBase64String(ms.ToArray()));
+				}
+				f.Close();
+			});
+			Elegir(fl, iID);
+			Entorno.Boton(fl, "Informe físico de resultados").PerformClick();
+			return lPaginas.ToArray();
+		}
+
+		[Fact]
+		public void LosResultadosDeLaCompeticionSeGuardanYSalenEnSuInforme()
+		{
+			Preparar();
+			int iID = GuardarPlan("Campeonato de Europa");
+			Entorno.Valor("INSERT INTO PlanesCompetidores VALUES (" + iID + ", '001'), (" + iID + ", '002')");
+			fListaPlanificaciones fl = new fListaPlanificaciones();
+			fl.Show();
+			Elegir(fl, iID);
+
+			// Luis, bronce con falta de fuerza; Eva, oro con falta de velocidad y de resistencia
+			Action<Form> aResultados = f => Entorno.Controles<Button>(f).FirstOrDefault(b => b.Text == "Resultados de la competición...")?.PerformClick();
+			Responder<fPlanificacion>(f => { aResultados(f); aResultados(f); Entorno.Boton(f, "Cerrar").PerformClick(); }, f => EnPaso(f, 6));
+			Responder<fResultadosCompeticion>(f =>
+			{
+				ComboBox[] cb = Entorno.Controles<ComboBox>(f).ToArray();
+				CheckBox[] ck = Entorno.Controles<CheckBox>(f).ToArray();
+				cb[0].SelectedIndex = 2;
+				cb[1].SelectedIndex = 0;
+				ck[0].Checked = ck[4].Checked = ck[5].Checked = true;
+				Entorno.Boton(f, "Aceptar").PerformClick();
+			});
+			// al volver a abrirlo se ve lo guardado
+			string sVisto = null;
+			Responder<fResultadosCompeticion>(f =>
+			{
+				sVisto = string.Join(" ", Entorno.Controles<Control>(f).Where(c => c is ComboBox || c is CheckBox).Select(c => c is CheckBox ? (((CheckBox)c).Checked ? "x" : "-") : c.Text));
+				Entorno.Boton(f, "Cancelar").PerformClick();
+			});
+			Entorno.Boton(fl, "Abrir planificación").PerformClick();
+			Assert.Equal("Medalla de Bronce x - - Medalla de Oro - x x", sVisto);
+
+			// las páginas del informe son las de esos resultados
+			string[] sPaginas = InformeResultados(fl, iID);
+			Entorno.Valor("DELETE FROM PlanesResultados; INSERT INTO PlanesResultados VALUES (" + iID + ", '001', 3, 'x--'), (" + iID + ", '002', 1, '-xx')");
+			Assert.Equal(2, sPaginas.Length);
+			Assert.Equal(InformeResultados(fl, iID), sPaginas);
+			Entorno.Olvidar();
+			fl.Close();
 		}
 
 		[Theory]

@@ -113,6 +113,9 @@ namespace MiveVio
 
             InitializeComponent();
 
+            // The competition results belong to a stored plan, so only fPlanificacion shows them.
+            btnResultados.Visible = iIDPlanCargar > -1;
+
             // pbPlanificacion2 always shows the legend (image 6). PasoActualizar sets
             // pbPlanificacion1 to the current step's image.
             pbPlanificacion2.Image = ilPlanificacion.Images[6];
@@ -386,12 +389,16 @@ namespace MiveVio
 
         private void pbTestFuerza_Click(object sender, MouseEventArgs e)
         {
-            QuitarTestFuerza((string)((PictureBox)sender).Tag);
+            // In a stored plan (fPlanificacion) the icon opens the competitors' tests, except at
+            // step 4, where it removes the test as in a new plan.
+            if (iIDPlanCargar > -1 && iPasoActual != 4) Test(true);
+            else QuitarTestFuerza((string)((PictureBox)sender).Tag);
         }
 
         private void pbTestVelocidad_Click(object sender, MouseEventArgs e)
         {
-            QuitarTestVelocidad((string)((PictureBox)sender).Tag);
+            if (iIDPlanCargar > -1 && iPasoActual != 5) Test(false);
+            else QuitarTestVelocidad((string)((PictureBox)sender).Tag);
         }
 
         private void btnEjercicios_Click(object sender, EventArgs e)
@@ -422,6 +429,13 @@ namespace MiveVio
         private void btnImportar_Click(object sender, EventArgs e)
         {
             ImportarEjercicios();
+        }
+
+        private void btnResultados_Click(object sender, EventArgs e)
+        {
+            fResultadosCompeticion fr = new fResultadosCompeticion(iIDPlanCargar);
+            fr.ShowDialog();
+            fr.Dispose();
         }
         //------------------------------------------------------------------
 
@@ -2020,6 +2034,47 @@ namespace MiveVio
             GuardarCompetidoresBD(iIDPlanNuevo, sListaCompetidores);
 
             ft = new fTest(iIDPlanNuevo, sListaCompetidores, pPlan);
+            ft.ShowDialog();
+            ft.Dispose();
+        }
+
+        //------------------------------------------------------------------
+
+        private void Test(bool bFuerza)
+        {
+            // The competitors of the stored plan, as the "001,002" list that fTest splits.
+            string sListaCompetidores = "";
+            try
+            {
+                OleDbConnection cn = new OleDbConnection(Global.sConexionBD);
+                cn.Open();
+                OleDbCommand cm = new OleDbCommand("SELECT IDCompetidor FROM PlanesCompetidores WHERE IDPlan = ? ORDER BY IDCompetidor", cn);
+                cm.Parameters.AddWithValue("@IDPlan", iIDPlanCargar);
+                OleDbDataAdapter da = new OleDbDataAdapter(cm);
+                System.Data.DataSet ds = new System.Data.DataSet();
+                da.Fill(ds);
+                foreach (System.Data.DataRow dr in ds.Tables[0].Rows)
+                {
+                    sListaCompetidores += (sListaCompetidores == "" ? "" : ",") + dr[0].ToString();
+                }
+                ds.Dispose();
+                da.Dispose();
+                cm.Dispose();
+                cn.Close();
+                cn.Dispose();
+            }
+            catch (Exception ex) { ErrorDatos(ex.Message); return; }
+
+            if (sListaCompetidores == "")
+            {
+                MessageBox.Show("No hay competidores adscritos a esta planificación", "Test",
+                    MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+
+            fTest ft = new fTest(iIDPlanCargar, sListaCompetidores, pPlan);
+            if (bFuerza) ft.setTestFuerza();
+            else ft.setTestCarrera();
             ft.ShowDialog();
             ft.Dispose();
         }

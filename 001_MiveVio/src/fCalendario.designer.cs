@@ -59,6 +59,7 @@ namespace MiveVio
             this.btnEliminarTT = new System.Windows.Forms.Button();
             this.btnEliminarFT = new System.Windows.Forms.Button();
             this.btnCerrar = new System.Windows.Forms.Button();
+            this.btnResultados = new System.Windows.Forms.Button();
             this.btnSeleccion = new System.Windows.Forms.Button();
             this.btnDeseleccion = new System.Windows.Forms.Button();
             this.pnlCalendario.SuspendLayout();
@@ -390,6 +391,17 @@ namespace MiveVio
             this.btnCerrar.Text = "Cerrar";
             this.btnCerrar.UseVisualStyleBackColor = true;
             // 
+            // btnResultados
+            // 
+            this.btnResultados.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnResultados.Location = new System.Drawing.Point(270, 498);
+            this.btnResultados.Name = "btnResultados";
+            this.btnResultados.Size = new System.Drawing.Size(200, 28);
+            this.btnResultados.TabIndex = 29;
+            this.btnResultados.Text = "Resultados de la competición...";
+            this.btnResultados.UseVisualStyleBackColor = true;
+            this.btnResultados.Click += new System.EventHandler(this.btnResultados_Click);
+            // 
             // btnSeleccion
             // 
             this.btnSeleccion.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
@@ -424,6 +436,7 @@ namespace MiveVio
             this.Controls.Add(this.lblPaso);
             this.Controls.Add(this.pnlCalendario);
             this.Controls.Add(this.btnCerrar);
+            this.Controls.Add(this.btnResultados);
             this.Controls.Add(this.btnAvanzar);
             this.Controls.Add(this.btnVolver);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -471,6 +484,7 @@ namespace MiveVio
         private System.Windows.Forms.Button btnImportar;
         private System.Windows.Forms.Button btnCopiar;
         private System.Windows.Forms.Button btnCerrar;
+        private System.Windows.Forms.Button btnResultados;
         private System.Windows.Forms.PictureBox pbAyuda;
         private System.Windows.Forms.Panel pnlAyuda;
         private System.Windows.Forms.PictureBox pbRaton3;

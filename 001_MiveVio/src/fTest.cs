@@ -700,14 +700,16 @@ namespace MiveVio
 
 		public void setTestFuerza() 
 		{
-			// Setting the index raises SelectedIndexChanged, which refills the dates, but only
-			// when the index actually changes.
+			// Before the form is shown the tab control raises no SelectedIndexChanged, so the
+			// dates of the tab are refilled here.
 			tcTest.SelectedIndex = 0;
+			RellenarFechas();
 		}
 
 		public void setTestCarrera()
 		{
 			tcTest.SelectedIndex = 1;
+			RellenarFechas();
 		}
 
 		//---------------------------------------------------------------------------------------------------------------------------
