@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.OleDb;
+using System.Linq;
 
 namespace MiveVio
 {
@@ -2043,27 +2044,8 @@ namespace MiveVio
         private void Test(bool bFuerza)
         {
             // The competitors of the stored plan, as the "001,002" list that fTest splits.
-            string sListaCompetidores = "";
-            try
-            {
-                OleDbConnection cn = new OleDbConnection(Global.sConexionBD);
-                cn.Open();
-                OleDbCommand cm = new OleDbCommand("SELECT IDCompetidor FROM PlanesCompetidores WHERE IDPlan = ? ORDER BY IDCompetidor", cn);
-                cm.Parameters.AddWithValue("@IDPlan", iIDPlanCargar);
-                OleDbDataAdapter da = new OleDbDataAdapter(cm);
-                System.Data.DataSet ds = new System.Data.DataSet();
-                da.Fill(ds);
-                foreach (System.Data.DataRow dr in ds.Tables[0].Rows)
-                {
-                    sListaCompetidores += (sListaCompetidores == "" ? "" : ",") + dr[0].ToString();
-                }
-                ds.Dispose();
-                da.Dispose();
-                cm.Dispose();
-                cn.Close();
-                cn.Dispose();
-            }
-            catch (Exception ex) { ErrorDatos(ex.Message); return; }
+            string sListaCompetidores = string.Join(",", fSeleccionar.Consulta("SELECT IDCompetidor FROM PlanesCompetidores WHERE IDPlan = ? ORDER BY IDCompetidor",
+                iIDPlanCargar).Rows.Cast<System.Data.DataRow>().Select(dr => dr[0].ToString()));
 
             if (sListaCompetidores == "")
             {

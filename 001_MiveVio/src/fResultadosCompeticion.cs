@@ -37,9 +37,9 @@ namespace MiveVio
             iIDPlan = IDPlan;
             setMensaje("Resultado de cada competidor y carencias que presentó");
 
-            DataTable dtCompetidores = Tabla("SELECT PlanesCompetidores.IDCompetidor, Competidores.Nombre FROM PlanesCompetidores, Competidores " +
-                "WHERE PlanesCompetidores.IDPlan = ? AND Competidores.ID = PlanesCompetidores.IDCompetidor ORDER BY PlanesCompetidores.IDCompetidor");
-            DataTable dtResultados = Tabla("SELECT * FROM PlanesResultados WHERE IDPlan = ?");
+            DataTable dtCompetidores = Consulta("SELECT PlanesCompetidores.IDCompetidor, Competidores.Nombre FROM PlanesCompetidores, Competidores " +
+                "WHERE PlanesCompetidores.IDPlan = ? AND Competidores.ID = PlanesCompetidores.IDCompetidor ORDER BY PlanesCompetidores.IDCompetidor", iIDPlan);
+            DataTable dtResultados = Consulta("SELECT * FROM PlanesResultados WHERE IDPlan = ?", iIDPlan);
             int n = dtCompetidores.Rows.Count;
             sIDCompetidores = new string[n];
             cbResultado = new ComboBox[n];
@@ -119,38 +119,15 @@ namespace MiveVio
                 cn.Close();
                 cn.Dispose();
             }
-            catch (Exception ex) { ErrorDatos(ex.Message); }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Ha ocurrido un error accediendo a la base de datos: " + ex.Message, "Base de datos",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         #endregion
 
         #region METODOS PRIVADOS
-        /// <summary>
-        /// Lee una consulta con el ID del plan como parámetro; si falla, lo dice y devuelve una tabla vacía
-        /// </summary>
-        private DataTable Tabla(string sSql)
-        {
-            DataSet ds = new DataSet();
-            try
-            {
-                OleDbConnection cn = new OleDbConnection(Global.sConexionBD);
-                cn.Open();
-                OleDbCommand cm = new OleDbCommand(sSql, cn);
-                cm.Parameters.AddWithValue("@IDPlan", iIDPlan);
-                OleDbDataAdapter da = new OleDbDataAdapter(cm);
-                da.Fill(ds);
-                da.Dispose();
-                cm.Dispose();
-                cn.Close();
-                cn.Dispose();
-                return ds.Tables[0];
-            }
-            catch (Exception ex)
-            {
-                ErrorDatos(ex.Message);
-                return new DataTable();
-            }
-        }
-
         private CheckBox Casilla(string sTexto, int x, int i)
         {
             CheckBox c = new CheckBox();
@@ -158,12 +135,6 @@ namespace MiveVio
             c.Size = new Size(140, 21);
             c.Text = sTexto;
             return c;
-        }
-
-        private void ErrorDatos(string sMensaje)
-        {
-            MessageBox.Show("Ha ocurrido un error accediendo a la base de datos: " + sMensaje, "Base de datos",
-                MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
         #endregion
     }
