@@ -25,7 +25,7 @@ namespace Tests
 
 		// Cargas "&&&NNX;a1;a2…" (NN = número de tabla, X = su tipo): intensidad y demás valores
 		const string CARGA_M = "&&&01M;75 %;10;3;2 min;Medio";
-		const string CARGA_T = "&&&01T;80 %;2 min;;3;1 min;3 min&&&02T;90 %;30 s;4;1 min;3 min";
+		const string CARGA_T = "&&&02T;90 %;30 s;4;1 min;3 min&&&01T;80 %;2 min;;3;1 min;3 min";
 
 		[Fact]
 		public void InformeEtapas_PrevisualizaLasTablasDeCadaEtapaYSaltaLaQueFalta()

@@ -172,6 +172,62 @@ namespace Tests
 			Assert.NotEqual(bConCargas, InformeCargas(iID));
 		}
 
+		/// <summary>
+		/// Dibujo en un mapa de bits con la escala de fPlanDia si bEscala.
+		/// </summary>
+		private static Bitmap Dibujo(bool bEscala, Action<Graphics> aDibujar)
+		{
+			Bitmap bmp = new Bitmap(300, 300);
+			using (Graphics g = Graphics.FromImage(bmp))
+			{
+				if (bEscala) g.ScaleTransform(1.3f, 1.3f);
+				aDibujar(g);
+			}
+			return bmp;
+		}
+
+		/// <summary>
+		/// Píxeles del interior de una casilla de la tabla de cargas que fPlanDia dibuja para el primer
+		/// ejercicio T del día (en x = 10, y = 8): columna c de valores (0 o 1) y fila f (0 = nombre de
+		/// la tabla; 1 a 5 = Tiempo / Rep., Series, Intensidad, Pausa ejercicios, Pausa final).
+		/// </summary>
+		private static int[] Casilla(Bitmap bmp, int c, int f)
+		{
+			Rectangle r = Rectangle.FromLTRB((int)Math.Ceiling((89 + 46 * c) * 1.3), (int)Math.Ceiling((87 + 13 * f) * 1.3),
+				(int)((133 + 46 * c) * 1.3), (int)((98 + 13 * f) * 1.3));
+			return Enumerable.Range(r.Left, r.Width).SelectMany(x => Enumerable.Range(r.Top, r.Height).Select(y => bmp.GetPixel(x, y).ToArgb())).ToArray();
+		}
+
+		[Fact]
+		public void CargasDeLasDosTablasT_SeVenEnSuCasillaDelDia()
+		{
+			Entorno.Preparar();
+			fCalendario cal = AbrirCalendario(GuardarPlan(false), 2);
+			Ejercicios(cal, f =>
+			{
+				Llamar(f, "pbTT11_MouseClick", Control<PictureBox>(f, "pbTT11"), Raton(MouseButtons.Left));
+				// Técnica (6 valores y observaciones) y C.Ana.Alác.E (5)
+				Cargas(f, "Cargas...", "Aceptar", 0, "80 %", "2 min", "10", "3", "1 min", "3 min", "", "95 %", "30 s", "5");
+				Entorno.Boton(f, "Confirmar ejercicios").PerformClick();
+			});
+
+			// La vista del día como la abre el calendario con el botón derecho
+			fPlanDia pd = new fPlanDia(Entorno.Campo<Planificacion>(cal, "pPlan"), 2);
+			Bitmap bmp = Dibujo(false, g => Llamar(pd, "DibujadoFT", g));
+			pd.Dispose();
+			Cerrar(cal);
+
+			// Las repeticiones, si las hay, sustituyen al tiempo
+			string[][] sColumnas = { new[] { "C.Ana.Alác.E", "30 s", "5", "95 %", "", "" }, new[] { "Técnica", "10", "3", "80 %", "1 min", "3 min" } };
+			for (int c = 0; c < 2; c++)
+				for (int f = 0; f < 6; f++)
+				{
+					Bitmap bmpTexto = Dibujo(true, g => new ImpresionPantalla(g, 0, 0).TextoCentradoEnPunto(sColumnas[c][f],
+						new Font("Arial", f == 0 ? 5 : 6), Brushes.Black, 111 + 46 * c, f == 0 ? 95 : 92 + 13 * f));
+					Assert.True(Casilla(bmp, c, f).SequenceEqual(Casilla(bmpTexto, c, f)), sColumnas[c][f]);
+				}
+		}
+
 		[Fact]
 		public void CasillaDeLaLista_AsignaNuevasCargasATodosLosDeLaCategoria()
 		{

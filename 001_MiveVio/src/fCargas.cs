@@ -57,7 +57,8 @@ namespace MiveVio
                 string sValores = string.Concat(lValores[i].Select(tb => ";" + tb.Text));
                 // Una tabla sin valores ni observaciones no se guarda
                 if (sValores.Replace(";", "") == "" && lObservaciones[i].Text == "") continue;
-                sCargas += lClaves[i] + sValores;
+                // Las tablas T van en orden inverso: fPlanDia lee primero C.Ana.Alác.E y después Técnica
+                sCargas = lClaves[i].EndsWith("T") ? lClaves[i] + sValores + sCargas : sCargas + lClaves[i] + sValores;
                 if (lObservaciones[i].Text != "") sObservaciones += lClaves[i] + ";" + lObservaciones[i].Text;
             }
         }

@@ -137,7 +137,8 @@ namespace MiveVio
 		}
 		/// <summary>
 		/// Intensidad de un ejercicio (fila de dvPlanesEjerciciosFT): el primer valor de su primera
-		/// tabla de cargas, en porcentaje salvo en los pliométricos. Vacía si no tiene cargas.
+		/// tabla de cargas (la de Técnica en un T con dos), en porcentaje salvo en los pliométricos.
+		/// Vacía si no tiene cargas.
 		/// </summary>
 		private string Intensidad(int iCat, int iEjercicio)
 		{
@@ -148,7 +149,8 @@ namespace MiveVio
 				CargarValores(iCat, iEjercicio, out sTablas, out sAtributos);
 				if (iCat == 1)
 					return sAtributos[0][0].Trim();
-				return Porc(sAtributos[0][0]);
+				// Con dos tablas T la de Técnica es la segunda (fCargas pone antes C.Ana.Alác.E)
+				return Porc(sAtributos[iCat == 0 && sTablas[1] != null ? 1 : 0][0]);
 			}
 			catch
 			{
