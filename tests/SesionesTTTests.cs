@@ -159,6 +159,27 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Abrir_la_lista_de_una_casilla_y_dejarla_sin_elegir_conserva_su_tecnica()
+		{
+			Abrir();
+			Nueva("Sin elegir");
+			Ejercicio("Bloqueos", 5, 0, 0, sCod[1]);
+			Pulsar("btnGuardar");
+			int iID = IDSesion("Sin elegir");
+
+			// Se abre la lista de A1 de la sesión guardada, como con el ratón, y se sale sin elegir
+			Seleccionar("Sin elegir");
+			DataGridView dgv = Entorno.Campo<DataGridView>(f, "dgvCasillas");
+			dgv.CurrentCell = dgv.Rows[0].Cells[0];
+			dgv.BeginEdit(false);
+			Assert.Equal(Entorno.Valor("SELECT Nombre FROM Ejercicios WHERE Codigo = '" + sCod[1] + "'"), dgv.EditingControl.Text);
+			dgv.EndEdit();
+			Pulsar("btnGuardar");
+			Assert.Equal("-," + sCod[1] + ",-", Entorno.Valor("SELECT A1 FROM TecnicoTacticoEjerciciosDetalle WHERE IDSesion = " + iID));
+			f.Close();
+		}
+
+		[Fact]
 		public void Rechaza_nombre_vacio_y_eliminar_sesion_de_un_plan()
 		{
 			Abrir();

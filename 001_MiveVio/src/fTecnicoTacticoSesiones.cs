@@ -158,9 +158,8 @@ namespace MiveVio
 				{
 					DataGridViewComboBoxColumn dgvcCodigo = new DataGridViewComboBoxColumn();
 					dgvcCodigo.HeaderText = (i < 3 ? "A" : "B") + (i % 3 + 1).ToString();
-					dgvcCodigo.DataSource = dtCodigos;
-					dgvcCodigo.ValueMember = "Nombre";
-					dgvcCodigo.DisplayMember = "Nombre";
+					foreach (DataRow dr in dtCodigos.Rows)
+						dgvcCodigo.Items.Add(dr[1]);
 					dgvcCodigo.Width = 90;
 					dgvCasillas.Columns.Add(dgvcCodigo);
 				}
@@ -447,9 +446,10 @@ namespace MiveVio
 		}
 
 		/// <summary>
-		/// Las casillas valen el nombre de la técnica (Mono no traduce entre el DisplayMember y el
-		/// ValueMember de la columna) y la BD guarda su código: traduce el valor de la columna iDe
-		/// de la lista de técnicas al de la columna iA (0 código, 1 nombre); si no está, queda igual
+		/// Las casillas valen el nombre de la técnica (Mono solo abre la lista en el valor de la
+		/// casilla si la columna se llena por Items) y la BD guarda su código: traduce el valor
+		/// de la columna iDe de la lista de técnicas al de la columna iA (0 código, 1 nombre); si
+		/// no está, queda igual
 		/// </summary>
 		private string Traducir(object oValor, int iDe, int iA)
 		{
