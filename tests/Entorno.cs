@@ -123,8 +123,15 @@ namespace Tests
 			dlg.InitialDirectory = Path.GetDirectoryName(sFichero);
 			Cuando(d => d.Visible && Campo<Form>(dlg, "form") == d, d =>
 			{
+				// Mono hace las miniaturas de las imágenes de la carpeta en otro hilo, que pide a la
+				// ventana dibujar cada una sin soltar su cerrojo, y Abrir espera a ese cerrojo: se toma
+				// antes, dejando a la ventana atender al hilo mientras tanto.
+				object oMiniaturas = Campo<object>(Campo<object>(dlg, "mwfFileView"), "thumbCreator");
+				object oCerrojo = oMiniaturas == null ? new object() : Campo<object>(oMiniaturas, "lockobject");
+				while (!System.Threading.Monitor.TryEnter(oCerrojo)) Application.DoEvents();
 				Campo<ComboBox>(dlg, "fileNameComboBox").Text = sFichero;
 				Campo<Button>(dlg, "openSaveButton").PerformClick();
+				System.Threading.Monitor.Exit(oCerrojo);
 			});
 			Pulsar("Cortar imagen", "Aceptar");
 		}
@@ -155,13 +162,30 @@ namespace Tests
 			foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
 			{
 				if (!f.Visible || !lRespuestas[0].Item1(f)) continue;
-				Action<Form> a = lRespuestas[0].Item2;
-				lRespuestas.RemoveAt(0);
+				Tuple<Func<Form, bool>, Action<Form>> r = lRespuestas[0];
 				// Fuera del Tick: Mono no vuelve a llamar a un temporizador ocupado, y la acción
 				// puede abrir otro diálogo que también hay que responder.
-				f.BeginInvoke((MethodInvoker)(() => a(f)));
+				f.BeginInvoke((MethodInvoker)(() =>
+				{
+					if (lRespuestas.FirstOrDefault() != r || !f.Visible || !PuedeResponder()) return;
+					lRespuestas.RemoveAt(0);
+					r.Item2(f);
+				}));
 				return;
 			}
+		}
+
+		/// <summary>
+		/// Si el programa puede recibir ya la respuesta. Mono ejecuta lo pedido con BeginInvoke, y
+		/// dispara los temporizadores, sin volver al bucle del diálogo, que solo entonces ve que se
+		/// ha cerrado: con la máquina ocupada, la respuesta siguiente llegaba dentro de ese bucle,
+		/// antes de que el programa volviera del diálogo. Se deja para otro Tick.
+		/// </summary>
+		private static bool PuedeResponder()
+		{
+			Type t = typeof(Application).GetNestedType("MWFThread", BindingFlags.NonPublic);
+			Form fBucle = ((ApplicationContext)t.GetProperty("Context").GetValue(t.GetProperty("Current").GetValue(null)))?.MainForm;
+			return fBucle == null || !Campo<bool>(fBucle, "closing");
 		}
 
 		public static Button Boton(Control c, string sTexto)
