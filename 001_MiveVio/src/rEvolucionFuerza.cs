@@ -67,7 +67,7 @@ namespace MiveVio
 		{
 			sIDCompetidor = IDCompetidor;
 			pdImpresion = new PrintDocument();
-            pdImpresion.PrinterSettings = Global.pdImpresora.PrinterSettings;
+            pdImpresion.PrinterSettings = (PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
 			pdImpresion.BeginPrint += new PrintEventHandler(this.pdImpresion_BeginPrint);
 			pdImpresion.PrintPage += new PrintPageEventHandler(this.pdImpresion_PrintPage);
 			fEjercicios = new Font("Palatino Linotype", 12);
@@ -392,7 +392,7 @@ namespace MiveVio
 			{
 				ppdVistaPrevia.ShowDialog();
 			}
-			catch (Exception){}
+			catch (Exception ex) { MessageBox.Show("No se ha podido mostrar el informe: " + ex.Message, "Vista previa", MessageBoxButtons.OK, MessageBoxIcon.Error); }
 			ppdVistaPrevia.Dispose();
 		}
 		/// <summary>

@@ -57,7 +57,7 @@ namespace MiveVio
 			sIDCompetidor=IDCompetidor;
 			
 			pdImpresion=new PrintDocument();
-			pdImpresion.PrinterSettings=Global.pdImpresora.PrinterSettings;
+			pdImpresion.PrinterSettings=(PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
 			pdImpresion.BeginPrint+=new PrintEventHandler(pdImpresion_BeginPrint);
 			pdImpresion.PrintPage+=new PrintPageEventHandler(pdImpresion_PrintPage);
 			
@@ -375,11 +375,11 @@ namespace MiveVio
 			ppdPrevisualizar.ShowIcon=false;
 			try
 			{
-				// Errors raised while the preview draws are swallowed so the dialog simply closes.
 				ppdPrevisualizar.ShowDialog();
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show("No se ha podido mostrar el informe: " + ex.Message, "Vista previa", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			ppdPrevisualizar.Dispose();
 		}

@@ -350,7 +350,7 @@ namespace MiveVio
             pdImpresion = new PrintDocument();
             // Copies the application's printer choice, so preview and print target the same
             // device.
-            pdImpresion.PrinterSettings = Global.pdImpresora.PrinterSettings;
+            pdImpresion.PrinterSettings = (PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
 
             // Asignar eventos
             pdImpresion.BeginPrint += new PrintEventHandler(this.pdImpresion_BeginPrint);
@@ -626,8 +626,9 @@ namespace MiveVio
             // Imprimimos una página por cada competidor.
             if (iNumCompetidores == 0)
             {
-                // With no competitors, a header-only page is printed and LiberarBD is not called.
+                // With no competitors, a header-only page is printed.
                 e.HasMorePages = false;
+                LiberarBD();
                 return;
             }
 
@@ -1145,7 +1146,7 @@ namespace MiveVio
             {
                 ppPreview.ShowDialog();
             }
-            catch { }
+            catch (Exception ex) { MessageBox.Show("No se ha podido mostrar el informe: " + ex.Message, "Vista previa", MessageBoxButtons.OK, MessageBoxIcon.Error); }
 
             // Liberar recursos
             ppPreview.Dispose();

@@ -78,7 +78,7 @@ namespace MiveVio
 			pdImpresion = new PrintDocument();
 			// The printer settings object comes from the global printer, so changes made in the
 			// print dialog may affect it as well.
-			pdImpresion.PrinterSettings = Global.pdImpresora.PrinterSettings;
+			pdImpresion.PrinterSettings = (PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
 			pdImpresion.BeginPrint += new PrintEventHandler(pdImpresion_BeginPrint);
 			pdImpresion.PrintPage += new PrintPageEventHandler(pdImpresion_PrintPage);
 
@@ -609,7 +609,7 @@ namespace MiveVio
 				// Muestro la ventana
 				ppwVentana.ShowDialog();
 			}
-			catch{}
+			catch (Exception ex) { MessageBox.Show("No se ha podido mostrar el informe: " + ex.Message, "Vista previa", MessageBoxButtons.OK, MessageBoxIcon.Error); }
 			ppwVentana.Dispose();
 		}
 

@@ -70,7 +70,7 @@ namespace MiveVio
 			iIDPlan = IDPlan;
 			sObjetivo = Objetivo;
 			pdImpresion = new PrintDocument();
-            pdImpresion.PrinterSettings = Global.pdImpresora.PrinterSettings;
+            pdImpresion.PrinterSettings = (PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
 			pdImpresion.BeginPrint += new PrintEventHandler(this.pdImpresion_BeginPrint);
 			pdImpresion.PrintPage += new PrintPageEventHandler(this.pdImpresion_PrintPage);
 			sFases = new string[3];
@@ -383,7 +383,7 @@ namespace MiveVio
 			{
 				ppdVistaPrevia.ShowDialog();
 			}
-			catch (Exception){}
+			catch (Exception ex) { MessageBox.Show("No se ha podido mostrar el informe: " + ex.Message, "Vista previa", MessageBoxButtons.OK, MessageBoxIcon.Error); }
 			ppdVistaPrevia.Dispose();
 		}
 		/// <summary>

@@ -63,7 +63,7 @@ namespace MiveVio
 			pdImpresion = new PrintDocument();
 			// Starts from the program-wide printer settings, and OpcionesImpresion may change them
 			// for this document only.
-			pdImpresion.PrinterSettings = Global.pdImpresora.PrinterSettings;
+			pdImpresion.PrinterSettings = (PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
 			pdImpresion.BeginPrint += new PrintEventHandler (pdImpresion_BeginPrint);
 			pdImpresion.PrintPage += new PrintPageEventHandler (pdImpresion_PrintPage);
 
@@ -344,12 +344,11 @@ namespace MiveVio
 			//Mostrar el formulario en manera de diálogo 
 			try
 			{
-				// Any exception raised while rendering the preview is swallowed, so the dialog
-				// just closes without reporting it.
 				dlg.ShowDialog(); 
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show("No se ha podido mostrar el informe: " + ex.Message, "Vista previa", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
 			//Descargar de memoria el formulario 

@@ -101,9 +101,9 @@ namespace MiveVio
 
 			// Initialize the print document
 			this.pdImpresion = new PrintDocument();
-			// PrinterSettings is a reference type, so this shares the global settings object. A
-			// printer chosen in OpcionesImpresion also changes Global.pdImpresora.
-			this.pdImpresion.PrinterSettings = Global.pdImpresora.PrinterSettings;
+			// A copy of the global settings: a printer chosen in OpcionesImpresion is for this
+			// document only.
+			this.pdImpresion.PrinterSettings = (PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
 			// Set the events we are interested in
 			this.pdImpresion.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this.pdImpresion_BeginPrint);
 			this.pdImpresion.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.pdImpresion_PrintPage);
@@ -498,11 +498,9 @@ namespace MiveVio
 			// Show the Preview dialog
 			try
 			{
-				// Any exception raised while showing the preview is discarded. The dialog is still
-				// disposed afterwards.
 				dlgPrevia.ShowDialog();
 			}
-			catch{}
+			catch (Exception ex) { MessageBox.Show("No se ha podido mostrar el informe: " + ex.Message, "Vista previa", MessageBoxButtons.OK, MessageBoxIcon.Error); }
 			dlgPrevia.Dispose();
 		}
 
