@@ -114,5 +114,27 @@ namespace Tests
 			Assert.Contains("La duración mínima para una planificación es de 7 días", Entorno.lVistos[1]);
 			Assert.Equal(1, Entorno.Consulta("SELECT * FROM Planes").Rows.Count);
 		}
+
+		[Fact]
+		public void UnEntrenadorConPlantillaSinEdadesNoCreaLaPlanificacion()
+		{
+			Entorno.Preparar();
+			Competidor("001", "Luis Gómez", 20);
+			Entorno.Valor("INSERT INTO Entrenadores VALUES ('002', 'Ana Ruiz', NULL, NULL, NULL, NULL);" +
+				"INSERT INTO Planes VALUES (1, 'Plantilla sin edades', '2024-01-01 00:00:00', '2024-02-25 00:00:00', 56, 0, 21, 42, 20, 41, 55, 1);" +
+				"INSERT INTO PlanesEntrenadores VALUES (1, '002');");
+
+			fPersonalTraining f = new fPersonalTraining();
+			f.Show();
+			ComboBox cb = Fichas.Control<ComboBox>(f, "cbEntrenador");
+			cb.SelectedIndex = cb.Items.IndexOf("Ana Ruiz");
+			Fichas.Control<TextBox>(f, "tbObjetivo").Text = "Torneo";
+			Entorno.Mensaje("OK");
+			typeof(fPersonalTraining).GetMethod("CrearPlanificacion", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+			f.Close();
+
+			Assert.Contains("Ha ocurrido un error al seleccionar una plantilla de Personal Training", Entorno.lVistos.Single());
+			Assert.Equal(2, Entorno.Consulta("SELECT * FROM Planes").Rows.Count);
+		}
 	}
 }

@@ -307,6 +307,24 @@ namespace Tests
 			fl.Close();
 		}
 
+		[Fact]
+		public void CopiarVariosDiasAOtrosPosterioresQueLosPisanLosDesplaza()
+		{
+			Preparar();
+			Planificacion p = Cargar(GuardarPlan("Plan"));
+			string[] sFT = (string[])p.sListaEjerciciosFT.Clone(), sTT = (string[])p.sListaSesionesTT.Clone();
+			// los días 0 a 2 sobre los días 1 a 3
+			fCopiarEjercicios f = new fCopiarEjercicios(p);
+			Control<RadioButton>(f, "rbVariosDias").Checked = true;
+			foreach (Tuple<string, int> t in new[] { Tuple.Create("dtOrigenB", 2), Tuple.Create("dtDestinoA", 1), Tuple.Create("dtDestinoB", 3) })
+				typeof(fCopiarEjercicios).GetField(t.Item1, PRIVADO).SetValue(f, dtInicio.AddDays(t.Item2));
+			typeof(fCopiarEjercicios).GetMethod("CopiarEjercicios", PRIVADO).Invoke(f, null);
+			f.Dispose();
+
+			Assert.Equal(sFT.Take(1).Concat(sFT.Take(3)), p.sListaEjerciciosFT.Take(4));
+			Assert.Equal(sTT.Take(1).Concat(sTT.Take(3)), p.sListaSesionesTT.Take(4));
+		}
+
 		/// <summary>
 		/// Cuando la vista previa de una hoja tenga sus páginas, se anota cuántas y se cierra.
 		/// </summary>

@@ -230,6 +230,7 @@ namespace MiveVio
         {
             int i, j;
             int iOrigen = iOrigenA;
+            int iPaso = 1;
             bool bIncremento;
 
             // With a single origin day every destination day gets the same source. With a range
@@ -238,8 +239,16 @@ namespace MiveVio
             // 3 three times.
             if (iOrigenA != iOrigenB) bIncremento = true;
             else bIncremento = false;
+            // A destination range later than its origin range is copied from the last day back, so
+            // an overlapping origin day is read before it is written: 3..5 onto 4..6 copies 5→6,
+            // 4→5 and 3→4.
+            if (bIncremento && iDestinoA > iOrigenA)
+            {
+                iPaso = -1;
+                iOrigen = iOrigenB;
+            }
        
-            for (i = iDestinoA; i <= iDestinoB; i++)
+            for (i = iPaso > 0 ? iDestinoA : iDestinoB; i >= iDestinoA && i <= iDestinoB; i += iPaso)
             {
                 pPlan.sListaEjerciciosFT[i] = pPlan.sListaEjerciciosFT[iOrigen];		
                 pPlan.sListaEjerciciosFTSesion[i] = pPlan.sListaEjerciciosFTSesion[iOrigen];		
@@ -257,7 +266,7 @@ namespace MiveVio
                     pPlan.sListaEjerciciosFTCargasObservacionesC[i][j] = pPlan.sListaEjerciciosFTCargasObservacionesC[iOrigen][j];
                     pPlan.iListaEjerciciosFTMaterial[i][j] = pPlan.iListaEjerciciosFTMaterial[iOrigen][j];
                 }
-                if (bIncremento) iOrigen++;
+                if (bIncremento) iOrigen += iPaso;
             }
         }
 
@@ -269,15 +278,21 @@ namespace MiveVio
         {
             int i;
             int iOrigen = iOrigenA;
+            int iPaso = 1;
             bool bIncremento;
 
             if (iOrigenA != iOrigenB) bIncremento = true;
             else bIncremento = false;
+            if (bIncremento && iDestinoA > iOrigenA)
+            {
+                iPaso = -1;
+                iOrigen = iOrigenB;
+            }
 
-            for (i = iDestinoA; i <= iDestinoB; i++)
+            for (i = iPaso > 0 ? iDestinoA : iDestinoB; i >= iDestinoA && i <= iDestinoB; i += iPaso)
             {
                 pPlan.sListaSesionesTT[i] = pPlan.sListaSesionesTT[iOrigen];
-                if (bIncremento) iOrigen++;
+                if (bIncremento) iOrigen += iPaso;
             }
         }
 

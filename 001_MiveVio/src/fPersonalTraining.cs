@@ -869,11 +869,11 @@ namespace MiveVio
                 }
                 else
                 {
-                    // Any entry followed by a comma is taken as exactly 3 characters, then the
-                    // entry and its comma are skipped. The last entry is taken whole. An empty
-                    // list inserts nothing.
-                    sIDCompetidor = sLista.Substring(0, 3);
-                    sLista = sLista.Substring(4);
+                    // Any entry followed by a comma is taken up to that comma, then the entry and
+                    // its comma are skipped. The last entry is taken whole. An empty list inserts
+                    // nothing.
+                    sIDCompetidor = sLista.Substring(0, iIndice);
+                    sLista = sLista.Substring(iIndice + 1);
                 }
                 DataRow nuevaFila = dsPlanesCompetidores.Tables[0].NewRow();
                 // Column 0 holds the plan ID and column 1 the competitor ID.
@@ -993,6 +993,12 @@ namespace MiveVio
                 return;
             }
 
+            // A coach's templates without age rows give no template to choose from.
+            if (dvTablaPT.Count == 0)
+            {
+                MessageBox.Show("Ha ocurrido un error al seleccionar una plantilla de Personal Training: no es posible generar la planificación", "Personal Training", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             iEdad = int.Parse(tbEdad.Text);
             // Only the first row's column 1 and the last row's column 2 in EdadMinima order are
             // read, so the bounds depend on that ordering.
