@@ -153,6 +153,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void EliminarCompetidorSinPoderComprobarSusPlanesNoLoElimina()
+		{
+			fListaCompetidores f = Lista();
+			string sID = Nuevo(f, "Eva Ruiz", new DateTime(2000, 3, 15));
+			Utiles.GuardarImagen(Fichas.Imagen(75, 100), Global.sPathCompetidores + "pic" + sID + ".img");
+			// Una fila de un plan que ya no existe: la comprobación falla
+			Entorno.Valor("INSERT INTO PlanesCompetidores VALUES (950, '" + sID + "')");
+
+			Fichas.Seleccionar(f, sID);
+			Entorno.Olvidar();
+			Entorno.Mensaje("Yes");
+			Entorno.Mensaje("OK");
+			Entorno.Boton(f, "Eliminar competidor").PerformClick();
+			Assert.Contains("error accediendo a la base de datos", Entorno.lVistos.Last());
+			Assert.NotNull(Fila("Competidores", "ID", sID));
+			Assert.True(File.Exists(Global.sPathCompetidores + "pic" + sID + ".img"));
+			f.Close();
+		}
+
+		[Fact]
 		public void ResultadosTestMuestranLosValoresPorPlanificacionYFecha()
 		{
 			fListaCompetidores f = Lista();

@@ -142,6 +142,72 @@ namespace Tests
 		}
 
 		[Fact]
+		public void EliminarEjercicioDeUnaPlantillaDePersonalTrainingSeRechaza()
+		{
+			Con(f =>
+			{
+				Pulsar(f, "Musculación");
+				Nuevo(f, "Zancada", null);
+				// Solo la plantilla de Personal Training (plan 0, PT = 1) usa MPIE003
+				Entorno.Valor("INSERT INTO PlanesEjerciciosFisicoTecnicos VALUES (0, 55, 50, 'MPIE003', '1', '', '', '', '', '', '', '', '', 0)");
+				Seleccionar(f, "MPIE003");
+				Entorno.Mensaje(SI);
+				Entorno.Mensaje("OK");
+				Pulsar(f, "Eliminar ejercicio");
+				Assert.Contains("'Personal Training 8 semanas'", Entorno.lVistos[1]);
+				Assert.Equal(1L, Entorno.Valor("SELECT COUNT(*) FROM Ejercicios WHERE Codigo = 'MPIE003'"));
+			});
+		}
+
+		[Fact]
+		public void EliminarEjercicioSinPoderComprobarSusPlanesNoLoElimina()
+		{
+			Con(f =>
+			{
+				Pulsar(f, "Musculación");
+				Nuevo(f, "Zancada", null);
+				// Una fila de un plan que ya no existe: la comprobación falla
+				Entorno.Valor("INSERT INTO PlanesEjerciciosFisicoTecnicos VALUES (77, 0, 0, 'MPIE003', '1', '', '', '', '', '', '', '', '', 0)");
+				Seleccionar(f, "MPIE003");
+				Entorno.Mensaje(SI);
+				Entorno.Mensaje("OK");
+				Pulsar(f, "Eliminar ejercicio");
+				Assert.Contains("error accediendo a la base de datos", Entorno.lVistos[1]);
+				Assert.Equal(1L, Entorno.Valor("SELECT COUNT(*) FROM Ejercicios WHERE Codigo = 'MPIE003'"));
+			});
+		}
+
+		[Fact]
+		public void EliminarElUltimoEjercicioBorraSusResultadosDeTest()
+		{
+			Con(f =>
+			{
+				Pulsar(f, "Musculación");
+				Nuevo(f, "Zancada", null);
+				Entorno.Valor("INSERT INTO PlanesCompetidorTestFuerza VALUES (1, '001', 'MPIE003', 80, '2024-03-01 00:00:00')");
+				// El último de su subcategoría: no hay nada que renumerar
+				Seleccionar(f, "MPIE003");
+				Entorno.Mensaje(SI);
+				Pulsar(f, "Eliminar ejercicio");
+				Assert.Equal(0L, Entorno.Valor("SELECT COUNT(*) FROM Ejercicios WHERE Codigo = 'MPIE003'"));
+				Assert.Equal(0L, Entorno.Valor("SELECT COUNT(*) FROM PlanesCompetidorTestFuerza WHERE CodigoEjercicio = 'MPIE003'"));
+			});
+		}
+
+		[Fact]
+		public void SinBaseDeDatosLaGestionAvisaYVuelveALaListaDeEntrenadores()
+		{
+			fListaEntrenadores fLista = Fichas.Lista<fListaEntrenadores>();
+			Entorno.Valor("DROP TABLE Subcategorias");
+			Entorno.Olvidar();
+			Entorno.Mensaje("OK");
+			Entorno.Boton(fLista, "Gestión de ejercicios").PerformClick();
+			Assert.Contains("error accediendo a la base de datos", Entorno.lVistos.Single());
+			Assert.True(fLista.Visible);
+			fLista.Close();
+		}
+
+		[Fact]
 		public void ReestablecerOrigen()
 		{
 			Con(f =>

@@ -219,5 +219,46 @@ namespace Tests
 			}
 			f.Close();
 		}
+
+		[Fact]
+		public void EliminarEntrenadorSinPoderComprobarSusPlanesNoLoElimina()
+		{
+			fListaEntrenadores f = Lista();
+			string sID = Fichas.Siguiente("Entrenadores");
+			Fichas.Ficha<fEntrenador>("Ana", "Aceptar", e => Fichas.Control<PictureBox>(e, "pbFoto").Image = Fichas.Imagen(75, 100));
+			Entorno.Boton(f, "Nuevo entrenador").PerformClick();
+			// Una fila de un plan que ya no existe: la comprobación falla
+			Entorno.Valor("INSERT INTO PlanesEntrenadores VALUES (950, '" + sID + "')");
+
+			Entorno.Olvidar();
+			Fichas.Seleccionar(f, sID);
+			Entorno.Mensaje("Yes");
+			Entorno.Mensaje("OK");
+			Entorno.Boton(f, "Eliminar entrenador").PerformClick();
+			Assert.Contains("error accediendo a la base de datos", Entorno.lVistos.Last());
+			Assert.NotNull(Fila(sID));
+			Assert.True(File.Exists(Global.sPathEntrenadores + "pic" + sID + ".img"));
+			f.Close();
+		}
+
+		[Fact]
+		public void EliminarEntrenadorConLaListaOrdenadaEliminaElSeleccionado()
+		{
+			fListaEntrenadores f = Lista();
+			foreach (string sNombre in new[] { "Ana", "Zoe" })
+			{
+				Fichas.Ficha<fEntrenador>(sNombre, "Aceptar");
+				Entorno.Boton(f, "Nuevo entrenador").PerformClick();
+			}
+			// Por nombre, de la Z a la A: Zoe (003), Entrenador personal (001), Ana (002)
+			DataGridView dgv = Fichas.Rejilla(f);
+			dgv.Sort(dgv.Columns[1], System.ComponentModel.ListSortDirection.Descending);
+			Fichas.Seleccionar(f, "002");
+			Entorno.Mensaje("Yes");
+			Entorno.Boton(f, "Eliminar entrenador").PerformClick();
+			Assert.Null(Fila("002"));
+			Assert.NotNull(Fila("003"));
+			f.Close();
+		}
 	}
 }

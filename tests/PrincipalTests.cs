@@ -120,6 +120,34 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AceptarLaActualizacionAlArrancarAbreLaWebYTerminaElPrograma()
+		{
+			Entorno.Preparar();
+			string sURLVersion = Global.sURLVersion, sURLExtras = Global.sURLExtras;
+			// La versión publicada se lee de un fichero, y la web se abre con un programa que no hace nada
+			string sPublicada = Path.Combine(Global.sPath, "version");
+			File.WriteAllText(sPublicada, "v9.9");
+			Global.sURLVersion = new Uri(sPublicada).AbsoluteUri;
+			Global.sURLExtras = "/bin/true";
+			try
+			{
+				Entorno.Olvidar();
+				Entorno.Pulsar("Bienvenido", "Aceptar");
+				Entorno.Mensaje("Yes");
+				fPrincipal fP = new fPrincipal();
+				// Como en Main
+				Application.Run(fP);
+				Assert.StartsWith("Hay una nueva actualización disponible (v9.9)", Entorno.lVistos.Single());
+				Assert.True(fP.IsDisposed);
+			}
+			finally
+			{
+				Global.sURLVersion = sURLVersion;
+				Global.sURLExtras = sURLExtras;
+			}
+		}
+
+		[Fact]
 		public void CadaBotonDelMenuAbreSuVentana()
 		{
 			fPrincipal fP = Abrir();

@@ -50,8 +50,11 @@ namespace MiveVio
         {
             InitializeComponent();
             // The grid's columns come from binding to the exercise view, so this must run before
-            // the column setup below and before any category filter.
+            // the column setup below and before any category filter. If loading failed, the form
+            // is already closed and the grid has no columns, so nothing else is set up.
             ObtenerDatosBD();
+            if (dgvTabla.ColumnCount == 0)
+                return;
 
             dgvTabla.Font = new Font("Microsoft Sans Serif", 10);
             // Hidden columns still exist. Other methods read SelectedCells by index: 0 code, 1
@@ -83,8 +86,11 @@ namespace MiveVio
 
             InitializeComponent();
             // The grid's columns come from binding to the exercise view, so this must run before
-            // the column setup and the category lookup below.
+            // the column setup and the category lookup below. If loading failed, the form is
+            // already closed and the grid has no columns, so nothing else is set up.
             ObtenerDatosBD();
+            if (dgvTabla.ColumnCount == 0)
+                return;
 
             dgvTabla.Font = new Font("Microsoft Sans Serif", 10);
             dgvTabla.Columns[0].Visible = false;
@@ -638,8 +644,8 @@ namespace MiveVio
                 dbAdaptador1.Fill(ds1);
                 dv1 = ds1.Tables[0].DefaultView;
 
-                //Consulta de planes generales
-                OleDbCommand dbComando2 = new OleDbCommand("SELECT ID, Objetivo FROM Planes WHERE PT = false", dbConexion);
+                //Consulta de planes, plantillas de Personal Training incluidas
+                OleDbCommand dbComando2 = new OleDbCommand("SELECT ID, Objetivo FROM Planes", dbConexion);
                 OleDbDataAdapter dbAdaptador2 = new OleDbDataAdapter(dbComando2);
                 DataSet ds2 = new DataSet();
                 DataView dv2;
@@ -677,7 +683,9 @@ namespace MiveVio
             }
             catch (Exception ex)
             {
+                // An exercise whose use could not be checked is not deleted.
                 ErrorDatos(ex.Message);
+                return;
             }
 
             // A single link row blocks the deletion, whichever plan it belongs to.
@@ -811,85 +819,84 @@ namespace MiveVio
                 }
 
                 //Actualizar DataSet en planificaciones de musculación
-                if (!bNoActualizarPlanes)
+                // The test results of the deleted exercise are removed even when no later exercise
+                // is renumbered.
+                if (sCategoria[0] == 'M')
                 {
-                    if (sCategoria[0] == 'M')
+                    OleDbCommand dbComando1 = new OleDbCommand("SELECT * FROM PlanesCompetidorTestFuerza ORDER BY CodigoEjercicio", dbConexion);
+                    OleDbDataAdapter dbAdaptador1 = new OleDbDataAdapter(dbComando1);
+                    DataSet ds1 = new DataSet();
+                    dbAdaptador1.Fill(ds1);
+                    OleDbCommandBuilder dbConstructor1 = new OleDbCommandBuilder(dbAdaptador1);
+                    DataView dw1 = ds1.Tables[0].DefaultView;
+
+                    //Eliminar todas las apariciones del ejercicio eliminado
+                    dw1.RowFilter = "CodigoEjercicio = '" + sCodigo + "'";
+                    // Deleted rows drop out of the view, so Count shrinks on each pass.
+                    while (dw1.Count > 0)
                     {
-                        OleDbCommand dbComando1 = new OleDbCommand("SELECT * FROM PlanesCompetidorTestFuerza ORDER BY CodigoEjercicio", dbConexion);
-                        OleDbDataAdapter dbAdaptador1 = new OleDbDataAdapter(dbComando1);
-                        DataSet ds1 = new DataSet();
-                        dbAdaptador1.Fill(ds1);
-                        OleDbCommandBuilder dbConstructor1 = new OleDbCommandBuilder(dbAdaptador1);
-                        DataView dw1 = ds1.Tables[0].DefaultView;
-
-                        //Eliminar todas las apariciones del ejercicio eliminado
-                        dw1.RowFilter = "CodigoEjercicio = '" + sCodigo + "'";
-                        // Deleted rows drop out of the view, so Count shrinks on each pass.
-                        while (dw1.Count > 0)
-                        {
-                            dw1[0].Delete();
-                        }
-
-                        //Cambiar el código de cada ejercicio a modificar si sigue habiendo uno posterior
-                        j = iNumero + 1;
-                        dw1.RowFilter = "CodigoEjercicio = '" + sCategoria + j.ToString("000") + "'";
-                        // The inner loop ends because column 2, the filtered CodigoEjercicio,
-                        // changes and the row leaves the view.
-                        while (dw1.Count > 0)
-                        {
-                            //Renombrar todas las apariciones del ejercicio en el DataSet
-                            while (dw1.Count > 0)
-                                dw1[0][2] = sCategoria + (j - 1).ToString("000");
-
-                            //Buscar el siguiente
-                            j++;
-                            dw1.RowFilter = "CodigoEjercicio = '" + sCategoria + j.ToString("000") + "'";
-                        }
-                        dbAdaptador1.Update(ds1);
-
-                        dw1.Dispose();
-                        ds1.Dispose();
-                        dbConstructor1.Dispose();
-                        dbAdaptador1.Dispose();
-                        dbComando1.Dispose();
+                        dw1[0].Delete();
                     }
-                    else if (sCategoria[0] == 'C')
+
+                    //Cambiar el código de cada ejercicio a modificar si sigue habiendo uno posterior
+                    j = iNumero + 1;
+                    dw1.RowFilter = "CodigoEjercicio = '" + sCategoria + j.ToString("000") + "'";
+                    // The inner loop ends because column 2, the filtered CodigoEjercicio,
+                    // changes and the row leaves the view.
+                    while (dw1.Count > 0)
                     {
-                        OleDbCommand dbComando1 = new OleDbCommand("SELECT * FROM PlanesCompetidorTestVelocidad ORDER BY CodigoEjercicio", dbConexion);
-                        OleDbDataAdapter dbAdaptador1 = new OleDbDataAdapter(dbComando1);
-                        DataSet ds1 = new DataSet();
-                        dbAdaptador1.Fill(ds1);
-                        OleDbCommandBuilder dbConstructor1 = new OleDbCommandBuilder(dbAdaptador1);
-                        DataView dw1 = ds1.Tables[0].DefaultView;
-
-                        //Eliminar todas las apariciones del ejercicio eliminado
-                        dw1.RowFilter = "CodigoEjercicio = '" + sCodigo + "'";
+                        //Renombrar todas las apariciones del ejercicio en el DataSet
                         while (dw1.Count > 0)
-                        {
-                            dw1[0].Delete();
-                        }
+                            dw1[0][2] = sCategoria + (j - 1).ToString("000");
 
-                        //Cambiar el código de cada ejercicio a modificar si sigue habiendo uno posterior
-                        j = iNumero + 1;
+                        //Buscar el siguiente
+                        j++;
                         dw1.RowFilter = "CodigoEjercicio = '" + sCategoria + j.ToString("000") + "'";
-                        while (dw1.Count > 0)
-                        {
-                            //Renombrar todas las apariciones del ejercicio en el DataSet
-                            while (dw1.Count > 0)
-                                dw1[0][2] = sCategoria + (j - 1).ToString("000");
-
-                            //Buscar el siguiente
-                            j++;
-                            dw1.RowFilter = "CodigoEjercicio = '" + sCategoria + j.ToString("000") + "'";
-                        }
-                        dbAdaptador1.Update(ds1);
-
-                        dw1.Dispose();
-                        ds1.Dispose();
-                        dbConstructor1.Dispose();
-                        dbAdaptador1.Dispose();
-                        dbComando1.Dispose();
                     }
+                    dbAdaptador1.Update(ds1);
+
+                    dw1.Dispose();
+                    ds1.Dispose();
+                    dbConstructor1.Dispose();
+                    dbAdaptador1.Dispose();
+                    dbComando1.Dispose();
+                }
+                else if (sCategoria[0] == 'C')
+                {
+                    OleDbCommand dbComando1 = new OleDbCommand("SELECT * FROM PlanesCompetidorTestVelocidad ORDER BY CodigoEjercicio", dbConexion);
+                    OleDbDataAdapter dbAdaptador1 = new OleDbDataAdapter(dbComando1);
+                    DataSet ds1 = new DataSet();
+                    dbAdaptador1.Fill(ds1);
+                    OleDbCommandBuilder dbConstructor1 = new OleDbCommandBuilder(dbAdaptador1);
+                    DataView dw1 = ds1.Tables[0].DefaultView;
+
+                    //Eliminar todas las apariciones del ejercicio eliminado
+                    dw1.RowFilter = "CodigoEjercicio = '" + sCodigo + "'";
+                    while (dw1.Count > 0)
+                    {
+                        dw1[0].Delete();
+                    }
+
+                    //Cambiar el código de cada ejercicio a modificar si sigue habiendo uno posterior
+                    j = iNumero + 1;
+                    dw1.RowFilter = "CodigoEjercicio = '" + sCategoria + j.ToString("000") + "'";
+                    while (dw1.Count > 0)
+                    {
+                        //Renombrar todas las apariciones del ejercicio en el DataSet
+                        while (dw1.Count > 0)
+                            dw1[0][2] = sCategoria + (j - 1).ToString("000");
+
+                        //Buscar el siguiente
+                        j++;
+                        dw1.RowFilter = "CodigoEjercicio = '" + sCategoria + j.ToString("000") + "'";
+                    }
+                    dbAdaptador1.Update(ds1);
+
+                    dw1.Dispose();
+                    ds1.Dispose();
+                    dbConstructor1.Dispose();
+                    dbAdaptador1.Dispose();
+                    dbComando1.Dispose();
                 }
             }
             catch (Exception ex)

@@ -266,7 +266,9 @@ namespace MiveVio
 			}
 			catch(Exception e)
 			{
+				// An athlete whose plan references could not be checked is not deleted.
 				ErrorDatos(e.Message);
+				return;
 			}
 			
 			//buscar la fila seleccionada
@@ -275,9 +277,6 @@ namespace MiveVio
 			// The photo is stored as "pic" + ID + ".img" in the athletes folder. File.Delete does
 			// not throw when that file is absent.
 			string sFichero = Global.sPathCompetidores + "pic" + dgvCompetidores.SelectedCells[0].Value.ToString() + ".img";
-
-			//borrar el archivo de foto
-			System.IO.File.Delete(sFichero);
 
 			//borrar el registro de competidor
 			try
@@ -293,6 +292,9 @@ namespace MiveVio
 						break;
 					}
 				}
+
+				//borrar el archivo de foto, una vez borrado el registro
+				System.IO.File.Delete(sFichero);
 
 				//borrar los datos de esta persona en los resultados de test
 				//test de fuerza
@@ -410,6 +412,8 @@ namespace MiveVio
 			{
 				if(components != null)
 					components.Dispose();
+				if(dbConexion != null)
+					dbConexion.Close();
 			}
 			base.Dispose(disposing);
 		}

@@ -188,8 +188,8 @@ namespace MiveVio
 		}
 		/// <summary>
 		/// Deletion is blocked if the coach is linked to a PT plan template, to any plan, or to a
-		/// technical/tactical session, checked in that order. Otherwise the image files are removed
-		/// first, then the row.
+		/// technical/tactical session, checked in that order, or if the check fails. Otherwise the
+		/// row is removed first, then the image files.
 		/// </summary>
 		private void Eliminar()
 		{
@@ -282,21 +282,23 @@ namespace MiveVio
 			}
 			catch (System.Exception exception)
 			{
+				// A coach whose links could not be checked is not deleted.
 				this.ErrorDatos(exception.Message);
+				return;
 			}
 			int index = this.dgvEntrenadores.SelectedRows[0].Index;
 			// Image files are named by coach ID with the prefixes "pic" and "log". File.Delete
 			// does not throw when the file is absent.
 			string text2 = Global.sPathEntrenadores + "pic" + this.dgvEntrenadores.SelectedCells[0].Value.ToString() + ".img";
 			string path = Global.sPathEntrenadores + "log" + this.dgvEntrenadores.SelectedCells[0].Value.ToString() + ".img";
-			System.IO.File.Delete(text2);
-			System.IO.File.Delete(path);
 			try
 			{
-				// The grid row index is used as the table row index; this holds while the view
-				// stays unsorted and unfiltered.
-				this.dsEntrenadores.Tables[0].Rows[this.dgvEntrenadores.SelectedRows[0].Index].Delete();
+				// The row bound to the grid row is deleted, so a grid sorted by a column header
+				// still deletes the selected coach. The images go only once the row is gone.
+				((DataRowView)this.dgvEntrenadores.SelectedRows[0].DataBoundItem).Delete();
 				this.dbAdaptadorEntrenadores.Update(this.dsEntrenadores);
+				System.IO.File.Delete(text2);
+				System.IO.File.Delete(path);
 			}
 			catch (System.Exception exception2)
 			{
@@ -329,7 +331,11 @@ namespace MiveVio
 			}
 			this.Hide();
 			fGestionEjercicios fGestionEjercicios = new fGestionEjercicios();
-			fGestionEjercicios.ShowDialog();
+			// A form that could not load its data has already shown the error and closed itself.
+			if (!fGestionEjercicios.IsDisposed)
+			{
+				fGestionEjercicios.ShowDialog();
+			}
 			fGestionEjercicios.Dispose();
 			this.Show();
 		}
@@ -351,6 +357,10 @@ namespace MiveVio
 			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
+			}
+			if (disposing && this.dbConexion != null)
+			{
+				this.dbConexion.Close();
 			}
 			base.Dispose(disposing);
 		}

@@ -269,14 +269,14 @@ namespace MiveVio
                 {
                     fPT.ShowDialog();
                 }
-                fPT.Dispose();
             }
             catch (Exception ex)
             {
-                // Any exception while opening the dialog is shown to the user. The cursor is
-                // restored afterwards either way.
+                // Any exception while opening the dialog is shown to the user. The dialog is
+                // disposed and the cursor restored afterwards either way.
                 MessageBox.Show("Ha ocurrido un error: " + ex.Message, "Fenix Deportes Entrenamiento", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
+            fPT.Dispose();
             pbPT.Cursor = Cursors.Arrow;
         }   //termino PersonalTraining
 
@@ -293,12 +293,12 @@ namespace MiveVio
             try
             {
                 fLista.ShowDialog();
-                fLista.Dispose();
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Ha ocurrido un error: " + ex.Message, "Fenix Deportes Entrenamiento", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
+            fLista.Dispose();
             pbPlanificaciones.Cursor = Cursors.Arrow;
         }   //termino Planificaciones
 
@@ -315,12 +315,12 @@ namespace MiveVio
             try
             {
                 fLista.ShowDialog();
-                fLista.Dispose();
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Ha ocurrido un error: " + ex.Message, "Fenix Deportes Entrenamiento", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
+            fLista.Dispose();
             pbCompetidores.Cursor = Cursors.Arrow;
         }   //termino Competidores
 
@@ -336,12 +336,12 @@ namespace MiveVio
             try
             {
                 fLista.ShowDialog();
-                fLista.Dispose();
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Ha ocurrido un error: " + ex.Message, "Fenix Deportes Entrenamiento", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
+            fLista.Dispose();
             pbEntrenadores.Cursor = Cursors.Arrow;
         }   //termino Entrenadores
 
@@ -466,8 +466,9 @@ namespace MiveVio
                         oDatos.UseShellExecute = true;
                         System.Diagnostics.Process.Start(oDatos);
                         // The form closes only once the browser has started. If starting it
-                        // throws, the error is shown and the form stays open.
-                        Close();
+                        // throws, the error is shown and the form stays open. This runs in the
+                        // constructor, before the form has a window, so it closes when it loads.
+                        Load += delegate { Close(); };
                     }
                     catch (Exception ex)
                     {
