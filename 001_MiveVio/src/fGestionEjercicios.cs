@@ -821,82 +821,84 @@ namespace MiveVio
                 //Actualizar DataSet en planificaciones de musculación
                 // The test results of the deleted exercise are removed even when no later exercise
                 // is renumbered.
-                if (sCategoria[0] == 'M')
                 {
-                    OleDbCommand dbComando1 = new OleDbCommand("SELECT * FROM PlanesCompetidorTestFuerza ORDER BY CodigoEjercicio", dbConexion);
-                    OleDbDataAdapter dbAdaptador1 = new OleDbDataAdapter(dbComando1);
-                    DataSet ds1 = new DataSet();
-                    dbAdaptador1.Fill(ds1);
-                    OleDbCommandBuilder dbConstructor1 = new OleDbCommandBuilder(dbAdaptador1);
-                    DataView dw1 = ds1.Tables[0].DefaultView;
-
-                    //Eliminar todas las apariciones del ejercicio eliminado
-                    dw1.RowFilter = "CodigoEjercicio = '" + sCodigo + "'";
-                    // Deleted rows drop out of the view, so Count shrinks on each pass.
-                    while (dw1.Count > 0)
+                    if (sCategoria[0] == 'M')
                     {
-                        dw1[0].Delete();
-                    }
+                        OleDbCommand dbComando1 = new OleDbCommand("SELECT * FROM PlanesCompetidorTestFuerza ORDER BY CodigoEjercicio", dbConexion);
+                        OleDbDataAdapter dbAdaptador1 = new OleDbDataAdapter(dbComando1);
+                        DataSet ds1 = new DataSet();
+                        dbAdaptador1.Fill(ds1);
+                        OleDbCommandBuilder dbConstructor1 = new OleDbCommandBuilder(dbAdaptador1);
+                        DataView dw1 = ds1.Tables[0].DefaultView;
 
-                    //Cambiar el código de cada ejercicio a modificar si sigue habiendo uno posterior
-                    j = iNumero + 1;
-                    dw1.RowFilter = "CodigoEjercicio = '" + sCategoria + j.ToString("000") + "'";
-                    // The inner loop ends because column 2, the filtered CodigoEjercicio,
-                    // changes and the row leaves the view.
-                    while (dw1.Count > 0)
-                    {
-                        //Renombrar todas las apariciones del ejercicio en el DataSet
+                        //Eliminar todas las apariciones del ejercicio eliminado
+                        dw1.RowFilter = "CodigoEjercicio = '" + sCodigo + "'";
+                        // Deleted rows drop out of the view, so Count shrinks on each pass.
                         while (dw1.Count > 0)
-                            dw1[0][2] = sCategoria + (j - 1).ToString("000");
+                        {
+                            dw1[0].Delete();
+                        }
 
-                        //Buscar el siguiente
-                        j++;
+                        //Cambiar el código de cada ejercicio a modificar si sigue habiendo uno posterior
+                        j = iNumero + 1;
                         dw1.RowFilter = "CodigoEjercicio = '" + sCategoria + j.ToString("000") + "'";
-                    }
-                    dbAdaptador1.Update(ds1);
-
-                    dw1.Dispose();
-                    ds1.Dispose();
-                    dbConstructor1.Dispose();
-                    dbAdaptador1.Dispose();
-                    dbComando1.Dispose();
-                }
-                else if (sCategoria[0] == 'C')
-                {
-                    OleDbCommand dbComando1 = new OleDbCommand("SELECT * FROM PlanesCompetidorTestVelocidad ORDER BY CodigoEjercicio", dbConexion);
-                    OleDbDataAdapter dbAdaptador1 = new OleDbDataAdapter(dbComando1);
-                    DataSet ds1 = new DataSet();
-                    dbAdaptador1.Fill(ds1);
-                    OleDbCommandBuilder dbConstructor1 = new OleDbCommandBuilder(dbAdaptador1);
-                    DataView dw1 = ds1.Tables[0].DefaultView;
-
-                    //Eliminar todas las apariciones del ejercicio eliminado
-                    dw1.RowFilter = "CodigoEjercicio = '" + sCodigo + "'";
-                    while (dw1.Count > 0)
-                    {
-                        dw1[0].Delete();
-                    }
-
-                    //Cambiar el código de cada ejercicio a modificar si sigue habiendo uno posterior
-                    j = iNumero + 1;
-                    dw1.RowFilter = "CodigoEjercicio = '" + sCategoria + j.ToString("000") + "'";
-                    while (dw1.Count > 0)
-                    {
-                        //Renombrar todas las apariciones del ejercicio en el DataSet
+                        // The inner loop ends because column 2, the filtered CodigoEjercicio,
+                        // changes and the row leaves the view.
                         while (dw1.Count > 0)
-                            dw1[0][2] = sCategoria + (j - 1).ToString("000");
+                        {
+                            //Renombrar todas las apariciones del ejercicio en el DataSet
+                            while (dw1.Count > 0)
+                                dw1[0][2] = sCategoria + (j - 1).ToString("000");
 
-                        //Buscar el siguiente
-                        j++;
-                        dw1.RowFilter = "CodigoEjercicio = '" + sCategoria + j.ToString("000") + "'";
+                            //Buscar el siguiente
+                            j++;
+                            dw1.RowFilter = "CodigoEjercicio = '" + sCategoria + j.ToString("000") + "'";
+                        }
+                        dbAdaptador1.Update(ds1);
+
+                        dw1.Dispose();
+                        ds1.Dispose();
+                        dbConstructor1.Dispose();
+                        dbAdaptador1.Dispose();
+                        dbComando1.Dispose();
                     }
-                    dbAdaptador1.Update(ds1);
+                    else if (sCategoria[0] == 'C')
+                    {
+                        OleDbCommand dbComando1 = new OleDbCommand("SELECT * FROM PlanesCompetidorTestVelocidad ORDER BY CodigoEjercicio", dbConexion);
+                        OleDbDataAdapter dbAdaptador1 = new OleDbDataAdapter(dbComando1);
+                        DataSet ds1 = new DataSet();
+                        dbAdaptador1.Fill(ds1);
+                        OleDbCommandBuilder dbConstructor1 = new OleDbCommandBuilder(dbAdaptador1);
+                        DataView dw1 = ds1.Tables[0].DefaultView;
 
-                    dw1.Dispose();
-                    ds1.Dispose();
-                    dbConstructor1.Dispose();
-                    dbAdaptador1.Dispose();
-                    dbComando1.Dispose();
+                        //Eliminar todas las apariciones del ejercicio eliminado
+                        dw1.RowFilter = "CodigoEjercicio = '" + sCodigo + "'";
+                        while (dw1.Count > 0)
+                        {
+                            dw1[0].Delete();
+                        }
+
+                        //Cambiar el código de cada ejercicio a modificar si sigue habiendo uno posterior
+                        j = iNumero + 1;
+                        dw1.RowFilter = "CodigoEjercicio = '" + sCategoria + j.ToString("000") + "'";
+                        while (dw1.Count > 0)
+                        {
+                            //Renombrar todas las apariciones del ejercicio en el DataSet
+                            while (dw1.Count > 0)
+                                dw1[0][2] = sCategoria + (j - 1).ToString("000");
+
+                            //Buscar el siguiente
+                            j++;
+                            dw1.RowFilter = "CodigoEjercicio = '" + sCategoria + j.ToString("000") + "'";
+                        }
+                        dbAdaptador1.Update(ds1);
+
+                        dw1.Dispose();
+                        ds1.Dispose();
+                        dbConstructor1.Dispose();
+                        dbAdaptador1.Dispose();
+                        dbComando1.Dispose();
+                    }
                 }
             }
             catch (Exception ex)
