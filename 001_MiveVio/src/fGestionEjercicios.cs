@@ -50,8 +50,11 @@ namespace MiveVio
         {
             InitializeComponent();
             // The grid's columns come from binding to the exercise view, so this must run before
-            // the column setup below and before any category filter.
+            // the column setup below and before any category filter. If loading failed, the form
+            // is already closed and the grid has no columns, so nothing else is set up.
             ObtenerDatosBD();
+            if (dgvTabla.ColumnCount == 0)
+                return;
 
             dgvTabla.Font = new Font("Microsoft Sans Serif", 10);
             // Hidden columns still exist. Other methods read SelectedCells by index: 0 code, 1
@@ -83,8 +86,11 @@ namespace MiveVio
 
             InitializeComponent();
             // The grid's columns come from binding to the exercise view, so this must run before
-            // the column setup and the category lookup below.
+            // the column setup and the category lookup below. If loading failed, the form is
+            // already closed and the grid has no columns, so nothing else is set up.
             ObtenerDatosBD();
+            if (dgvTabla.ColumnCount == 0)
+                return;
 
             dgvTabla.Font = new Font("Microsoft Sans Serif", 10);
             dgvTabla.Columns[0].Visible = false;
@@ -638,8 +644,8 @@ namespace MiveVio
                 dbAdaptador1.Fill(ds1);
                 dv1 = ds1.Tables[0].DefaultView;
 
-                //Consulta de planes generales
-                OleDbCommand dbComando2 = new OleDbCommand("SELECT ID, Objetivo FROM Planes WHERE PT = false", dbConexion);
+                //Consulta de planes, plantillas de Personal Training incluidas
+                OleDbCommand dbComando2 = new OleDbCommand("SELECT ID, Objetivo FROM Planes", dbConexion);
                 OleDbDataAdapter dbAdaptador2 = new OleDbDataAdapter(dbComando2);
                 DataSet ds2 = new DataSet();
                 DataView dv2;
@@ -677,7 +683,9 @@ namespace MiveVio
             }
             catch (Exception ex)
             {
+                // An exercise whose use could not be checked is not deleted.
                 ErrorDatos(ex.Message);
+                return;
             }
 
             // A single link row blocks the deletion, whichever plan it belongs to.
@@ -811,7 +819,8 @@ namespace MiveVio
                 }
 
                 //Actualizar DataSet en planificaciones de musculación
-                if (!bNoActualizarPlanes)
+                // The test results of the deleted exercise are removed even when no later exercise
+                // is renumbered.
                 {
                     if (sCategoria[0] == 'M')
                     {
