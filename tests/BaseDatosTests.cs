@@ -149,6 +149,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SinElFicheroDeDatosLosResultadosDeTestAvisanYSeCierran()
+		{
+			string sPath = Entorno.Preparar();
+			System.IO.File.Delete(System.IO.Path.Combine(sPath, "Data", "MiveVio.dat"));
+
+			Entorno.Mensaje("OK");
+			fResultadosTest f = new fResultadosTest("002", "Competidor");
+			Assert.Equal(DialogResult.Cancel, f.ShowDialog());
+			f.Dispose();
+			Assert.StartsWith("Ha ocurrido un error accediendo a la base de datos", Entorno.lVistos.Single());
+			Entorno.Olvidar();
+		}
+
+		[Fact]
 		public void LasListasSeAbrenConLosDatosQueSeEntregan()
 		{
 			Entorno.Preparar();

@@ -110,6 +110,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void InformeAnual_ConTantosPlanesQueSuTablaNoCabeEnUnaPagina_Termina()
+		{
+			Entorno.Preparar();
+			for (int k = 0; k < 34; k++)
+				PlanesBD.GuardarPlanBD(Plan("Plan " + k, new DateTime(2024, 10, 1), 10, -1, -1, -1, -1, 0, 9), -1);
+			PrintDocument pd = Entorno.Campo<PrintDocument>(new rTemporada(2024, 8), "pdImpresion");
+			pd.PrintController = new PreviewPrintController();
+			int iPaginas = 0;
+			pd.PrintPage += (s, e) => e.Cancel = ++iPaginas > 5;
+
+			// El gráfico en la primera página y la tabla resumen en la segunda
+			pd.Print();
+			Assert.Equal(2, iPaginas);
+		}
+
+		[Fact]
 		public void InformeResultados_DibujaUnaPaginaPorCompetidorConSusTests()
 		{
 			string sPath = Entorno.Preparar();

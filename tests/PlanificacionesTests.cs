@@ -372,6 +372,58 @@ namespace Tests
 		}
 
 		[Fact]
+		public void UnaPestanaSinFechasDeTestSeQuedaSinFecha()
+		{
+			Preparar();
+			int iID = GuardarPlan("Campeonato de Europa");
+			Entorno.Valor("DELETE FROM PlanesTestVelocidad WHERE IDPlan = " + iID);
+			fTest ft = new fTest(iID, "001,002", Cargar(iID));
+			ft.Show();
+
+			// sin fecha no hay test que guardar ni hoja que imprimir
+			ft.setTestCarrera();
+			Assert.Empty(Entorno.Campo<ComboBox>(ft, "cbFecha").Items);
+			Assert.False(Entorno.Boton(ft, "Asignar").Enabled || Entorno.Boton(ft, "Imprimir hoja de test").Enabled);
+			ft.setTestFuerza();
+			Assert.Equal(dtInicio.ToShortDateString(), Entorno.Campo<ComboBox>(ft, "cbFecha").Text);
+			Assert.True(Entorno.Boton(ft, "Imprimir hoja de test").Enabled);
+			Entorno.Boton(ft, "Cerrar").PerformClick();
+		}
+
+		[Fact]
+		public void SinElFicheroDeDatosLosTestAvisanYSeCierran()
+		{
+			Preparar();
+			int iID = GuardarPlan("Campeonato de Europa");
+			Planificacion p = Cargar(iID);
+			System.IO.File.Delete(System.IO.Path.Combine(Global.sPath, "Data", "MiveVio.dat"));
+
+			Entorno.Mensaje("OK");
+			fTest ft = new fTest(iID, "001,002", p);
+			ft.setTestCarrera();
+			Assert.Equal(DialogResult.Cancel, ft.ShowDialog());
+			ft.Dispose();
+			Assert.StartsWith("Ha ocurrido un error accediendo a la base de datos", Entorno.lVistos.Single());
+			Entorno.Olvidar();
+		}
+
+		[Fact]
+		public void LaHojaDeFuerzaDeUnPlanSinCompetidoresSeImprime()
+		{
+			Preparar();
+			int iID = GuardarPlan("Campeonato de Europa");
+			Ejercicio[] tEjercicios = { new Ejercicio { sCodigo = "MPIE001", sDescripcion = "Sentadilla" } };
+			PrintDocument pd = Entorno.Campo<PrintDocument>(new rTestFuerza(iID, dtInicio.ToShortDateString(), "001", "Entrenador personal",
+				"Campeonato de Europa", "Acumulación", 1, tEjercicios), "pdImpresion");
+			PreviewPrintController ppc = new PreviewPrintController();
+			pd.PrintController = ppc;
+
+			// una hoja sin nombre de atleta, para rellenar a mano
+			pd.Print();
+			Assert.Single(ppc.GetPreviewPageInfo());
+		}
+
+		[Fact]
 		public void UnaPlanificacionAbiertaSeGuardaConSuMismoID()
 		{
 			Preparar();

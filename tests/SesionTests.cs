@@ -229,6 +229,27 @@ namespace Tests
 		}
 
 		[Fact]
+		public void VistaDelDia_ConUnaConsultaQueFalla_AvisaSeCierraYCierraLaConexion()
+		{
+			Entorno.Preparar();
+			Planificacion p;
+			PlanesBD.CargarPlanBD(out p, GuardarPlan(true));
+			Entorno.Valor("DROP TABLE Tablas");
+
+			// Se cierra sola, sin dibujar el día: un fallo al dibujarlo cerraría todo el programa
+			Entorno.Mensaje("OK");
+			fPlanDia pd = new fPlanDia(p, 2);
+			CloseReason cr = CloseReason.None;
+			pd.FormClosing += (o, e) => cr = e.CloseReason;
+			Assert.Equal(DialogResult.Cancel, pd.ShowDialog());
+			Assert.Equal(CloseReason.UserClosing, cr);
+			Assert.Equal(ConnectionState.Closed, Entorno.Campo<Mono.Data.Sqlite.SqliteConnection>(Entorno.Campo<object>(pd, "dbConexion"), "cn").State);
+			pd.Dispose();
+			Assert.StartsWith("Ha ocurrido un error accediendo a la base de datos", Entorno.lVistos.Single());
+			Entorno.Olvidar();
+		}
+
+		[Fact]
 		public void CasillaDeLaLista_AsignaNuevasCargasATodosLosDeLaCategoria()
 		{
 			Entorno.Preparar();

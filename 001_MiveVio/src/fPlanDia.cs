@@ -71,7 +71,8 @@ namespace MiveVio
             iDia = Dia;
 
             // Runs before the controls exist and touches none of them. If it fails, the message is
-            // shown and the views after the failing query stay unset.
+            // shown, the views after the failing query stay unset, and the form closes as soon as it
+            // is shown, before anything is drawn.
             ObtenerDatosBD();           // Consultas a la BD
        
             InitializeComponent();
@@ -186,28 +187,28 @@ namespace MiveVio
         }
 
         /// <summary>
-        /// Runs on FormClosing and assumes all three queries were created.
+        /// Runs on FormClosing, also after a failed query has left some members unset.
         /// </summary>
         private void LiberarBD()            // Limpiar recursos y cerrar conexión con BD
         {
             // Ejercicios
-            dbComandoEjercicios.Dispose();
-            dbAdaptadorEjercicios.Dispose();
-            dsEjercicios.Dispose();
+            dbComandoEjercicios?.Dispose();
+            dbAdaptadorEjercicios?.Dispose();
+            dsEjercicios?.Dispose();
 
             // Tablas
-            dbComandoTablas.Dispose();
-            dbAdaptadorTablas.Dispose();
-            dsTablas.Dispose();
+            dbComandoTablas?.Dispose();
+            dbAdaptadorTablas?.Dispose();
+            dsTablas?.Dispose();
 
             // Sesiones tácticas
-            dbComandoTT.Dispose();
-            dbAdaptadorTT.Dispose();
-            dsTT.Dispose();
+            dbComandoTT?.Dispose();
+            dbAdaptadorTT?.Dispose();
+            dsTT?.Dispose();
 
             // Conexion
-            dbConexion.Close();
-            dbConexion.Dispose();
+            dbConexion?.Close();
+            dbConexion?.Dispose();
 
         }
 
@@ -216,6 +217,7 @@ namespace MiveVio
         {
             MessageBox.Show("Ha ocurrido un error accediendo a la base de datos: " + sMensaje, "Base de datos",
                 MessageBoxButtons.OK, MessageBoxIcon.Error);
+            Load += delegate { Close(); };      // Sin datos no se dibuja el día
         }
 
 
@@ -783,6 +785,7 @@ namespace MiveVio
                                     iTmpX = iTmpImagen.Width;
                                     iTmpY = iTmpImagen.Height;
                                     dAspecto = (double)iTmpX / (double)iTmpY;
+                                    iTmpImagen.Dispose();
                                 }
                                 catch
                                 {

@@ -264,6 +264,8 @@ namespace MiveVio
             lblCompetidor.Text = NombreCompetidor;
             Foto();
             ObtenerDatosBD();
+            // Without the data nothing is listed, and the form closes as soon as it is shown.
+            if (dvPlanesCarreraFechas == null) return;
             rbFuerza.Checked = true; 
         }
 
@@ -373,7 +375,8 @@ namespace MiveVio
             }
             catch (Exception e)
             {
-                // Any failure while opening or filling shows the message and closes the form.
+                // Any failure while opening or filling shows the message and closes the form as
+                // soon as it is shown.
                 ErrorDatos(e.Message);
             }
         }
@@ -381,38 +384,39 @@ namespace MiveVio
         private void ErrorDatos (string sMensaje)
         {
             MessageBox.Show("Ha ocurrido un error accediendo a la base de datos: " + sMensaje, "Base de datos", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            Close();
+            // Closing it now, while it is being created, would dispose it before its caller shows it.
+            Load += delegate { Close(); };
         }
 
         private void LiberarBD()
         {
             //Test de fuerza
-            dbComandoTestFuerza.Dispose();
-            dbAdaptadorTestFuerza.Dispose();
-            dsTestFuerza.Dispose();
+            dbComandoTestFuerza?.Dispose();
+            dbAdaptadorTestFuerza?.Dispose();
+            dsTestFuerza?.Dispose();
             //Test de carrera
-            dbComandoTestCarrera.Dispose();
-            dbAdaptadorTestCarrera.Dispose();
-            dsTestCarrera.Dispose();
+            dbComandoTestCarrera?.Dispose();
+            dbAdaptadorTestCarrera?.Dispose();
+            dsTestCarrera?.Dispose();
             //Planificaciones test fuerza         
-            dbComandoPlanesFuerza.Dispose();
-            dbAdaptadorPlanesFuerza.Dispose();
-            dsPlanesFuerza.Dispose();            
+            dbComandoPlanesFuerza?.Dispose();
+            dbAdaptadorPlanesFuerza?.Dispose();
+            dsPlanesFuerza?.Dispose();            
             //Fechas de los tests para las planificaciones
-            dbComandoPlanesFuerzaFechas.Dispose();
-            dbAdaptadorPlanesFuerzaFechas.Dispose();
-            dsPlanesFuerzaFechas.Dispose();            
+            dbComandoPlanesFuerzaFechas?.Dispose();
+            dbAdaptadorPlanesFuerzaFechas?.Dispose();
+            dsPlanesFuerzaFechas?.Dispose();            
             //Planificaciones test de carrera
-            dbComandoPlanesCarrera.Dispose();
-            dbAdaptadorPlanesCarrera.Dispose();
-            dsPlanesCarrera.Dispose();            
+            dbComandoPlanesCarrera?.Dispose();
+            dbAdaptadorPlanesCarrera?.Dispose();
+            dsPlanesCarrera?.Dispose();            
             //Fechas de los tests para las planificaciones
-            dbComandoPlanesCarreraFechas.Dispose();
-            dbAdaptadorPlanesCarreraFechas.Dispose();
-            dsPlanesCarreraFechas.Dispose();
+            dbComandoPlanesCarreraFechas?.Dispose();
+            dbAdaptadorPlanesCarreraFechas?.Dispose();
+            dsPlanesCarreraFechas?.Dispose();
             //-->Cerrar conexión
-            dbConexion.Close();
-            dbConexion.Dispose();
+            dbConexion?.Close();
+            dbConexion?.Dispose();
         }
 
         //Selecciona la foto
@@ -431,6 +435,7 @@ namespace MiveVio
                 g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
                 g.DrawImage(imgOriginal, 0, 0, pbFoto.Width, pbFoto.Height);
                 g.Dispose();
+                imgOriginal.Dispose();
                 pbFoto.Image = imgReducida;
             }
             catch

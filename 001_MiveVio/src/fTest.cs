@@ -102,6 +102,7 @@ namespace MiveVio
 		// Controles de acceso a la BD
 
 		private System.Data.OleDb.OleDbConnection dbConexion;
+		private bool bErrorDatos;					// No se han podido leer los datos al crear la pantalla
 
 		private System.Data.OleDb.OleDbCommand dbComandoEjercicios;
 		private System.Data.OleDb.OleDbDataAdapter dbAdaptadorEjercicios;
@@ -163,6 +164,9 @@ namespace MiveVio
 			// read its first entry.
 			ObtenerDatosBD();
 
+			// Sin los datos no se prepara nada: la pantalla se cierra en cuanto se muestra
+			if (bErrorDatos) return;
+
 			AsignarEjercicios();
 			ColocarControlesFuerza();
 			ColocarControlesVelocidad();
@@ -177,10 +181,12 @@ namespace MiveVio
 		protected override void Dispose(bool disposing)
 		{
 			// The components container holds only designer components such as the image list. The
-			// database objects are released by Cerrar.
+			// database objects are released by Cerrar; the connection also here, for a form closed
+			// with its close button.
 			if (disposing && components != null)
 			{
 				components.Dispose();
+				dbConexion?.Dispose();
 			}
 
 			base.Dispose(disposing);
@@ -733,6 +739,11 @@ namespace MiveVio
             // the buttons, which start at y 498.
             dc.DrawLine(p2, 0, 490, this.Width, 490);
             dc.DrawLine(p1, 0, 491, this.Width, 491);
+
+			p1.Dispose();
+			p2.Dispose();
+			b1.Dispose();
+			b2.Dispose();
 		}
 
 		private void ObtenerDatosBD()
@@ -844,6 +855,7 @@ namespace MiveVio
 			{
 				// Error al abrir la BD
 
+				bErrorDatos = true;
 				ErrorDatos(e.Message);
 			}
 		}
@@ -856,9 +868,10 @@ namespace MiveVio
 		{
 			System.Windows.Forms.MessageBox.Show("Ha ocurrido un error accediendo a la base de datos: " + sMensaje, "Base de datos", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-			// Cerramos la pantalla
+			// Cerramos la pantalla (si se estaba creando, en cuanto se muestre)
 
-			Close();
+			if (bErrorDatos) Load += delegate { Close(); };
+			else Close();
 		}
 
 		// Cierra la conexión con la BD y sale de la pantalla
@@ -915,6 +928,8 @@ namespace MiveVio
 
 		private void RellenarFechas()
 		{
+			if (bErrorDatos) return;
+
 			cbFecha.Items.Clear();
 
 			System.Data.DataSet ds;
@@ -967,8 +982,9 @@ namespace MiveVio
 			}
 
 			// The first date is selected after every refill. If the tab has no test dates the list
-			// is empty, and setting index 0 throws.
-			cbFecha.SelectedIndex = 0;
+			// is empty: nothing is selected, and there is no date to save or print the test for.
+			if (cbFecha.Items.Count > 0) cbFecha.SelectedIndex = 0;
+			btnAsignar.Enabled = btnImprimir.Enabled = cbFecha.Items.Count > 0;
 		}
 
 		// Vemos cuantos competidores hay y organizamos en un array para acceder luego a ellos por orden
@@ -1617,6 +1633,7 @@ namespace MiveVio
 				g.InterpolationMode = InterpolationMode.HighQualityBicubic;
 				g.DrawImage(im, 0, 0, pbFoto.Width, pbFoto.Height);
 				g.Dispose();
+				im.Dispose();
 
 				pbFoto.Image = imOut;
 			} 

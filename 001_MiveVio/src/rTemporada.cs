@@ -343,8 +343,9 @@ namespace MiveVio {
 
       // The summary table is drawn only if all its rows fit above LIMITE. Otherwise iEstado stays
       // 0 and HasMorePages stays true. The next page then has iPagina 2, so it skips the chart and
-      // starts the table at y 80.
-      if (iY + ALTURA_OBJETIVO * (dvPlanes.Count + 1) < LIMITE) {
+      // starts the table at y 80. There it is drawn even if its last rows do not fit, since no
+      // later page would have more room.
+      if (iPagina > 1 || iY + ALTURA_OBJETIVO * (dvPlanes.Count + 1) < LIMITE) {
         i.Sombreado(7 * 100, ALTURA_OBJETIVO, iMargenGeneral, iY, Brushes.LightGray);
         i.Tabla(3 * 100, ALTURA_OBJETIVO * (dvPlanes.Count + 1), 1, dvPlanes.Count + 1,
           iMargenGeneral, iY, Pens.Gray);
@@ -436,11 +437,13 @@ namespace MiveVio {
       PrintPreviewDialog ppd = new PrintPreviewDialog();
       ppd.Document = pdImpresion;
       ppd.ShowIcon = false;
-      // Exceptions raised while the preview is shown are ignored, so the dialog is still disposed.
+      // Exceptions raised while the preview is shown are shown in a message, and the dialog is
+      // still disposed.
       try {
         ppd.ShowDialog();
       }
-      catch {
+      catch (Exception ex) {
+        MessageBox.Show("No se ha podido mostrar el informe: " + ex.Message, "Vista previa", MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
       ppd.Dispose();
     }

@@ -168,7 +168,7 @@ namespace MiveVio
 			i.TextoOriginal("Test de musculación", fTitulo, Brushes.Black, 130, 25);
 			i.Web();
 			i.TextoOriginal("Atleta:", fCabecera, Brushes.Black, 70, 108);
-			i.TextoOriginal(dvCompetidores[iAtleta][1].ToString(), fCabecera, Brushes.Gray, 150, 108);
+			i.TextoOriginal(iAtleta < dvCompetidores.Count ? dvCompetidores[iAtleta][1].ToString() : "", fCabecera, Brushes.Gray, 150, 108);
 			i.TextoOriginal("Objetivo:", fCabecera, Brushes.Black, 70, 130);
 			i.TextoOriginal(sObjetivo, fCabecera, Brushes.Gray, 150, 130);
 			i.TextoOriginal("Fecha:", fCabecera, Brushes.Black, 500, 108);
@@ -237,9 +237,9 @@ namespace MiveVio
 				iPagina = 0;
 				iAtleta++;
 			}
-			// Once every athlete has been printed the pass is over. With no athletes, the header's
-			// name lookup runs before this check is reached.
-			if (iAtleta == dvCompetidores.Count)
+			// Once every athlete has been printed the pass is over. With no athletes, the one sheet
+			// printed has no name in its header.
+			if (iAtleta >= dvCompetidores.Count)
 			{
 				iEstado++;
 			}
@@ -284,12 +284,13 @@ namespace MiveVio
 			// Mostrar la ventana
 			try
 			{
-				// Any exception while showing the preview is swallowed, so the dialog is still
+				// Any exception while showing the preview is shown, and the dialog is still
 				// disposed.
 				ppdDialogo.ShowDialog();
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show("No se ha podido mostrar el informe: " + ex.Message, "Vista previa", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
 			// Liberar memoria

@@ -437,11 +437,12 @@ namespace MiveVio
 
 			try
 			{
-				// Any exception thrown while showing the preview is swallowed without a message.
+				// Any exception thrown while showing the preview is shown in a message.
 				oPrintPreview.ShowDialog();
 			}
-			catch
+			catch( Exception ex )
 			{
+				MessageBox.Show( "No se ha podido mostrar el informe: " + ex.Message, "Vista previa", MessageBoxButtons.OK, MessageBoxIcon.Error );
 			}
 
 			oPrintPreview.Dispose();
