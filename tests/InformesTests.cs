@@ -132,6 +132,47 @@ namespace Tests
 			Assert.True(Pixeles(v.lPaginas[1], Color.Red) > 0 && Pixeles(v.lPaginas[1], Color.Blue) == 0);
 		}
 
+		[Fact]
+		public void MilisegundosDeUnaODosCifras_SeEscribenConCerosDelante()
+		{
+			Assert.Equal(new[] { "005", "045", "500" }, new[] { "5", "45", "500" }.Select(Utiles.FormatoMS));
+		}
+
+		[Fact]
+		public void TextoJustificadoConPalabraLarga_SeImprimeSinColgarse()
+		{
+			// Una línea de una sola palabra no tiene espacios que ensanchar
+			Font f = new Font("Arial", 8);
+			string sTexto = "Ver " + new string('m', 60) + " hoy";
+			Func<Action<Impresion>, bool> Termina = a => System.Threading.Tasks.Task.Run(() => Pagina(200, a)).Wait(5000);
+			Assert.True(Termina(i => i.TextoJustificado(sTexto, f, Brushes.Black, 0, 0)));
+			Assert.True(Termina(i => i.TextoJustificadoConTitulo("Nota", sTexto, f, f, Brushes.Black, 0, 0, 0)));
+		}
+
+		[Fact]
+		public void TextoEnDosLineas_ImprimeTodasSusPalabras()
+		{
+			Font f = new Font("Arial", 10);
+			int iAncho = (int)Graphics.FromImage(new Bitmap(1, 1)).MeasureString("  primero segundo tres", f).Width;
+			// La segunda línea empieza por la palabra que no cupo en la primera
+			Assert.Equal(Png(Pagina(iAncho, i => { i.Texto("primero segundo", f, Brushes.Black, 0, 10); i.Texto("tres uno", f, Brushes.Black, 0, 10 + f.Height); })),
+				Png(Pagina(iAncho, i => i.Texto("primero segundo tres uno", f, Brushes.Black, 0, 10))));
+			Assert.Equal(Png(Pagina(iAncho, i => { i.TextoCentrado("primero segundo", f, Brushes.Black, 10); i.TextoCentrado("tres uno", f, Brushes.Black, 10 + f.Height); })),
+				Png(Pagina(iAncho, i => i.TextoCentrado("primero segundo tres uno", f, Brushes.Black, 10))));
+		}
+
+		[Fact]
+		public void TextoConTituloAlPieDeLaPagina_DevuelveLoQueNoCabe()
+		{
+			Font f = new Font("Arial", 10);
+			Graphics g = Graphics.FromImage(new Bitmap(1, 1));
+			// La primera línea, tras el título, lleva "uno dos"; el resto pasa del límite de la página
+			int iAncho = (int)g.MeasureString("Nota.", f).Width + (int)g.MeasureString("  uno dos tres", f).Width;
+			string sResto = null;
+			Pagina(iAncho, i => sResto = i.TextoJustificadoConTitulo("Nota", "uno dos tres cuatro cinco", f, f, Brushes.Black, 0, 0, 1040));
+			Assert.Equal("tres cuatro cinco", sResto);
+		}
+
 		/// <summary>
 		/// Una vista previa abierta por un informe: el informe que dibuja sus páginas y las páginas.
 		/// </summary>
@@ -237,6 +278,17 @@ namespace Tests
 				v.lPaginas.Add(new Bitmap(ppi.Image));
 			ppd.Close();
 			return v;
+		}
+
+		/// <summary>
+		/// Lo que dibuja la herramienta de los informes en una página de iAncho entre márgenes.
+		/// </summary>
+		static Bitmap Pagina(int iAncho, Action<Impresion> aDibujar)
+		{
+			Bitmap bmp = new Bitmap(300, 1100);
+			using (Graphics g = Graphics.FromImage(bmp))
+				aDibujar(new Impresion(new PrintPageEventArgs(g, new Rectangle(0, 0, iAncho, 1100), new Rectangle(0, 0, iAncho, 1100), null)));
+			return bmp;
 		}
 
 		static int Pixeles(Bitmap bmp, Color c)

@@ -229,6 +229,33 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ObservacionConPalabraLarga_SeDibujaSinColgarse()
+		{
+			// Una fila de una sola palabra no tiene espacios que ensanchar
+			Font f = new Font("Arial", 8);
+			string sTexto = "Ver " + new string('m', 60) + " hoy";
+			ImpresionPantalla ip = new ImpresionPantalla(Graphics.FromImage(new Bitmap(300, 300)), 300, 300);
+			System.Threading.Thread t = new System.Threading.Thread(() => ip.TextoJustificado(sTexto, f, Brushes.Black, 0, 200, 0)) { IsBackground = true };
+			t.Start();
+			Assert.True(t.Join(5000));
+		}
+
+		[Fact]
+		public void TextoCentradoEnDosFilas_DibujaTodasSusPalabras()
+		{
+			Font f = new Font("Arial", 10);
+			int iAncho = (int)Graphics.FromImage(new Bitmap(1, 1)).MeasureString("  primero segundo tres", f).Width;
+			Bitmap bmp = Dibujo(false, g => new ImpresionPantalla(g, iAncho, 300).TextoCentrado("primero segundo tres uno", f, Brushes.Black, 10));
+			// La segunda fila empieza por la palabra que no cupo en la primera
+			Bitmap bmpFilas = Dibujo(false, g =>
+			{
+				new ImpresionPantalla(g, iAncho, 300).TextoCentrado("primero segundo", f, Brushes.Black, 10);
+				new ImpresionPantalla(g, iAncho, 300).TextoCentrado("tres uno", f, Brushes.Black, 10 + f.Height);
+			});
+			Assert.True(Enumerable.Range(0, 300 * 300).All(k => bmp.GetPixel(k % 300, k / 300) == bmpFilas.GetPixel(k % 300, k / 300)));
+		}
+
+		[Fact]
 		public void CasillaDeLaLista_AsignaNuevasCargasATodosLosDeLaCategoria()
 		{
 			Entorno.Preparar();

@@ -80,10 +80,7 @@ namespace MiveVio
                 iPosY += fFuente.Height * ((iComa > -1) ? 2 : 1);
             }
             if (iCentro > 1)
-            {
-                sTexto = sTexto.Substring(sTexto.IndexOf(' ') + 1);
                 iLongitud = (int)dc.MeasureString(sTexto, fFuente).Width;
-            }
             iMargen = (iAnchoPanel - iLongitud) / 2;
             dc.DrawString(sTexto, fFuente, bColor, iMargen, iPosY);
             iCursor = iPosY + fFuente.Height;
@@ -137,10 +134,11 @@ namespace MiveVio
                 } while (dc.MeasureString(sCompleto + " " + sTemp, fFuente).Width < iHueco);
                 sCompleto = sCompleto.Trim();
                 // Adds one space after each word in turn, left to right. The index skips the space
-                // it just added and restarts at the beginning of the row once it passes the end.
+                // it just added and restarts at the beginning of the row once it passes the end. A
+                // row without spaces is left as it is.
                 iCount = 0;
                 // Alineación entre palabras
-                while (dc.MeasureString(sCompleto, fFuente).Width < iHueco)
+                while (sCompleto.IndexOf(' ') > -1 && dc.MeasureString(sCompleto, fFuente).Width < iHueco)
                 {
                     while (iCount < sCompleto.Length && sCompleto[iCount] != ' ')
                         iCount++;
@@ -282,6 +280,8 @@ namespace MiveVio
             grafT.DrawImage(image, 0, 0, iAncho * 4, iAlto * 4);
             grafT.Dispose();
             dc.DrawImage(newImage, iPosX, iPosY);
+            newImage.Dispose();
+            image.Dispose();
             iCursor += iAlto;
         }
         public void ImagenOriginal(string sFichero, int iPosX, int iPosY)
@@ -299,6 +299,7 @@ namespace MiveVio
             // The cursor advances by the pixel height, which can differ from the drawn height when
             // the file's DPI differs from the device's.
             iCursor = iPosY + image.Height;
+            image.Dispose();
         }
         /// <summary>
         /// Stretches the whole source to iAncho by iAlto without keeping its proportions, then
@@ -325,6 +326,8 @@ namespace MiveVio
             grafT.Dispose();
             iPosX = (iAnchoPanel - iAncho) / 2;
             dc.DrawImage(newImage, iPosX, iPosY);
+            newImage.Dispose();
+            image.Dispose();
             iCursor += iAlto;
         }
         public void Sombreado(int iAncho, int iAlto, int iPosX, int iPosY, Brush bBrocha)

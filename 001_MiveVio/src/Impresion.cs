@@ -117,15 +117,7 @@ namespace MiveVio
 			}
 
 
-			// Imprime la última línea si es que ha habido algún salto
-			if( lineas > 1 )
-			{
-				// Skips the first word of the remainder, which was already kept as palabra. This
-				// assumes the last iteration left one word pending.
-				sTexto = sTexto.Substring( sTexto.IndexOf( ' ' ) + 1 );
-			}
-
-			// Imprime la línea concreta
+			// Imprime la última línea: el resto empieza por la palabra pendiente, aún sin imprimir
 			dc.DrawString( sTexto, fFuente, bColor, new PointF( iMargen, iPosY ) );
 
 			// Actualiza el cursor
@@ -246,12 +238,6 @@ namespace MiveVio
 				iPosY += ( fFuente ).Height + ( ( saltos > -1 ) ? fFuente.Height : 0 );
 			}
 
-
-			// Imprime la última línea si es que ha habido algún salto
-			if( lineas > 1 )
-			{
-				sTexto = sTexto.Substring( sTexto.IndexOf( ' ' ) + 1 );
-			}
 
 			// Calculamos el margen izdo. de la última frase
 			anchoCadena = (int)dc.MeasureString( sTexto, fFuente ).Width;
@@ -387,13 +373,12 @@ namespace MiveVio
 				cadena = cadena.Trim();
 				int dcha = 0;
 				// Full justification: a space is doubled after each word, moving left to right and
-				// starting again from the beginning, until the line reaches Ancho.
-				while( dc.MeasureString( cadena, fFuente ).Width < Ancho )
+				// starting again from the beginning, until the line reaches Ancho. A line without
+				// spaces is left as it is.
+				while( cadena.IndexOf( ' ' ) > -1 && dc.MeasureString( cadena, fFuente ).Width < Ancho )
 				{
 					// Colcar espacios hasta conseguir justificar, siguiendo desde el último insertado
 					int longitud = cadena.Length;
-					// When the line has no spaces, dcha goes back to 0 every time and the loop
-					// never ends.
 					for( ; dcha < longitud && cadena[ dcha ] != ' '; dcha++ );
 
 					// Inserta un espacio a la derecha
@@ -463,7 +448,8 @@ namespace MiveVio
 		/// <param name="iMargenTitulo">Margen del título sobre el margen general</param>
 		/// <param name="iMargenGeneral">Margen derecho sobre el margen del informe</param>
 		/// <param name="iPosY">Posición vertical</param>
-		public void TextoJustificadoConTitulo( string sTitulo, string sTexto, Font fTitulo, Font fTexto, Brush bColor, int iMargenTitulo, int iMargenGeneral, int iPosY )
+		/// <returns>Texto sobrante que no ha podido entrar</returns>
+		public string TextoJustificadoConTitulo( string sTitulo, string sTexto, Font fTitulo, Font fTexto, Brush bColor, int iMargenTitulo, int iMargenGeneral, int iPosY )
 		{
 			// Concatenamos un '.' al título
 			sTitulo = sTitulo + '.';
@@ -526,7 +512,7 @@ namespace MiveVio
 				// Justificamos hacia la derecha
 				cadena = cadena.Trim();
 				int dcha = 0;
-				while( dc.MeasureString( cadena, fTexto ).Width < Ancho - Dcho )
+				while( cadena.IndexOf( ' ' ) > -1 && dc.MeasureString( cadena, fTexto ).Width < Ancho - Dcho )
 				{
 					// Colcar espacios hasta conseguir justificar, siguiendo desde el último insertado
 					int longitud = cadena.Length;
@@ -562,9 +548,10 @@ namespace MiveVio
 			if( lineas > 1 )
 			{
 				// The rest goes to TextoJustificado at the general margin, below the title line.
-				// Any overflow it returns is dropped.
-				TextoJustificado( sTexto, fTexto, bColor, iMargenGeneral, iCursor );
+				// The overflow it returns is handed back.
+				return TextoJustificado( sTexto, fTexto, bColor, iMargenGeneral, iCursor );
 			}
+			return "";
 		}
 
 
@@ -688,6 +675,8 @@ namespace MiveVio
 
 			// Seleccionar el rectángulo destino
 			dc.DrawImage( bmpDestino, iPosX, iPosY );
+			bmpDestino.Dispose();
+			imgOriginal.Dispose();
 
 			// Avanzar cursor
 			iCursor += iAlto;
@@ -721,6 +710,7 @@ namespace MiveVio
 
 			// Avanzar cursor
 			iCursor = iPosY + imgOriginal.Height;
+			imgOriginal.Dispose();
 		}
 
 
@@ -761,6 +751,8 @@ namespace MiveVio
 			// Seleccionar el rectángulo destino
 			int MargenIzdo = ( e.MarginBounds.Width - iAncho ) / 2;
 			dc.DrawImage( imgDestino, MargenIzdo, iPosY );
+			imgDestino.Dispose();
+			imgOriginal.Dispose();
 
 			// Avanzar cursor
 			iCursor += iAlto;

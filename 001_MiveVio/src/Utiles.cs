@@ -126,11 +126,11 @@ namespace MiveVio
 
 		public static string FormatoMS(string sValor)
 		{
-			// Pads milliseconds on the right: "5" becomes "500", "45" becomes "450".
+			// Pads milliseconds on the left: "5" becomes "005", "45" becomes "045".
 			if (sValor.Length == 1)
-				return sValor + "00";
+				return "00" + sValor;
 			else if (sValor.Length == 2)
-				return sValor + "0";
+				return "0" + sValor;
 			return sValor;
 		}
 
