@@ -308,6 +308,80 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// Una planificación nueva de 10 días desde dt con el asistente, sin etapas de acumulación ni
+		/// de transformación, hasta pulsar "Guardar planificación"; sFallo[0] recoge lo que lance un paso.
+		/// </summary>
+		private static fNuevaPlanificacion NuevaSinEtapas(DateTime dt, string[] sFallo)
+		{
+			Responder<fNuevaPlanificacion>(f =>
+			{
+				Control<TextBox>(f, "tbObjetivo").Text = "Open de Italia";
+				Control<DateTimePicker>(f, "dtpFechaInicio").Value = dt;
+				Entorno.Boton(f, "...").PerformClick();
+			});
+			Responder<fSeleccionarEntrenadores>(f => { Entorno.Controles<ListBox>(f).First().SetSelected(0, true); Entorno.Boton(f, "Aceptar").PerformClick(); });
+			Responder<fNuevaPlanificacion>(f => Entorno.Boton(f, "Crear planificación").PerformClick());
+			DateTime dtObjetivo = dt.AddDays(9);
+			string sCasilla = "lblCasillasDias_" + (dtObjetivo.Month - dt.Month + 12 * (dtObjetivo.Year - dt.Year)) + "_";
+			Responder<fCalendario>(f =>
+			{
+				Raton(Entorno.Controles<Label>(f).First(l => l.Name.StartsWith(sCasilla) && l.Visible && l.Text == dtObjetivo.Day.ToString()), "OnMouseClick");
+				Entorno.Boton(f, "Paso siguiente  >>").PerformClick();
+			});
+			Entorno.Mensaje("Yes");
+			foreach (int iPaso in new[] { 2, 3, 4, 5, 6 })
+			{
+				Responder<fCalendario>(f =>
+				{
+					try { Entorno.Boton(f, iPaso < 6 ? "Paso siguiente  >>" : "Guardar planificación").PerformClick(); }
+					catch (Exception e) { sFallo[0] = e.ToString(); }
+				});
+				if (iPaso < 4) Entorno.Mensaje("Yes");
+			}
+			return new fNuevaPlanificacion();
+		}
+
+		[Fact]
+		public void UnaNuevaPlanificacionPuedeEmpezarEnLaUltimaCasillaDelMes()
+		{
+			Preparar();
+			// el 1 de julio de 2012 fue domingo: el 31 es la última casilla del mes
+			string[] sFallo = new string[1];
+			fNuevaPlanificacion fn = NuevaSinEtapas(new DateTime(2012, 7, 31), sFallo);
+			Responder<fSeleccionarCompetidores>(f => Entorno.Boton(f, "Cancelar").PerformClick());
+			fn.ShowDialog();
+			Entorno.Olvidar();
+
+			Assert.Null(sFallo[0]);
+			Assert.True(fn.getCreada());
+			Planificacion p = Cargar(Convert.ToInt32(Entorno.Valor("SELECT MAX(ID) FROM Planes")));
+			Assert.Equal(new[] { -1, -1, -1, -1, 0, 9 }, Fases(p));
+			// el test de carrera fijo va al segundo día, el 1 de agosto
+			Assert.Equal(new[] { 0 }, Dias(p.bTestFuerza));
+			Assert.Equal(new[] { 1 }, Dias(p.bTestVelocidad));
+		}
+
+		[Fact]
+		public void UnaNuevaPlanificacionQueNoSePuedeGuardarNoSeDaPorCreada()
+		{
+			Preparar();
+			// la base de datos no admite la nueva planificación
+			Entorno.Valor("CREATE TRIGGER tFallo BEFORE INSERT ON Planes BEGIN SELECT RAISE(ABORT, 'disco lleno'); END;");
+			fNuevaPlanificacion fn = NuevaSinEtapas(dtInicio, new string[1]);
+			Entorno.Mensaje("OK");
+			// al cerrarse pregunta si se guarda (no); sus competidores no se piden (si se pidieran, con el
+			// calendario ya cerrándose, se cancelan aquí: Entorno no responde entonces)
+			Entorno.Mensaje("No");
+			Timer tmr = new Timer { Interval = 100, Enabled = true };
+			tmr.Tick += (o, e) => Application.OpenForms.OfType<fSeleccionarCompetidores>().FirstOrDefault()?.Close();
+			fn.ShowDialog();
+			tmr.Dispose();
+			Entorno.Olvidar();
+
+			Assert.False(fn.getCreada());
+		}
+
+		/// <summary>
 		/// Cuando la vista previa de una hoja tenga sus páginas, se anota cuántas y se cierra.
 		/// </summary>
 		private static void Hoja(System.Collections.Generic.List<int> lPaginas)
@@ -400,6 +474,68 @@ namespace Tests
 			Assert.Equal("MPIE001,C000001", p.sListaEjerciciosFT[0]);
 			Assert.Equal(new[] { 0, 3, 4, 7, 8, 9 }, Fases(p));
 			Assert.Equal("001,002", p.sEntrenadores);
+		}
+
+		[Fact]
+		public void UnaPlanificacionAbiertaSinAcumulacionRehaceSuTransformacion()
+		{
+			Preparar();
+			int iID = GuardarPlan("Campeonato de Europa", false);
+			fListaPlanificaciones fl = new fListaPlanificaciones();
+			fl.Show();
+			Elegir(fl, iID);
+
+			// de vuelta al paso 3, la transformación acaba el día 5, y se guarda
+			string sFallo = null;
+			Responder<fPlanificacion>(f =>
+			{
+				try
+				{
+					for (int i = 0; i < 3; i++) Entorno.Boton(f, "<<  Paso anterior").PerformClick();
+					Clic(f, 5);
+					for (int i = 0; i < 3; i++) Entorno.Boton(f, "Paso siguiente  >>").PerformClick();
+					Entorno.Boton(f, "Guardar planificación").PerformClick();
+				}
+				catch (Exception e) { sFallo = e.ToString(); f.Close(); }
+			}, f => EnPaso(f, 6));
+			Entorno.Mensaje("Yes");
+			Entorno.Boton(fl, "Abrir planificación").PerformClick();
+			Entorno.Olvidar();
+			fl.Close();
+
+			Assert.Null(sFallo);
+			Assert.Equal(new[] { -1, -1, 0, 5, 6, 9 }, Fases(Cargar(iID)));
+		}
+
+		[Fact]
+		public void UnaPlanificacionAbiertaQueNoSePuedeBorrarNoSeVuelveAGuardar()
+		{
+			Preparar();
+			int iID = GuardarPlan("Campeonato de Europa");
+			// la base de datos no deja borrar el plan guardado
+			Entorno.Valor("CREATE TRIGGER tFallo BEFORE DELETE ON Planes BEGIN SELECT RAISE(ABORT, 'bloqueada'); END;");
+			fListaPlanificaciones fl = new fListaPlanificaciones();
+			fl.Show();
+			Elegir(fl, iID);
+
+			// un paso atrás y adelante, y al cerrar se guarda: sólo se avisa de que no se pudo borrar
+			Responder<fPlanificacion>(f =>
+			{
+				Entorno.Boton(f, "<<  Paso anterior").PerformClick();
+				Entorno.Boton(f, "Paso siguiente  >>").PerformClick();
+				Entorno.Boton(f, "Cerrar").PerformClick();
+			}, f => EnPaso(f, 6));
+			Entorno.Mensaje("Yes");
+			Entorno.Mensaje("OK");
+			Entorno.Mensaje("OK");
+			Entorno.Boton(fl, "Abrir planificación").PerformClick();
+			string[] sVistos = Entorno.lVistos.ToArray();
+			Entorno.Olvidar();
+			fl.Close();
+
+			Assert.Equal(2, sVistos.Length);
+			Assert.Contains("bloqueada", sVistos[1]);
+			Assert.Equal(new[] { 0, 3, 4, 7, 8, 9 }, Fases(Cargar(iID)));
 		}
 
 		[Fact]

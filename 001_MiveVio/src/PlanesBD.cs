@@ -17,10 +17,11 @@ namespace MiveVio
             // pPlan is assigned the filled plan only after every query succeeds, so on -1 the
             // caller gets this empty Planificacion and never a half-loaded one.
             pPlan = new Planificacion();
+            OleDbConnection conexionBD = null;
             try
             {
                 //Conectamos con la BBDD y obtenemos la información.
-                OleDbConnection conexionBD = new OleDbConnection(Global.sConexionBD);
+                conexionBD = new OleDbConnection(Global.sConexionBD);
                 // Every read below uses column positions, not names, so the tables' column order
                 // must match these indices.
                 conexionBD.Open();
@@ -237,12 +238,12 @@ namespace MiveVio
 
                 sqlSelectComandPedTestFuerza.Dispose();
                 myDataAdapterPedTestFuerza.Dispose();
-                sqlSelectComandPedTestFuerza.Dispose();
+                sqlConstBuilderPedTestFuerza.Dispose();
                 dsDataPedTestFuerza.Dispose();
 
                 sqlSelectComandPedTestVelocidad.Dispose();
                 myDataAdapterPedTestVelocidad.Dispose();
-                sqlSelectComandPedTestVelocidad.Dispose();
+                sqlConstBuilderPedTestVelocidad.Dispose();
                 dsDataPedTestVelocidad.Dispose();
 
                 //Cerramos la conexión a la BBDD.
@@ -252,7 +253,9 @@ namespace MiveVio
             catch
             {
                 // Any failure, whether from the connection, a missing row or a parse, is reported
-                // only as -1. Objects created before the failure are not disposed on this path.
+                // only as -1. The connection is closed; the other objects created before the
+                // failure are not disposed on this path.
+                conexionBD?.Dispose();
                 return -1;
             }
             pPlan = pnPlan;
@@ -274,10 +277,11 @@ namespace MiveVio
             // path below.
             fprogBar.Show();
 
+            OleDbConnection conexionBD = null;
             try
             {
                 //Guardamos los cambios en la tabla de los planes. TABLA PRINCIPAL.
-                OleDbConnection conexionBD = new OleDbConnection(Global.sConexionBD);
+                conexionBD = new OleDbConnection(Global.sConexionBD);
                 conexionBD.Open();
                 OleDbCommand sqlSelectComandPlan = new OleDbCommand("SELECT * FROM Planes ORDER BY ID", conexionBD);
                 OleDbDataAdapter myDataAdapterPlan = new OleDbDataAdapter(sqlSelectComandPlan);
@@ -532,12 +536,12 @@ namespace MiveVio
 
                 sqlSelectComandPedTestFuerza.Dispose();
                 myDataAdapterPedTestFuerza.Dispose();
-                sqlSelectComandPedTestFuerza.Dispose();
+                sqlConstBuilderPedTestFuerza.Dispose();
                 dsDataPedTestFuerza.Dispose();
 
                 sqlSelectComandPedTestVelocidad.Dispose();
                 myDataAdapterPedTestVelocidad.Dispose();
-                sqlSelectComandPedTestVelocidad.Dispose();
+                sqlConstBuilderPedTestVelocidad.Dispose();
                 dsDataPedTestVelocidad.Dispose();
 
                 //Cerramos la conexión a la BBDD.
@@ -546,6 +550,7 @@ namespace MiveVio
             }
             catch
             {
+                conexionBD?.Dispose();
                 fprogBar.Close();
                 fprogBar.Dispose();
                 return -1;

@@ -138,23 +138,20 @@ namespace MiveVio
             bCasillasDiasAsignadoFT = new bool[MESES, DIAS];
             bCasillasDiasAsignadoTT = new bool[MESES, DIAS];
 
-            // -1 means a new plan, so every phase bound starts as not chosen. For a loaded plan,
-            // RestaurarDatos fills the bounds in.
-            if (IDPlanCargar == -1)
-            {
-                iMesInicioA = 0;
-                iCasillaInicioA = -1;
-                iMesFinA = 0;
-                iCasillaFinA = -1;
-                iMesInicioT = 0;
-                iCasillaInicioT = -1;
-                iMesFinT = 0;
-                iCasillaFinT = -1;
-                iMesInicioR = 0;
-                iCasillaInicioR = -1;
-                iMesFinR = 0;
-                iCasillaFinR = -1;
-            }
+            // Every phase bound starts as not chosen. For a loaded plan, RestaurarDatos fills in
+            // the bounds of the phases it has; a missing phase (-1 in the plan) stays at -1.
+            iMesInicioA = 0;
+            iCasillaInicioA = -1;
+            iMesFinA = 0;
+            iCasillaFinA = -1;
+            iMesInicioT = 0;
+            iCasillaInicioT = -1;
+            iMesFinT = 0;
+            iCasillaFinT = -1;
+            iMesInicioR = 0;
+            iCasillaInicioR = -1;
+            iMesFinR = 0;
+            iCasillaFinR = -1;
 
             // These two fonts are shared by all 444 day cells (12 × 37); SeleccionarCasilla swaps
             // between them.
@@ -584,8 +581,8 @@ namespace MiveVio
 
                 RestaurarDatos();
                 OcultarDiasTrasObjetivo();
-                ColorearDiasFondo(iMesInicioA, iCasillaInicioA, iMesFinA, iCasillaFinA, Color.LightGreen);
-                ColorearDiasFondo(iMesInicioT, iCasillaInicioT, iMesFinT, iCasillaFinT, Color.LightSalmon);
+                if (iCasillaInicioA > -1) ColorearDiasFondo(iMesInicioA, iCasillaInicioA, iMesFinA, iCasillaFinA, Color.LightGreen);
+                if (iCasillaInicioT > -1) ColorearDiasFondo(iMesInicioT, iCasillaInicioT, iMesFinT, iCasillaFinT, Color.LightSalmon);
                 ColorearDiasFondo(iMesInicioR, iCasillaInicioR, iMesFinR, iCasillaFinR, Color.LightCoral);
                 iPasoActual = iNumPasos;
             }
@@ -727,13 +724,14 @@ namespace MiveVio
                     if (iIDPlanCargar > -1)
                     {
                         // For an edited plan, every stored row is deleted before GuardarPlanBD
-                        // writes the plan again.
-                        EliminarDatosActualesBD();
+                        // writes the plan again. If the deletion fails, ErrorDatos has already
+                        // closed the form and nothing is saved.
+                        if (!EliminarDatosActualesBD()) return;
                     }
                     int iIDPlanNuevo = PlanesBD.GuardarPlanBD(pPlan, iIDPlanCargar);
                     // GuardarPlanBD returning -1 counts as failure. ErrorDatos shows the message
-                    // and closes the form.
-                    if (iIDPlanNuevo == -1) ErrorDatos("no se ha podido guardar la nueva planificación");
+                    // and closes the form, and the steps below are skipped.
+                    if (iIDPlanNuevo == -1) { ErrorDatos("no se ha podido guardar la nueva planificación"); return; }
                     // Competitors are chosen only for a new plan; EliminarDatosActualesBD does not
                     // touch PlanesCompetidores.
                     if (iIDPlanCargar == -1) Competidores(iIDPlanNuevo);
@@ -863,9 +861,9 @@ namespace MiveVio
             if (iPasoActual == 5)
             {
                 // The fixed speed test goes on the second plan day. When the start date is the
-                // last day of its month, cell iPrimerDiaPlan + 1 is hidden, so the first visible
-                // cell of month 1 is used instead.
-                if (!lblCasillasDias[0, iPrimerDiaPlan + 1].Visible)
+                // last day of its month, cell iPrimerDiaPlan + 1 is hidden or past cell 36, so the
+                // first visible cell of month 1 is used instead.
+                if (iPrimerDiaPlan + 1 == DIAS || !lblCasillasDias[0, iPrimerDiaPlan + 1].Visible)
                 {
                     iDia = 0;
                     while (!lblCasillasDias[1, iDia].Visible)
@@ -2065,12 +2063,13 @@ namespace MiveVio
 
         private void GuardarCompetidoresBD(int iIDPlan, string sCompetidores)
         {
+            OleDbConnection cn = null;
             try
             {
 
                 int iComa;
                 string sCompetidorActual;
-                OleDbConnection cn = new OleDbConnection(Global.sConexionBD);
+                cn = new OleDbConnection(Global.sConexionBD);
                 cn.Open();
                 OleDbCommand cm = new OleDbCommand("SELECT * FROM PlanesCompetidores WHERE IDPlan = " + iIDPlan.ToString(), cn);
                 OleDbDataAdapter da = new OleDbDataAdapter(cm);
@@ -2080,7 +2079,7 @@ namespace MiveVio
                 int iResultado;
 
                 // Every entry but the last is taken as exactly 3 characters followed by a
-                // 2-character separator; the last entry is taken whole. "001, 002, 003" gives
+                // 1-character separator; the last entry is taken whole. "001,002,003" gives
                 // "001", "002" and "003".
                 while (sCompetidores != "")
                 {
@@ -2111,7 +2110,7 @@ namespace MiveVio
                 cn.Close();
                 cn.Dispose();
             }
-            catch (Exception ex) { ErrorDatos(ex.Message); }
+            catch (Exception ex) { cn?.Dispose(); ErrorDatos(ex.Message); }
         }
 
         //------------------------------------------------------------------
@@ -2126,17 +2125,18 @@ namespace MiveVio
 
         //------------------------------------------------------------------
 
-        private void EliminarDatosActualesBD()
+        private bool EliminarDatosActualesBD()
         {
+            OleDbConnection cn = null;
             try
             {
                 int iF;
-                OleDbConnection cn = new OleDbConnection(Global.sConexionBD);
+                cn = new OleDbConnection(Global.sConexionBD);
                 cn.Open();
 
                 // Deletes the stored plan and all its rows in the trainer, exercise, session and
                 // test tables before the plan is saved again. Any exception goes to ErrorDatos,
-                // which closes the form.
+                // which closes the form, and false tells the caller not to save.
                 OleDbCommand cmPlanes = new OleDbCommand
                     ("SELECT * FROM Planes WHERE ID = " + iIDPlanCargar.ToString(), cn);
                 OleDbCommand cmEntrenadores, cmEjerciciosFT, cmSesionesTT, cmTestFuerza, cmTestVelocidad;
@@ -2233,16 +2233,17 @@ namespace MiveVio
                 dsSesionesTT.Dispose();
                 cmTestFuerza.Dispose();
                 daTestFuerza.Dispose();
-                cmTestFuerza.Dispose();
+                cbTestFuerza.Dispose();
                 dsTestFuerza.Dispose();
                 cmTestVelocidad.Dispose();
                 daTestVelocidad.Dispose();
-                cmTestVelocidad.Dispose();
+                cbTestVelocidad.Dispose();
                 dsTestVelocidad.Dispose();
                 cn.Close();
                 cn.Dispose();
             }
-            catch (Exception ex) { ErrorDatos(ex.Message); }
+            catch (Exception ex) { cn?.Dispose(); ErrorDatos(ex.Message); return false; }
+            return true;
         }
         
         //------------------------------------------------------------------

@@ -621,6 +621,11 @@ namespace MiveVio
                 dbConstructorPCTV.Dispose();
                 dsPCTV.Dispose();
 
+                dbComandoPR.Dispose();
+                dbAdaptadorPR.Dispose();
+                dbConstructorPR.Dispose();
+                dsPR.Dispose();
+
             }
             catch (Exception exc)
             {
@@ -654,7 +659,7 @@ namespace MiveVio
             fAF = new fAdaptarPlan(Plan);
             // Cancelling returns before the form is hidden, so nothing is saved and the list stays
             // visible.
-            if (fAF.ShowDialog() == DialogResult.Cancel) return;
+            if (fAF.ShowDialog() == DialogResult.Cancel) { fAF.Dispose(); return; }
             this.Hide();
             Plan.sObjetivo = fAF.getObjetivo();
             Plan.sEntrenadores = fAF.getEntrenadores();
