@@ -140,18 +140,20 @@ namespace MiveVio
 
             // Every phase bound starts as not chosen. For a loaded plan, RestaurarDatos fills in
             // the bounds of the phases it has; a missing phase (-1 in the plan) stays at -1.
-            iMesInicioA = 0;
-            iCasillaInicioA = -1;
-            iMesFinA = 0;
-            iCasillaFinA = -1;
-            iMesInicioT = 0;
-            iCasillaInicioT = -1;
-            iMesFinT = 0;
-            iCasillaFinT = -1;
-            iMesInicioR = 0;
-            iCasillaInicioR = -1;
-            iMesFinR = 0;
-            iCasillaFinR = -1;
+            {
+                iMesInicioA = 0;
+                iCasillaInicioA = -1;
+                iMesFinA = 0;
+                iCasillaFinA = -1;
+                iMesInicioT = 0;
+                iCasillaInicioT = -1;
+                iMesFinT = 0;
+                iCasillaFinT = -1;
+                iMesInicioR = 0;
+                iCasillaInicioR = -1;
+                iMesFinR = 0;
+                iCasillaFinR = -1;
+            }
 
             // These two fonts are shared by all 444 day cells (12 × 37); SeleccionarCasilla swaps
             // between them.
