@@ -140,35 +140,22 @@ namespace Tests
 			foreach (string sTabla in new[] { "PlanesCompetidorTestFuerza", "PlanesCompetidorTestVelocidad", "PlanesResultados" })
 				Assert.Null(Fila(sTabla, "IDCompetidor", sID));
 
-			string sUsado = Nuevo(f, "Juan", new DateTime(1999, 12, 1));
-			Entorno.Valor("INSERT INTO PlanesCompetidores VALUES (900, '" + sUsado + "')");
-			Fichas.Seleccionar(f, sUsado);
-			Entorno.Olvidar();
-			Entorno.Mensaje("Yes");
-			Entorno.Mensaje("OK");
-			Entorno.Boton(f, "Eliminar competidor").PerformClick();
-			Assert.Contains("'Campeonato'", Entorno.lVistos.Last());
-			Assert.NotNull(Fila("Competidores", "ID", sUsado));
-			f.Close();
-		}
-
-		[Fact]
-		public void EliminarCompetidorSinPoderComprobarSusPlanesNoLoElimina()
-		{
-			fListaCompetidores f = Lista();
-			string sID = Nuevo(f, "Eva Ruiz", new DateTime(2000, 3, 15));
-			Utiles.GuardarImagen(Fichas.Imagen(75, 100), Global.sPathCompetidores + "pic" + sID + ".img");
-			// Una fila de un plan que ya no existe: la comprobación falla
-			Entorno.Valor("INSERT INTO PlanesCompetidores VALUES (950, '" + sID + "')");
-
-			Fichas.Seleccionar(f, sID);
-			Entorno.Olvidar();
-			Entorno.Mensaje("Yes");
-			Entorno.Mensaje("OK");
-			Entorno.Boton(f, "Eliminar competidor").PerformClick();
-			Assert.Contains("error accediendo a la base de datos", Entorno.lVistos.Last());
-			Assert.NotNull(Fila("Competidores", "ID", sID));
-			Assert.True(File.Exists(Global.sPathCompetidores + "pic" + sID + ".img"));
+			// En una planificación, o en una fila de un plan que ya no existe (la comprobación falla), no
+			// se elimina, ni su foto
+			foreach (Tuple<int, string> t in new[] { Tuple.Create(900, "'Campeonato'"), Tuple.Create(950, "error accediendo a la base de datos") })
+			{
+				string sUsado = Nuevo(f, "Juan", new DateTime(1999, 12, 1));
+				Utiles.GuardarImagen(Fichas.Imagen(75, 100), Global.sPathCompetidores + "pic" + sUsado + ".img");
+				Entorno.Valor("INSERT INTO PlanesCompetidores VALUES (" + t.Item1 + ", '" + sUsado + "')");
+				Fichas.Seleccionar(f, sUsado);
+				Entorno.Olvidar();
+				Entorno.Mensaje("Yes");
+				Entorno.Mensaje("OK");
+				Entorno.Boton(f, "Eliminar competidor").PerformClick();
+				Assert.Contains(t.Item2, Entorno.lVistos.Last());
+				Assert.NotNull(Fila("Competidores", "ID", sUsado));
+				Assert.True(File.Exists(Global.sPathCompetidores + "pic" + sUsado + ".img"));
+			}
 			f.Close();
 		}
 

@@ -141,38 +141,25 @@ namespace Tests
 			});
 		}
 
-		[Fact]
-		public void EliminarEjercicioDeUnaPlantillaDePersonalTrainingSeRechaza()
+		/// <summary>
+		/// Solo la plantilla de Personal Training (plan 0, PT = 1) usa MPIE003, o lo usa una fila de
+		/// un plan que ya no existe (la comprobación falla): en los dos casos no se elimina.
+		/// </summary>
+		[Theory]
+		[InlineData(0, "'Personal Training 8 semanas'")]
+		[InlineData(77, "error accediendo a la base de datos")]
+		public void EliminarEjercicioUsadoOSinPoderComprobarloNoLoElimina(int iPlan, string sAviso)
 		{
 			Con(f =>
 			{
 				Pulsar(f, "Musculación");
 				Nuevo(f, "Zancada", null);
-				// Solo la plantilla de Personal Training (plan 0, PT = 1) usa MPIE003
-				Entorno.Valor("INSERT INTO PlanesEjerciciosFisicoTecnicos VALUES (0, 55, 50, 'MPIE003', '1', '', '', '', '', '', '', '', '', 0)");
+				Entorno.Valor("INSERT INTO PlanesEjerciciosFisicoTecnicos VALUES (" + iPlan + ", 55, 50, 'MPIE003', '1', '', '', '', '', '', '', '', '', 0)");
 				Seleccionar(f, "MPIE003");
 				Entorno.Mensaje(SI);
 				Entorno.Mensaje("OK");
 				Pulsar(f, "Eliminar ejercicio");
-				Assert.Contains("'Personal Training 8 semanas'", Entorno.lVistos[1]);
-				Assert.Equal(1L, Entorno.Valor("SELECT COUNT(*) FROM Ejercicios WHERE Codigo = 'MPIE003'"));
-			});
-		}
-
-		[Fact]
-		public void EliminarEjercicioSinPoderComprobarSusPlanesNoLoElimina()
-		{
-			Con(f =>
-			{
-				Pulsar(f, "Musculación");
-				Nuevo(f, "Zancada", null);
-				// Una fila de un plan que ya no existe: la comprobación falla
-				Entorno.Valor("INSERT INTO PlanesEjerciciosFisicoTecnicos VALUES (77, 0, 0, 'MPIE003', '1', '', '', '', '', '', '', '', '', 0)");
-				Seleccionar(f, "MPIE003");
-				Entorno.Mensaje(SI);
-				Entorno.Mensaje("OK");
-				Pulsar(f, "Eliminar ejercicio");
-				Assert.Contains("error accediendo a la base de datos", Entorno.lVistos[1]);
+				Assert.Contains(sAviso, Entorno.lVistos[1]);
 				Assert.Equal(1L, Entorno.Valor("SELECT COUNT(*) FROM Ejercicios WHERE Codigo = 'MPIE003'"));
 			});
 		}

@@ -194,20 +194,23 @@ namespace Tests
 			Assert.False(File.Exists(Global.sPathEntrenadores + "pic" + sID + ".img") || File.Exists(Global.sPathEntrenadores + "log" + sID + ".img"));
 
 			// En una planificación, en una plantilla de Personal Training o en una sesión
-			// técnico-táctica no se puede eliminar.
-			string[] sUsos = { "planificaciones", "Personal Training", "técnico táctica" };
+			// técnico-táctica no se puede eliminar, ni con una fila de un plan que ya no existe (la
+			// comprobación falla); su foto se queda.
+			string[] sUsos = { "planificaciones", "Personal Training", "técnico táctica", "error accediendo a la base de datos" };
 			for (int i = 0; i < sUsos.Length; i++)
 			{
 				string sUsado = Fichas.Siguiente("Entrenadores");
-				Fichas.Ficha<fEntrenador>("Usado " + i, "Aceptar");
+				Fichas.Ficha<fEntrenador>("Usado " + i, "Aceptar", e => Fichas.Control<PictureBox>(e, "pbFoto").Image = Fichas.Imagen(75, 100));
 				Entorno.Boton(f, "Nuevo entrenador").PerformClick();
 				if (i < 2)
 				{
 					Entorno.Valor("INSERT INTO Planes (ID, Objetivo, PT) VALUES (90" + i + ", 'Plan " + i + "', " + i + ")");
 					Entorno.Valor("INSERT INTO PlanesEntrenadores VALUES (90" + i + ", '" + sUsado + "')");
 				}
-				else
+				else if (i == 2)
 					Entorno.Valor("INSERT INTO TecnicoTacticoSesiones (ID, Nombre, IDEntrenador) VALUES (900, 'Sesión', '" + sUsado + "')");
+				else
+					Entorno.Valor("INSERT INTO PlanesEntrenadores VALUES (950, '" + sUsado + "')");
 
 				Entorno.Olvidar();
 				Fichas.Seleccionar(f, sUsado);
@@ -216,28 +219,8 @@ namespace Tests
 				Entorno.Boton(f, "Eliminar entrenador").PerformClick();
 				Assert.Contains(sUsos[i], Entorno.lVistos.Last());
 				Assert.NotNull(Fila(sUsado));
+				Assert.True(File.Exists(Global.sPathEntrenadores + "pic" + sUsado + ".img"));
 			}
-			f.Close();
-		}
-
-		[Fact]
-		public void EliminarEntrenadorSinPoderComprobarSusPlanesNoLoElimina()
-		{
-			fListaEntrenadores f = Lista();
-			string sID = Fichas.Siguiente("Entrenadores");
-			Fichas.Ficha<fEntrenador>("Ana", "Aceptar", e => Fichas.Control<PictureBox>(e, "pbFoto").Image = Fichas.Imagen(75, 100));
-			Entorno.Boton(f, "Nuevo entrenador").PerformClick();
-			// Una fila de un plan que ya no existe: la comprobación falla
-			Entorno.Valor("INSERT INTO PlanesEntrenadores VALUES (950, '" + sID + "')");
-
-			Entorno.Olvidar();
-			Fichas.Seleccionar(f, sID);
-			Entorno.Mensaje("Yes");
-			Entorno.Mensaje("OK");
-			Entorno.Boton(f, "Eliminar entrenador").PerformClick();
-			Assert.Contains("error accediendo a la base de datos", Entorno.lVistos.Last());
-			Assert.NotNull(Fila(sID));
-			Assert.True(File.Exists(Global.sPathEntrenadores + "pic" + sID + ".img"));
 			f.Close();
 		}
 
