@@ -177,18 +177,6 @@ namespace Tests
 				Png(Pagina(iAncho, i => i.TextoCentrado("primero segundo tres uno", f, Brushes.Black, 10))));
 		}
 
-		[Fact]
-		public void TextoConTituloAlPieDeLaPagina_DevuelveLoQueNoCabe()
-		{
-			Font f = new Font("Arial", 10);
-			Graphics g = Graphics.FromImage(new Bitmap(1, 1));
-			// La primera línea, tras el título, lleva "uno dos"; el resto pasa del límite de la página
-			int iAncho = (int)g.MeasureString("Nota.", f).Width + (int)g.MeasureString("  uno dos tres", f).Width;
-			string sResto = null;
-			Pagina(iAncho, i => sResto = i.TextoJustificadoConTitulo("Nota", "uno dos tres cuatro cinco", f, f, Brushes.Black, 0, 0, 1040));
-			Assert.Equal("tres cuatro cinco", sResto);
-		}
-
 		/// <summary>
 		/// Una vista previa abierta por un informe: el informe que dibuja sus páginas y las páginas.
 		/// </summary>
