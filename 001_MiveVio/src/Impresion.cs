@@ -161,7 +161,6 @@ namespace MiveVio
 
 			// como de la cadena
 			int anchoCadena = (int)dc.MeasureString( sTexto, fFuente ).Width;	
-			int lineas = (int)Math.Ceiling( (decimal)anchoCadena / (decimal)Ancho );
 
 
 			// Preparamos las variables de ayuda
