@@ -113,11 +113,12 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// La casilla de un día en el calendario (el panel 0 es el mes de inicio).
+		/// La casilla de un día en el calendario (el panel 0 es el mes de inicio, dtInicio si no se da).
 		/// </summary>
-		private static Label Casilla(Form f, DateTime dt)
+		private static Label Casilla(Form f, DateTime dt, DateTime? dtPrimero = null)
 		{
-			int iMes = (dt.Year - dtInicio.Year) * 12 + dt.Month - dtInicio.Month;
+			DateTime d0 = dtPrimero ?? dtInicio;
+			int iMes = (dt.Year - d0.Year) * 12 + dt.Month - d0.Month;
 			return Entorno.Controles<Label>(f).First(l => l.Name.StartsWith("lblCasillasDias_" + iMes + "_") && l.Visible && l.Text == dt.Day.ToString());
 		}
 
@@ -339,11 +340,9 @@ namespace Tests
 			});
 			Responder<fSeleccionarEntrenadores>(f => { Entorno.Controles<ListBox>(f).First().SetSelected(0, true); Entorno.Boton(f, "Aceptar").PerformClick(); });
 			Responder<fNuevaPlanificacion>(f => Entorno.Boton(f, "Crear planificación").PerformClick());
-			DateTime dtObjetivo = dt.AddDays(9);
-			string sCasilla = "lblCasillasDias_" + (dtObjetivo.Month - dt.Month + 12 * (dtObjetivo.Year - dt.Year)) + "_";
 			Responder<fCalendario>(f =>
 			{
-				Raton(Entorno.Controles<Label>(f).First(l => l.Name.StartsWith(sCasilla) && l.Visible && l.Text == dtObjetivo.Day.ToString()), "OnMouseClick");
+				Raton(Casilla(f, dt.AddDays(9), dt), "OnMouseClick");
 				Entorno.Boton(f, "Paso siguiente  >>").PerformClick();
 			});
 			Entorno.Mensaje("Yes");
