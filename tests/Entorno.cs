@@ -20,10 +20,10 @@ namespace Tests
 	public static class Entorno
 	{
 		/// <summary>
-		/// Lo que la construcción del programa deja junto al exe (tests/bin/Debug/net48 → 001_MiveVio/bin/Debug/net48).
+		/// Lo que la construcción del programa deja junto al exe (tests/bin/Debug/net48 → MiveVio/bin/Debug/net48).
 		/// </summary>
 		public static readonly string sInstalacion = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Entorno).Assembly.Location),
-			"..", "..", "..", "..", "001_MiveVio", "bin", "Debug", "net48"));
+			"..", "..", "..", "..", "MiveVio", "bin", "Debug", "net48"));
 
 		/// <summary>
 		/// Una carpeta nueva con su copia del fichero de datos y de las carpetas de Media: Global.sPath apunta a ella y las
