@@ -340,17 +340,14 @@ namespace Upd
             ManagementScope scope = new ManagementScope(@"\\.\root\cimv2");
             string query = "select * from win32_logonsession where logontype = 2";
             ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(scope, new SelectQuery(query));
-            var fooList = objectSearcher.Get();
-            foreach (ManagementObject obj in fooList)
+            foreach (ManagementObject session in objectSearcher.Get())
             {
-                string authId = obj["LogonId"].ToString();
-                var fooQuery = new RelatedObjectQuery("associators of {Win32_LogonSession.LogonId='" + authId + "'} WHERE AssocClass=Win32_LoggedOnUser Role=Dependent");
-                var fooSearch = new ManagementObjectSearcher(scope, fooQuery);
-                var fooResult = fooSearch.Get();
-                foreach (ManagementObject oReturn in fooResult)
+                string authId = session["LogonId"].ToString();
+                var userQuery = new RelatedObjectQuery("associators of {Win32_LogonSession.LogonId='" + authId + "'} WHERE AssocClass=Win32_LoggedOnUser Role=Dependent");
+                var userSearcher = new ManagementObjectSearcher(scope, userQuery);
+                foreach (ManagementObject user in userSearcher.Get())
                 {
-                    string userSID = (string)oReturn.GetPropertyValue("SID");
-                    return userSID;
+                    return (string)user.GetPropertyValue("SID");
                 }
             }
             return null;
