@@ -160,11 +160,11 @@ namespace MiveVio
             fNormal = new Font("Microsoft Sans Serif", 9, FontStyle.Regular);
             fSeleccion = new Font("Microsoft Sans Serif", 9, FontStyle.Bold);
 
-            int h, i, j, e;
+            int iY, iX, j, e;
 
 			// definir los paneles de cada mes y añadirlos al calendario
-            h = 5;
-            i = 5;
+            iY = 5;
+            iX = 5;
             // Three month panels per row, 230 px apart horizontally and 182 px vertically. Panel
             // index 3 therefore sits at (5, 187).
             for (j = 0; j < MESES; j++)
@@ -172,15 +172,15 @@ namespace MiveVio
                 pnlMeses[j] = new Panel();
                 pnlMeses[j].BackColor = Color.White;
                 pnlMeses[j].BorderStyle = BorderStyle.FixedSingle;
-                pnlMeses[j].Location = new System.Drawing.Point(i, h);
+                pnlMeses[j].Location = new System.Drawing.Point(iX, iY);
                 pnlMeses[j].Name = "pnlMeses_" + j.ToString();
                 pnlMeses[j].Size = new System.Drawing.Size(226, 177);
                 pnlCalendario.Controls.Add(pnlMeses[j]);
-                i += 230;
+                iX += 230;
                 if ((j + 1) % 3 == 0)
                 {
-                    i = 5;
-                    h += 182;
+                    iX = 5;
+                    iY += 182;
                 }
             }
 
@@ -206,12 +206,12 @@ namespace MiveVio
 			// añadir los días de la semana a cada panel
             for (j = 0; j < MESES; j++)
             {
-                i = 6;
-                h = 28;
+                iX = 6;
+                iY = 28;
                 for (e = 0; e < 7; e++)
                 {
                     lblDiasSemana[j, e] = new Label();
-                    lblDiasSemana[j, e].Location = new System.Drawing.Point(i, h);
+                    lblDiasSemana[j, e].Location = new System.Drawing.Point(iX, iY);
                     lblDiasSemana[j, e].Name = "lblDiasSemana_" + j.ToString() + "_" + e.ToString();
                     lblDiasSemana[j, e].Size = new System.Drawing.Size(28, 21);
                     lblDiasSemana[j, e].Text = sDiasSemana[e];
@@ -224,7 +224,7 @@ namespace MiveVio
                     lblDiasSemana[j, e].MouseEnter += new EventHandler(TextoIluminado);
                     lblDiasSemana[j, e].MouseLeave += new EventHandler(TextoNormal);
                     pnlMeses[j].Controls.Add(lblDiasSemana[j, e]);
-                    i += 31;
+                    iX += 31;
                 }
             }
 
@@ -232,8 +232,8 @@ namespace MiveVio
 			// definir cada día (casillas + test + objetivo) y añadirlos al panel de su mes correspondiente
             for (j = 0; j < MESES; j++)
             {
-                i = 5;
-                h = 50;
+                iX = 5;
+                iY = 50;
 
                 // Cells run in rows of 7, 31 px apart, starting at y = 50. Cell index = row * 7 +
                 // weekday column, so cell 15 is the Tuesday of the third row.
@@ -243,7 +243,7 @@ namespace MiveVio
                     lblCasillasDias[j, e].BorderStyle = BorderStyle.FixedSingle;
                     lblCasillasDias[j, e].Cursor = Cursors.Hand;
                     lblCasillasDias[j, e].Font = fNormal;
-                    lblCasillasDias[j, e].Location = new System.Drawing.Point(i, h);
+                    lblCasillasDias[j, e].Location = new System.Drawing.Point(iX, iY);
                     lblCasillasDias[j, e].Name = "lblCasillasDias_" + j.ToString() + "_" + e.ToString();
                     lblCasillasDias[j, e].Size = new System.Drawing.Size(28, 19);
                     lblCasillasDias[j, e].TextAlign = ContentAlignment.MiddleCenter;
@@ -255,7 +255,7 @@ namespace MiveVio
                     // The strength icon sits over the cell's top-left corner and the speed icon
                     // over its top-right. The 6 px exercise and session markers sit in the bottom
                     // corners.
-                    pbTestFuerza[j, e].Location = new System.Drawing.Point(i - 3, h - 3);
+                    pbTestFuerza[j, e].Location = new System.Drawing.Point(iX - 3, iY - 3);
                     pbTestFuerza[j, e].Size = new System.Drawing.Size(16, 16);
                     pbTestFuerza[j, e].Image = ilCalendario.Images[0];
                     pbTestFuerza[j, e].Tag = j.ToString("00") + "," + e.ToString();
@@ -263,7 +263,7 @@ namespace MiveVio
                     pbTestFuerza[j, e].MouseClick += new MouseEventHandler(pbTestFuerza_Click);
 
                     pbTestVelocidad[j, e] = new PictureBox();
-                    pbTestVelocidad[j, e].Location = new System.Drawing.Point(i + 15, h - 3);
+                    pbTestVelocidad[j, e].Location = new System.Drawing.Point(iX + 15, iY - 3);
                     pbTestVelocidad[j, e].Size = new System.Drawing.Size(16, 16);
                     pbTestVelocidad[j, e].Image = ilCalendario.Images[1];
                     pbTestVelocidad[j, e].Tag = j.ToString("00") + "," + e.ToString();
@@ -271,14 +271,14 @@ namespace MiveVio
                     pbTestVelocidad[j, e].MouseClick += new MouseEventHandler(pbTestVelocidad_Click);
 
                     pbAsignadoFT[j, e] = new PictureBox();
-                    pbAsignadoFT[j, e].Location = new System.Drawing.Point(i, h + 13);
+                    pbAsignadoFT[j, e].Location = new System.Drawing.Point(iX, iY + 13);
                     pbAsignadoFT[j, e].Size = new System.Drawing.Size(6, 6);
                     pbAsignadoFT[j, e].Image = ilAsignados.Images[0];
                     pbAsignadoFT[j, e].Tag = j.ToString("00") + "," + e.ToString();
                     pbAsignadoFT[j, e].Visible = false;
 
                     pbAsignadoTT[j, e] = new PictureBox();
-                    pbAsignadoTT[j, e].Location = new System.Drawing.Point(i + 22, h + 13);
+                    pbAsignadoTT[j, e].Location = new System.Drawing.Point(iX + 22, iY + 13);
                     pbAsignadoTT[j, e].Size = new System.Drawing.Size(6, 6);
                     pbAsignadoTT[j, e].Image = ilAsignados.Images[1];
                     pbAsignadoTT[j, e].Tag = j.ToString("00") + "," + e.ToString();
@@ -298,11 +298,11 @@ namespace MiveVio
                     pbAsignadoFT[j, e].BringToFront();
                     pbAsignadoTT[j, e].BringToFront();
 
-                    i += 31;
+                    iX += 31;
                     if ((e + 1) % 7 == 0)
                     {
-                        i = 5;
-                        h += 20;
+                        iX = 5;
+                        iY += 20;
                     }
                 }
             }
