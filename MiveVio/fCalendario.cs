@@ -491,11 +491,11 @@ namespace MiveVio
 
         private void RellenarValoresCalendario()
         {
-            int i, mes, j, iPrimerDia, iDiaActual;
+            int i, iDiaInicial, j, iPrimerDia, iDiaActual;
 
             int iMesActual = pPlan.dtFechaInicio.Month;
             int iAñoActual = pPlan.dtFechaInicio.Year;
-            DateTime dtiFechaModif = pPlan.dtFechaInicio;
+            DateTime dtPrimerDiaMes = pPlan.dtFechaInicio;
 
 			// Hacer visibles el número máximo de meses y días que se pueden necesitar
             for (i = 0; i < MESES; i++)
@@ -515,27 +515,26 @@ namespace MiveVio
                 // Panel 0 always carries the plan's start month. The labels wrap to January of the
                 // next year after December.
                 lblMeses[i].Text = sMeses[iMesActual - 1] + " " + iAñoActual.ToString();
-                dtiFechaModif = new DateTime(iAñoActual, iMesActual, 1);
+                dtPrimerDiaMes = new DateTime(iAñoActual, iMesActual, 1);
 
                 // DayOfWeek counts Sunday as 0. Subtracting 1 and mapping -1 to 6 makes Monday
                 // column 0 and Sunday column 6, matching sDiasSemana.
-                iPrimerDia = (int)dtiFechaModif.DayOfWeek - 1;
+                iPrimerDia = (int)dtPrimerDiaMes.DayOfWeek - 1;
                 if (iPrimerDia == -1) iPrimerDia = 6;
                 if (i == 0)
                 {
-                    // Here mes holds a day of the month, not a month.
-                    mes = pPlan.dtFechaInicio.Day;
+                    iDiaInicial = pPlan.dtFechaInicio.Day;
                 }
-                else mes = 1;
+                else iDiaInicial = 1;
 
                 // Hidden leading cells are the weekday offset plus the start day minus one. Say a
                 // month's 1st is a Wednesday (offset 2) and the plan starts on the 10th: cells 0
                 // to 10 are hidden and the 10th lands in cell 11.
-                for (j = 0; j < iPrimerDia + mes - 1; j++)
+                for (j = 0; j < iPrimerDia + iDiaInicial - 1; j++)
                 {
                     lblCasillasDias[i, j].Visible = false;
                 }
-                iDiaActual = mes;
+                iDiaActual = iDiaInicial;
                 // The cell of the plan's start date in month 0. Step 4 puts the fixed strength
                 // test there, and several branches use it as the first plan day.
                 if (i == 0) iPrimerDiaPlan = j;
