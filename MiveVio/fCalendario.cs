@@ -933,8 +933,8 @@ namespace MiveVio
             if (mbBoton == MouseButtons.Right)
             {
                 if (iMes == iMesFinR && iCasilla == iCasillaFinR) return;
-                int i = 0;
-                bool b = false;
+                int iDiaPlan = 0;
+                bool bEncontrado = false;
                 // The count stops at the first hidden month panel.
                 for (iMesActual = 0; iMesActual < MESES; iMesActual++)
                 {
@@ -946,18 +946,18 @@ namespace MiveVio
                     {
                         if (iMesActual == iMes && iCasillaActual == iCasilla)
                         {
-                            b = true;
+                            bEncontrado = true;
                             break;
                         }
                         if (lblCasillasDias[iMesActual, iCasillaActual].Visible)
                         {
-                            i++;
+                            iDiaPlan++;
                         }
                     }
-                    if (b) break;
+                    if (bEncontrado) break;
                 }
 
-                fPlanDia pd = new fPlanDia(pPlan, i);
+                fPlanDia pd = new fPlanDia(pPlan, iDiaPlan);
                 pd.ShowDialog();
                 pd.Dispose();
 
