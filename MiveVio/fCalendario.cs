@@ -374,7 +374,7 @@ namespace MiveVio
 
         private void lblCasillasDias_DoubleClick(object sender, EventArgs e)
         {
-            ElegirFT_TT((string)((Label)sender).Text, (string)((Label)sender).Tag);
+            ElegirFT_TT(((Label)sender).Text, (string)((Label)sender).Tag);
         }
 
         private void Mes_Click(object sender, MouseEventArgs e)
