@@ -1694,9 +1694,9 @@ namespace MiveVio
             // be selected.
             int iMesActual, iCasillaActual;
             int[] iSeleccionadosPrueba = new int[pPlan.iNumDias];
-            int iDia, ig, ih;
+            int iDia, iNumSeleccionados, i;
 
-            ig = 0;
+            iNumSeleccionados = 0;
             iDia = 0;
             for (iMesActual = 0; iMesActual < MESES; iMesActual++)
             {
@@ -1708,18 +1708,18 @@ namespace MiveVio
                     iDia++;
                     if (lblCasillasDias[iMesActual, iCasillaActual].ForeColor == cSeleccion)
                     {
-                        iSeleccionadosPrueba[ig++] = iDia - 1;
+                        iSeleccionadosPrueba[iNumSeleccionados++] = iDia - 1;
                     }
                 }
             }
 
-            iSeleccionados = new int[ig];
-            for (ih = 0; ih < ig; ih++)
+            iSeleccionados = new int[iNumSeleccionados];
+            for (i = 0; i < iNumSeleccionados; i++)
             {
-                iSeleccionados[ih] = iSeleccionadosPrueba[ih];
+                iSeleccionados[i] = iSeleccionadosPrueba[i];
             }
 
-            return ig;
+            return iNumSeleccionados;
         }
 
         /// <summary>
