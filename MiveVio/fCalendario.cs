@@ -1758,17 +1758,17 @@ namespace MiveVio
             pPlan.sListaSesionesTT = new string[pPlan.iNumDias];
             pPlan.bTestFuerza = new bool[pPlan.iNumDias];
             pPlan.bTestVelocidad = new bool[pPlan.iNumDias];
-            for (iMesActual = 0; iMesActual < pPlan.iNumDias; iMesActual++)
+            for (int iDia = 0; iDia < pPlan.iNumDias; iDia++)
             {
-                pPlan.sListaEjerciciosFTCargasT[iMesActual] = new string[200];
-                pPlan.sListaEjerciciosFTCargasP[iMesActual] = new string[200];
-                pPlan.sListaEjerciciosFTCargasM[iMesActual] = new string[200];
-                pPlan.sListaEjerciciosFTCargasC[iMesActual] = new string[200];
-                pPlan.sListaEjerciciosFTCargasObservacionesT[iMesActual] = new string[200];
-                pPlan.sListaEjerciciosFTCargasObservacionesP[iMesActual] = new string[200];
-                pPlan.sListaEjerciciosFTCargasObservacionesM[iMesActual] = new string[200];
-                pPlan.sListaEjerciciosFTCargasObservacionesC[iMesActual] = new string[200];
-                pPlan.iListaEjerciciosFTMaterial[iMesActual] = new int[200];
+                pPlan.sListaEjerciciosFTCargasT[iDia] = new string[200];
+                pPlan.sListaEjerciciosFTCargasP[iDia] = new string[200];
+                pPlan.sListaEjerciciosFTCargasM[iDia] = new string[200];
+                pPlan.sListaEjerciciosFTCargasC[iDia] = new string[200];
+                pPlan.sListaEjerciciosFTCargasObservacionesT[iDia] = new string[200];
+                pPlan.sListaEjerciciosFTCargasObservacionesP[iDia] = new string[200];
+                pPlan.sListaEjerciciosFTCargasObservacionesM[iDia] = new string[200];
+                pPlan.sListaEjerciciosFTCargasObservacionesC[iDia] = new string[200];
+                pPlan.iListaEjerciciosFTMaterial[iDia] = new int[200];
             }
 
             // Day 0 is the start date, so the objective is iNumDias - 1 days later. A 5-day plan
