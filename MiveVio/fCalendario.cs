@@ -1760,15 +1760,15 @@ namespace MiveVio
             pPlan.bTestVelocidad = new bool[pPlan.iNumDias];
             for (int iDia = 0; iDia < pPlan.iNumDias; iDia++)
             {
-                pPlan.sListaEjerciciosFTCargasT[iDia] = new string[200];
-                pPlan.sListaEjerciciosFTCargasP[iDia] = new string[200];
-                pPlan.sListaEjerciciosFTCargasM[iDia] = new string[200];
-                pPlan.sListaEjerciciosFTCargasC[iDia] = new string[200];
-                pPlan.sListaEjerciciosFTCargasObservacionesT[iDia] = new string[200];
-                pPlan.sListaEjerciciosFTCargasObservacionesP[iDia] = new string[200];
-                pPlan.sListaEjerciciosFTCargasObservacionesM[iDia] = new string[200];
-                pPlan.sListaEjerciciosFTCargasObservacionesC[iDia] = new string[200];
-                pPlan.iListaEjerciciosFTMaterial[iDia] = new int[200];
+                pPlan.sListaEjerciciosFTCargasT[iDia] = new string[CTE.MAX];
+                pPlan.sListaEjerciciosFTCargasP[iDia] = new string[CTE.MAX];
+                pPlan.sListaEjerciciosFTCargasM[iDia] = new string[CTE.MAX];
+                pPlan.sListaEjerciciosFTCargasC[iDia] = new string[CTE.MAX];
+                pPlan.sListaEjerciciosFTCargasObservacionesT[iDia] = new string[CTE.MAX];
+                pPlan.sListaEjerciciosFTCargasObservacionesP[iDia] = new string[CTE.MAX];
+                pPlan.sListaEjerciciosFTCargasObservacionesM[iDia] = new string[CTE.MAX];
+                pPlan.sListaEjerciciosFTCargasObservacionesC[iDia] = new string[CTE.MAX];
+                pPlan.iListaEjerciciosFTMaterial[iDia] = new int[CTE.MAX];
             }
 
             // Day 0 is the start date, so the objective is iNumDias - 1 days later. A 5-day plan
