@@ -34,15 +34,15 @@ namespace MiveVio
             // Valores guardados: cada grupo va a las casillas de su tabla
             foreach (string sGrupo in sCargas.Split(new string[] { "&&&" }, StringSplitOptions.RemoveEmptyEntries))
             {
-                int i = lClaves.IndexOf("&&&" + sGrupo.Substring(0, 3));
-                string[] sTmp = sGrupo.Substring(3).Split(';');
-                for (int a = 1; i >= 0 && a < sTmp.Length && a <= lValores[i].Length; a++)
-                    lValores[i][a - 1].Text = sTmp[a];
+                int iTabla = lClaves.IndexOf("&&&" + sGrupo.Substring(0, 3));
+                string[] sValores = sGrupo.Substring(3).Split(';');
+                for (int a = 1; iTabla >= 0 && a < sValores.Length && a <= lValores[iTabla].Length; a++)
+                    lValores[iTabla][a - 1].Text = sValores[a];
             }
             foreach (string sGrupo in sObservaciones.Split(new string[] { "&&&" }, StringSplitOptions.RemoveEmptyEntries))
             {
-                int i = lClaves.IndexOf("&&&" + sGrupo.Substring(0, 3));
-                if (i >= 0) lObservaciones[i].Text = sGrupo.Substring(4);
+                int iTabla = lClaves.IndexOf("&&&" + sGrupo.Substring(0, 3));
+                if (iTabla >= 0) lObservaciones[iTabla].Text = sGrupo.Substring(4);
             }
         }
         #endregion
