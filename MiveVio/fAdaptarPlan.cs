@@ -113,12 +113,12 @@ namespace MiveVio
         /// </summary>
         private Label Etiqueta(string sTexto, int y)
         {
-            Label l = new Label();
-            l.AutoSize = true;
-            l.Font = new Font("Microsoft Sans Serif", 12F);
-            l.Location = new Point(12, y);
-            l.Text = sTexto;
-            return l;
+            Label lbl = new Label();
+            lbl.AutoSize = true;
+            lbl.Font = new Font("Microsoft Sans Serif", 12F);
+            lbl.Location = new Point(12, y);
+            lbl.Text = sTexto;
+            return lbl;
         }
 
         private void InitializeComponent()
