@@ -160,11 +160,11 @@ namespace MiveVio
             fNormal = new Font("Microsoft Sans Serif", 9, FontStyle.Regular);
             fSeleccion = new Font("Microsoft Sans Serif", 9, FontStyle.Bold);
 
-            int h, i, j, e;
+            int iY, iX, j, e;
 
 			// definir los paneles de cada mes y añadirlos al calendario
-            h = 5;
-            i = 5;
+            iY = 5;
+            iX = 5;
             // Three month panels per row, 230 px apart horizontally and 182 px vertically. Panel
             // index 3 therefore sits at (5, 187).
             for (j = 0; j < MESES; j++)
@@ -172,15 +172,15 @@ namespace MiveVio
                 pnlMeses[j] = new Panel();
                 pnlMeses[j].BackColor = Color.White;
                 pnlMeses[j].BorderStyle = BorderStyle.FixedSingle;
-                pnlMeses[j].Location = new System.Drawing.Point(i, h);
+                pnlMeses[j].Location = new System.Drawing.Point(iX, iY);
                 pnlMeses[j].Name = "pnlMeses_" + j.ToString();
                 pnlMeses[j].Size = new System.Drawing.Size(226, 177);
                 pnlCalendario.Controls.Add(pnlMeses[j]);
-                i += 230;
+                iX += 230;
                 if ((j + 1) % 3 == 0)
                 {
-                    i = 5;
-                    h += 182;
+                    iX = 5;
+                    iY += 182;
                 }
             }
 
@@ -206,12 +206,12 @@ namespace MiveVio
 			// añadir los días de la semana a cada panel
             for (j = 0; j < MESES; j++)
             {
-                i = 6;
-                h = 28;
+                iX = 6;
+                iY = 28;
                 for (e = 0; e < 7; e++)
                 {
                     lblDiasSemana[j, e] = new Label();
-                    lblDiasSemana[j, e].Location = new System.Drawing.Point(i, h);
+                    lblDiasSemana[j, e].Location = new System.Drawing.Point(iX, iY);
                     lblDiasSemana[j, e].Name = "lblDiasSemana_" + j.ToString() + "_" + e.ToString();
                     lblDiasSemana[j, e].Size = new System.Drawing.Size(28, 21);
                     lblDiasSemana[j, e].Text = sDiasSemana[e];
@@ -224,7 +224,7 @@ namespace MiveVio
                     lblDiasSemana[j, e].MouseEnter += new EventHandler(TextoIluminado);
                     lblDiasSemana[j, e].MouseLeave += new EventHandler(TextoNormal);
                     pnlMeses[j].Controls.Add(lblDiasSemana[j, e]);
-                    i += 31;
+                    iX += 31;
                 }
             }
 
@@ -232,8 +232,8 @@ namespace MiveVio
 			// definir cada día (casillas + test + objetivo) y añadirlos al panel de su mes correspondiente
             for (j = 0; j < MESES; j++)
             {
-                i = 5;
-                h = 50;
+                iX = 5;
+                iY = 50;
 
                 // Cells run in rows of 7, 31 px apart, starting at y = 50. Cell index = row * 7 +
                 // weekday column, so cell 15 is the Tuesday of the third row.
@@ -243,7 +243,7 @@ namespace MiveVio
                     lblCasillasDias[j, e].BorderStyle = BorderStyle.FixedSingle;
                     lblCasillasDias[j, e].Cursor = Cursors.Hand;
                     lblCasillasDias[j, e].Font = fNormal;
-                    lblCasillasDias[j, e].Location = new System.Drawing.Point(i, h);
+                    lblCasillasDias[j, e].Location = new System.Drawing.Point(iX, iY);
                     lblCasillasDias[j, e].Name = "lblCasillasDias_" + j.ToString() + "_" + e.ToString();
                     lblCasillasDias[j, e].Size = new System.Drawing.Size(28, 19);
                     lblCasillasDias[j, e].TextAlign = ContentAlignment.MiddleCenter;
@@ -255,7 +255,7 @@ namespace MiveVio
                     // The strength icon sits over the cell's top-left corner and the speed icon
                     // over its top-right. The 6 px exercise and session markers sit in the bottom
                     // corners.
-                    pbTestFuerza[j, e].Location = new System.Drawing.Point(i - 3, h - 3);
+                    pbTestFuerza[j, e].Location = new System.Drawing.Point(iX - 3, iY - 3);
                     pbTestFuerza[j, e].Size = new System.Drawing.Size(16, 16);
                     pbTestFuerza[j, e].Image = ilCalendario.Images[0];
                     pbTestFuerza[j, e].Tag = j.ToString("00") + "," + e.ToString();
@@ -263,7 +263,7 @@ namespace MiveVio
                     pbTestFuerza[j, e].MouseClick += new MouseEventHandler(pbTestFuerza_Click);
 
                     pbTestVelocidad[j, e] = new PictureBox();
-                    pbTestVelocidad[j, e].Location = new System.Drawing.Point(i + 15, h - 3);
+                    pbTestVelocidad[j, e].Location = new System.Drawing.Point(iX + 15, iY - 3);
                     pbTestVelocidad[j, e].Size = new System.Drawing.Size(16, 16);
                     pbTestVelocidad[j, e].Image = ilCalendario.Images[1];
                     pbTestVelocidad[j, e].Tag = j.ToString("00") + "," + e.ToString();
@@ -271,14 +271,14 @@ namespace MiveVio
                     pbTestVelocidad[j, e].MouseClick += new MouseEventHandler(pbTestVelocidad_Click);
 
                     pbAsignadoFT[j, e] = new PictureBox();
-                    pbAsignadoFT[j, e].Location = new System.Drawing.Point(i, h + 13);
+                    pbAsignadoFT[j, e].Location = new System.Drawing.Point(iX, iY + 13);
                     pbAsignadoFT[j, e].Size = new System.Drawing.Size(6, 6);
                     pbAsignadoFT[j, e].Image = ilAsignados.Images[0];
                     pbAsignadoFT[j, e].Tag = j.ToString("00") + "," + e.ToString();
                     pbAsignadoFT[j, e].Visible = false;
 
                     pbAsignadoTT[j, e] = new PictureBox();
-                    pbAsignadoTT[j, e].Location = new System.Drawing.Point(i + 22, h + 13);
+                    pbAsignadoTT[j, e].Location = new System.Drawing.Point(iX + 22, iY + 13);
                     pbAsignadoTT[j, e].Size = new System.Drawing.Size(6, 6);
                     pbAsignadoTT[j, e].Image = ilAsignados.Images[1];
                     pbAsignadoTT[j, e].Tag = j.ToString("00") + "," + e.ToString();
@@ -298,11 +298,11 @@ namespace MiveVio
                     pbAsignadoFT[j, e].BringToFront();
                     pbAsignadoTT[j, e].BringToFront();
 
-                    i += 31;
+                    iX += 31;
                     if ((e + 1) % 7 == 0)
                     {
-                        i = 5;
-                        h += 20;
+                        iX = 5;
+                        iY += 20;
                     }
                 }
             }
@@ -374,7 +374,7 @@ namespace MiveVio
 
         private void lblCasillasDias_DoubleClick(object sender, EventArgs e)
         {
-            ElegirFT_TT((string)((Label)sender).Text, (string)((Label)sender).Tag);
+            ElegirFT_TT(((Label)sender).Text, (string)((Label)sender).Tag);
         }
 
         private void Mes_Click(object sender, MouseEventArgs e)
@@ -491,11 +491,11 @@ namespace MiveVio
 
         private void RellenarValoresCalendario()
         {
-            int i, mes, j, iPrimerDia, iDiaActual;
+            int i, iDiaInicial, j, iPrimerDia, iDiaActual;
 
             int iMesActual = pPlan.dtFechaInicio.Month;
             int iAñoActual = pPlan.dtFechaInicio.Year;
-            DateTime dtiFechaModif = pPlan.dtFechaInicio;
+            DateTime dtPrimerDiaMes = pPlan.dtFechaInicio;
 
 			// Hacer visibles el número máximo de meses y días que se pueden necesitar
             for (i = 0; i < MESES; i++)
@@ -515,27 +515,26 @@ namespace MiveVio
                 // Panel 0 always carries the plan's start month. The labels wrap to January of the
                 // next year after December.
                 lblMeses[i].Text = sMeses[iMesActual - 1] + " " + iAñoActual.ToString();
-                dtiFechaModif = new DateTime(iAñoActual, iMesActual, 1);
+                dtPrimerDiaMes = new DateTime(iAñoActual, iMesActual, 1);
 
                 // DayOfWeek counts Sunday as 0. Subtracting 1 and mapping -1 to 6 makes Monday
                 // column 0 and Sunday column 6, matching sDiasSemana.
-                iPrimerDia = (int)dtiFechaModif.DayOfWeek - 1;
+                iPrimerDia = (int)dtPrimerDiaMes.DayOfWeek - 1;
                 if (iPrimerDia == -1) iPrimerDia = 6;
                 if (i == 0)
                 {
-                    // Here mes holds a day of the month, not a month.
-                    mes = pPlan.dtFechaInicio.Day;
+                    iDiaInicial = pPlan.dtFechaInicio.Day;
                 }
-                else mes = 1;
+                else iDiaInicial = 1;
 
                 // Hidden leading cells are the weekday offset plus the start day minus one. Say a
                 // month's 1st is a Wednesday (offset 2) and the plan starts on the 10th: cells 0
                 // to 10 are hidden and the 10th lands in cell 11.
-                for (j = 0; j < iPrimerDia + mes - 1; j++)
+                for (j = 0; j < iPrimerDia + iDiaInicial - 1; j++)
                 {
                     lblCasillasDias[i, j].Visible = false;
                 }
-                iDiaActual = mes;
+                iDiaActual = iDiaInicial;
                 // The cell of the plan's start date in month 0. Step 4 puts the fixed strength
                 // test there, and several branches use it as the first plan day.
                 if (i == 0) iPrimerDiaPlan = j;
@@ -934,8 +933,8 @@ namespace MiveVio
             if (mbBoton == MouseButtons.Right)
             {
                 if (iMes == iMesFinR && iCasilla == iCasillaFinR) return;
-                int i = 0;
-                bool b = false;
+                int iDiaPlan = 0;
+                bool bEncontrado = false;
                 // The count stops at the first hidden month panel.
                 for (iMesActual = 0; iMesActual < MESES; iMesActual++)
                 {
@@ -947,18 +946,18 @@ namespace MiveVio
                     {
                         if (iMesActual == iMes && iCasillaActual == iCasilla)
                         {
-                            b = true;
+                            bEncontrado = true;
                             break;
                         }
                         if (lblCasillasDias[iMesActual, iCasillaActual].Visible)
                         {
-                            i++;
+                            iDiaPlan++;
                         }
                     }
-                    if (b) break;
+                    if (bEncontrado) break;
                 }
 
-                fPlanDia pd = new fPlanDia(pPlan, i);
+                fPlanDia pd = new fPlanDia(pPlan, iDiaPlan);
                 pd.ShowDialog();
                 pd.Dispose();
 
@@ -1695,9 +1694,9 @@ namespace MiveVio
             // be selected.
             int iMesActual, iCasillaActual;
             int[] iSeleccionadosPrueba = new int[pPlan.iNumDias];
-            int iDia, ig, ih;
+            int iDia, iNumSeleccionados, i;
 
-            ig = 0;
+            iNumSeleccionados = 0;
             iDia = 0;
             for (iMesActual = 0; iMesActual < MESES; iMesActual++)
             {
@@ -1709,18 +1708,18 @@ namespace MiveVio
                     iDia++;
                     if (lblCasillasDias[iMesActual, iCasillaActual].ForeColor == cSeleccion)
                     {
-                        iSeleccionadosPrueba[ig++] = iDia - 1;
+                        iSeleccionadosPrueba[iNumSeleccionados++] = iDia - 1;
                     }
                 }
             }
 
-            iSeleccionados = new int[ig];
-            for (ih = 0; ih < ig; ih++)
+            iSeleccionados = new int[iNumSeleccionados];
+            for (i = 0; i < iNumSeleccionados; i++)
             {
-                iSeleccionados[ih] = iSeleccionadosPrueba[ih];
+                iSeleccionados[i] = iSeleccionadosPrueba[i];
             }
 
-            return ig;
+            return iNumSeleccionados;
         }
 
         /// <summary>
@@ -1759,17 +1758,17 @@ namespace MiveVio
             pPlan.sListaSesionesTT = new string[pPlan.iNumDias];
             pPlan.bTestFuerza = new bool[pPlan.iNumDias];
             pPlan.bTestVelocidad = new bool[pPlan.iNumDias];
-            for (iMesActual = 0; iMesActual < pPlan.iNumDias; iMesActual++)
+            for (int iDia = 0; iDia < pPlan.iNumDias; iDia++)
             {
-                pPlan.sListaEjerciciosFTCargasT[iMesActual] = new string[200];
-                pPlan.sListaEjerciciosFTCargasP[iMesActual] = new string[200];
-                pPlan.sListaEjerciciosFTCargasM[iMesActual] = new string[200];
-                pPlan.sListaEjerciciosFTCargasC[iMesActual] = new string[200];
-                pPlan.sListaEjerciciosFTCargasObservacionesT[iMesActual] = new string[200];
-                pPlan.sListaEjerciciosFTCargasObservacionesP[iMesActual] = new string[200];
-                pPlan.sListaEjerciciosFTCargasObservacionesM[iMesActual] = new string[200];
-                pPlan.sListaEjerciciosFTCargasObservacionesC[iMesActual] = new string[200];
-                pPlan.iListaEjerciciosFTMaterial[iMesActual] = new int[200];
+                pPlan.sListaEjerciciosFTCargasT[iDia] = new string[CTE.MAX];
+                pPlan.sListaEjerciciosFTCargasP[iDia] = new string[CTE.MAX];
+                pPlan.sListaEjerciciosFTCargasM[iDia] = new string[CTE.MAX];
+                pPlan.sListaEjerciciosFTCargasC[iDia] = new string[CTE.MAX];
+                pPlan.sListaEjerciciosFTCargasObservacionesT[iDia] = new string[CTE.MAX];
+                pPlan.sListaEjerciciosFTCargasObservacionesP[iDia] = new string[CTE.MAX];
+                pPlan.sListaEjerciciosFTCargasObservacionesM[iDia] = new string[CTE.MAX];
+                pPlan.sListaEjerciciosFTCargasObservacionesC[iDia] = new string[CTE.MAX];
+                pPlan.iListaEjerciciosFTMaterial[iDia] = new int[CTE.MAX];
             }
 
             // Day 0 is the start date, so the objective is iNumDias - 1 days later. A 5-day plan
