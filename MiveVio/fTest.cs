@@ -726,24 +726,24 @@ namespace MiveVio
 		{
 			// Definimos los colores que necesitamos para el borde en tres dimensiones: gris y blanco
 
-            Color Color1 = System.Drawing.SystemColors.ControlLightLight;
-			Color Color2 = System.Drawing.SystemColors.ControlDark;
+            Color cLuz = System.Drawing.SystemColors.ControlLightLight;
+			Color cSombra = System.Drawing.SystemColors.ControlDark;
             
-			Brush b1 = new SolidBrush(Color1);
-			Brush b2 = new SolidBrush(Color2);
+			Brush bLuz = new SolidBrush(cLuz);
+			Brush bSombra = new SolidBrush(cSombra);
 
-			Pen p1 = new Pen(b1, 1.0f);
-			Pen p2 = new Pen(b2, 1.0f);
+			Pen pLuz = new Pen(bLuz, 1.0f);
+			Pen pSombra = new Pen(bSombra, 1.0f);
 
             // A dark line at y 490 over a light one at 491 draws the sunken separator just above
             // the buttons, which start at y 498.
-            dc.DrawLine(p2, 0, 490, this.Width, 490);
-            dc.DrawLine(p1, 0, 491, this.Width, 491);
+            dc.DrawLine(pSombra, 0, 490, this.Width, 490);
+            dc.DrawLine(pLuz, 0, 491, this.Width, 491);
 
-			p1.Dispose();
-			p2.Dispose();
-			b1.Dispose();
-			b2.Dispose();
+			pLuz.Dispose();
+			pSombra.Dispose();
+			bLuz.Dispose();
+			bSombra.Dispose();
 		}
 
 		private void ObtenerDatosBD()
