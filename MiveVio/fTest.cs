@@ -633,16 +633,16 @@ namespace MiveVio
 			// Hay que comprobar que la distancia y los crono tenemos datos válidos
 
 			int pos;
-			double distancia, s1, s2, s3;
+			double distancia, minutos, segundos, milisegundos;
 
 			try 
 			{
 				pos = int.Parse(((System.Windows.Forms.TextBox) sender).Tag.ToString());
 
 				distancia = double.Parse(tbVelocidadDistancia[pos].Text);
-				s1 = double.Parse(tbVelocidadTiempo1[pos].Text);
-				s2 = double.Parse(tbVelocidadTiempo2[pos].Text);
-				s3 = double.Parse(tbVelocidadTiempo3[pos].Text);
+				minutos = double.Parse(tbVelocidadTiempo1[pos].Text);
+				segundos = double.Parse(tbVelocidadTiempo2[pos].Text);
+				milisegundos = double.Parse(tbVelocidadTiempo3[pos].Text);
 			}
 			catch
 			{
@@ -653,7 +653,7 @@ namespace MiveVio
 
 			// Lo calculamos todo en segundos, con decimales si se quiere
 
-			double t = s1 * 60 + s2 + s3 / 1000;
+			double t = minutos * 60 + segundos + milisegundos / 1000;
 			
 			// Example: 400 m in 01:05.500 gives t = 60 + 5 + 0.5 = 65.5 s, and 400 / 65.5 = 6.1
 			// m/s. With every time field at zero, the double division gives infinity rather than
