@@ -1016,21 +1016,21 @@ namespace MiveVio
 			// list.
 			do 
 			{
-				int n = sLista.IndexOf(',');
-				string s;
+				int iComa = sLista.IndexOf(',');
+				string sCompetidor;
 
-				if (n == -1)
+				if (iComa == -1)
 				{
-					s = sLista;
+					sCompetidor = sLista;
 					sLista = "";
 				} 
 				else 
 				{
-					s = sLista.Substring(0, n);
-					sLista = sLista.Substring(n + 1);
+					sCompetidor = sLista.Substring(0, iComa);
+					sLista = sLista.Substring(iComa + 1);
 				}
 
-				sCompetidores[iCompetidorActual] = s;
+				sCompetidores[iCompetidorActual] = sCompetidor;
 
 				iCompetidorActual++;
 			} 
@@ -1054,7 +1054,7 @@ namespace MiveVio
 			sDistancias = new string[200];
 			iNumEjerciciosM = 0;
 			iNumEjerciciosC = 0;
-			bool b;
+			bool bEncontrado;
 
             for (int i = 0; i < pPlan.iNumDias; i++) 
 			{
@@ -1065,83 +1065,83 @@ namespace MiveVio
 
 				if (!(sLista == null || sLista == "")) 
 				{
-					int n;
+					int iComa;
 
 					do
 					{
-						string s;
-						n = sLista.IndexOf(',');
+						string sCodigo;
+						iComa = sLista.IndexOf(',');
 
 						// Codes are split on commas without trimming, so a code with a surrounding
 						// space fails the length check below and is skipped.
-						if (n > -1) 
+						if (iComa > -1) 
 						{
 							// Obtenemos el código del ejercicio en la posición actual y el resto de la lista
 
-							s = sLista.Substring(0, n);
-							sLista = sLista.Substring(n + 1);
+							sCodigo = sLista.Substring(0, iComa);
+							sLista = sLista.Substring(iComa + 1);
 						} 
 						else 
 						{
 							// No hay más, nos quedamos este
 
-							s = sLista;
+							sCodigo = sLista;
 						}
 
 						// Si tiene 7 caracteres, no es ningún valor de recuperación
 
-						if (s.Length == 7) 
+						if (sCodigo.Length == 7) 
 						{
 							// Miramos si es de musculación o de carrera
 
-							if (s[0] == 'M' && s.Substring(1, 3) != "PRO") 
+							if (sCodigo[0] == 'M' && sCodigo.Substring(1, 3) != "PRO") 
 							{
 								// Buscamos si ya existe en la lista assignada
 
-								b = false;
+								bEncontrado = false;
 
 								// The linear search keeps each code once, in the order of its
 								// first appearance across the days.
 								for (int j = 0; j < iNumEjerciciosM; j++) 
 								{
-									if (sEjerciciosM[j] == s) 
+									if (sEjerciciosM[j] == sCodigo) 
 									{
-										b = true;
+										bEncontrado = true;
 										break;
 									}
 								}
 
 								// Si no estaba en la lista, lo añadimos
 
-								if (!b) 
+								if (!bEncontrado) 
 								{
-									sEjerciciosM[iNumEjerciciosM++] = s;
+									sEjerciciosM[iNumEjerciciosM++] = sCodigo;
 								}
 							}
-							else if (s[0] == 'C' && s != "C000004") 
+							else if (sCodigo[0] == 'C' && sCodigo != "C000004") 
 							{
 								// Buscamos si ya existe en la lista assignada
 
-								b = false;
+								bEncontrado = false;
 
 								for (int j = 0; j < iNumEjerciciosC; j++) 
 								{
-									if (sEjerciciosC[j] == s) 
+									if (sEjerciciosC[j] == sCodigo) 
 									{
-										b = true;
+										bEncontrado = true;
 										break;
 									}
 								}
 
 								// Si no estaba en la lista, lo añadimos y leemos la distancia también
 
-								if (!b) 
+								if (!bEncontrado) 
 								{
-									sEjerciciosC[iNumEjerciciosC] = s;
+									sEjerciciosC[iNumEjerciciosC] = sCodigo;
 
 									// Buscamos su distancia en la BD
 
-									dvEjercicios.RowFilter = "Codigo = '" + s + "'";
+									dvEjercicios.RowFilter = "Codigo = '" + sCodigo + "'";
 
 									try 
 									{
@@ -1160,7 +1160,7 @@ namespace MiveVio
 							}
 						}
 					} 
-					while (n != -1);
+					while (iComa != -1);
 				}
 			}
 		}
