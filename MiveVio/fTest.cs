@@ -1047,11 +1047,11 @@ namespace MiveVio
 		{
 			// Añadimos en los arrays de ejercicios correspondiente el código del ejercicio si no está ya en la lista
 
-			sEjerciciosM = new string[200];
+			sEjerciciosM = new string[CTE.MAX];
 			// There is fixed room for 200 distinct codes of each kind, and a further distinct code
 			// would index past the end.
-			sEjerciciosC = new string[200];
-			sDistancias = new string[200];
+			sEjerciciosC = new string[CTE.MAX];
+			sDistancias = new string[CTE.MAX];
 			iNumEjerciciosM = 0;
 			iNumEjerciciosC = 0;
 			bool bEncontrado;
