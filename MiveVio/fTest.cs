@@ -1735,7 +1735,7 @@ namespace MiveVio
 
 			// Comprobamos si los ejercicios ya se han guardado antes (antiguas fechas)
 
-			bool b = false;
+			bool bExisten = false;
 
 			// One matching row is enough to ask once, and the answer covers every row of that day.
 			for (i = 0; i < dsTestFuerza.Tables[0].Rows.Count; i++) 
@@ -1750,14 +1750,14 @@ namespace MiveVio
 						return;
 					}
 
-					b = true;
+					bExisten = true;
 					break;
 				}
 			}
 
 			// Si existían antes, eliminamos los registros antes de grabar los nuevos
 
-			if (b) 
+			if (bExisten) 
 			{
 				// Borramos esos datos en la tabla del test
 
@@ -1906,7 +1906,7 @@ namespace MiveVio
 
 			// Comprobamos si los ejercicios ya se han guardado antes (antiguas fechas)
 
-            bool b = false;
+            bool bExisten = false;
 
 			for (i = 0; i < dsTestVelocidad.Tables[0].Rows.Count; i++) 
 			{
@@ -1919,14 +1919,14 @@ namespace MiveVio
 						return;
 					}
 
-					b = true;
+					bExisten = true;
 					break;
 				}
 			}
 
 			// Si existían antes, eliminamos los registros antes de grabar los nuevos
 
-			if (b) 
+			if (bExisten) 
 			{
 				// Borramos esos datos en la tabla del test
 
@@ -1981,7 +1981,7 @@ namespace MiveVio
 		{
 			// Preguntamos si están grabando los datos del test
 
-			string s;
+			string sPregunta;
 
 			// The tab on screen decides which test is saved, both for this check and for the call
 			// below.
@@ -1993,7 +1993,7 @@ namespace MiveVio
 					return;
 				}
 
-				s = "¿Guardar los resultados del test de fuerza para la fecha " + cbFecha.Text + "?";
+				sPregunta = "¿Guardar los resultados del test de fuerza para la fecha " + cbFecha.Text + "?";
 			} 
 			else 
 			{
@@ -2003,10 +2003,10 @@ namespace MiveVio
 					return;
 				}
 
-				s = "¿Guardar los resultados del test de carrera para la fecha " + cbFecha.Text + "?";
+				sPregunta = "¿Guardar los resultados del test de carrera para la fecha " + cbFecha.Text + "?";
 			}
 
-			if (System.Windows.Forms.MessageBox.Show(s, "Test del competidor '" + lblCompetidor.Text + "'", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (System.Windows.Forms.MessageBox.Show(sPregunta, "Test del competidor '" + lblCompetidor.Text + "'", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				// Guarda los datos en el recordset y en la BD
 
