@@ -2046,7 +2046,7 @@ namespace MiveVio
 			}
 
 			// This relies on sEtapasFechas having been filled for the same tab as the combo.
-			string EtapaFecha = sEtapasFechas[cbFecha.SelectedIndex];
+			string sEtapaFecha = sEtapasFechas[cbFecha.SelectedIndex];
 
 			// Pasamos a otra ventana y le enviamos los datos
 
@@ -2060,21 +2060,21 @@ namespace MiveVio
 
 				// Datos de los ejercicios
 
-				Ejercicio[] sEjercicios;
+				Ejercicio[] tEjercicios;
 			
-				sEjercicios = new Ejercicio[iNumEjerciciosM];
+				tEjercicios = new Ejercicio[iNumEjerciciosM];
 
 				for (int i = 0; i < iNumEjerciciosM; i++) 
 				{
-					sEjercicios[i].sCodigo = sEjerciciosM[i];
+					tEjercicios[i].sCodigo = sEjerciciosM[i];
 					// The descriptions come from the title labels built from the catalogue at
 					// setup.
-					sEjercicios[i].sDescripcion = lblFuerzaTitulo[i].Text;
+					tEjercicios[i].sDescripcion = lblFuerzaTitulo[i].Text;
 				}
 
 				// Mostramos el informe
 
-				rTestFuerza inf = new rTestFuerza(iIDPlan, cbFecha.Text, codEntrenador, nomEntrenador, pPlan.sObjetivo, EtapaFecha, iNumEjerciciosM, sEjercicios);
+				rTestFuerza inf = new rTestFuerza(iIDPlan, cbFecha.Text, codEntrenador, nomEntrenador, pPlan.sObjetivo, sEtapaFecha, iNumEjerciciosM, tEjercicios);
 				inf.Previsualizar();
 			} 
 			else 
@@ -2087,19 +2087,19 @@ namespace MiveVio
 
 				// Datos de los ejercicios
 
-				Ejercicio[] sEjercicios;
+				Ejercicio[] tEjercicios;
 
-				sEjercicios = new Ejercicio[iNumEjerciciosC];
+				tEjercicios = new Ejercicio[iNumEjerciciosC];
 
 				for (int i = 0; i < iNumEjerciciosC; i++) 
 				{
-					sEjercicios[i].sCodigo = sEjerciciosC[i];
-					sEjercicios[i].sDescripcion = lblVelocidadTitulo[i].Text;
+					tEjercicios[i].sCodigo = sEjerciciosC[i];
+					tEjercicios[i].sDescripcion = lblVelocidadTitulo[i].Text;
 				}
 
 				// Mostramos el informe
 
-				rTestVelocidad inf = new rTestVelocidad(iIDPlan, cbFecha.Text, codEntrenador, nomEntrenador, pPlan.sObjetivo, EtapaFecha, iNumEjerciciosC, sEjercicios);
+				rTestVelocidad inf = new rTestVelocidad(iIDPlan, cbFecha.Text, codEntrenador, nomEntrenador, pPlan.sObjetivo, sEtapaFecha, iNumEjerciciosC, tEjercicios);
 				inf.Previsualizar();
 			}
 		}
