@@ -177,40 +177,40 @@ namespace MiveVio
 			i.TextoOriginal(sEtapa, fCabecera, Brushes.Gray, 560, 130);
 
 			// Colocar la imagen y el nombre entrenador
-			int j = (int)e.Graphics.MeasureString(sEntrenador, fEjercicios).Width + 4;
+			int iLongitudNombre = (int)e.Graphics.MeasureString(sEntrenador, fEjercicios).Width + 4;
 			i.Imagen(Global.sPathEntrenadores + "pic" + sCodigoEntrenador + ".img", 48, 64,
-				e.PageBounds.X + e.MarginBounds.Width - j / 2 - 24, 4);
-			i.TextoOriginal(sEntrenador, fCabecera, Brushes.Gray, e.PageBounds.X + e.MarginBounds.Width - j, 74);
+				e.PageBounds.X + e.MarginBounds.Width - iLongitudNombre / 2 - 24, 4);
+			i.TextoOriginal(sEntrenador, fCabecera, Brushes.Gray, e.PageBounds.X + e.MarginBounds.Width - iLongitudNombre, 74);
 
 			// Empezar a escribir a partir de la línea 156
 			i.setCursor(156);
 
 			// Generar la lista de ejercicios
-			int y, iCoordenadaY = 0;
+			int iCoordenadaX, iCoordenadaY = 0;
 			while (iEjercicio < iNumEjercicios) {
 				// Calcular los ejes
 				if ((iEjercicio) % 2 == 0)
 				{
 					i.AvanzarCursor(20);
 					iCoordenadaY = i.getCursor();
-					y = 10;
+					iCoordenadaX = 10;
 				}
 				else
 				{
-					y = 390;
+					iCoordenadaX = 390;
 				}
 
 				// Generar los posibles ejercicios
 				i.TextoOriginal((iEjercicio + 1).ToString() + ".", fEjercicios,
-					Brushes.Black, y, iCoordenadaY);
+					Brushes.Black, iCoordenadaX, iCoordenadaY);
 				i.TextoOriginal(tListaEjercicios[iEjercicio].sDescripcion.ToUpper(), fEjercicios,
-					Brushes.Black, y + 30, iCoordenadaY);
-				i.TextoOriginal("Peso levantado:", fEjercicios, Brushes.Black, y + 120, iCoordenadaY + 34);
-				i.Tabla(60, 30, 1, 1, y + 280, iCoordenadaY + 30, Pens.Black);
-				i.TextoOriginal("Nº de repeticiones:", fEjercicios, Brushes.Black, y + 120, iCoordenadaY + 64);
-				i.Tabla(60, 30, 1, 1, y + 280, iCoordenadaY + 60, Pens.Black);
+					Brushes.Black, iCoordenadaX + 30, iCoordenadaY);
+				i.TextoOriginal("Peso levantado:", fEjercicios, Brushes.Black, iCoordenadaX + 120, iCoordenadaY + 34);
+				i.Tabla(60, 30, 1, 1, iCoordenadaX + 280, iCoordenadaY + 30, Pens.Black);
+				i.TextoOriginal("Nº de repeticiones:", fEjercicios, Brushes.Black, iCoordenadaX + 120, iCoordenadaY + 64);
+				i.Tabla(60, 30, 1, 1, iCoordenadaX + 280, iCoordenadaY + 60, Pens.Black);
 
-				i.Imagen(Global.sPathEjercicios + tListaEjercicios[iEjercicio].sCodigo, 100, 84, y, iCoordenadaY + 30);
+				i.Imagen(Global.sPathEjercicios + tListaEjercicios[iEjercicio].sCodigo, 100, 84, iCoordenadaX, iCoordenadaY + 30);
 
 				// Aumentar el ejercicio
 				iEjercicio++;
