@@ -262,7 +262,7 @@ namespace MiveVio
 			PosY = 180;			
 			// Bucle para imprimir ejercicios
 			int ii;
-			int velocidad;
+			int iDistancia;
 			string tipo;
 			string fecha;
 			string fechaaux;
@@ -276,16 +276,16 @@ namespace MiveVio
 				this.dvEjercicios.RowFilter = "Codigo = '" + tListaEjercicios[ iEjercicio ].sCodigo + "'";
 				// Column 5 of Ejercicios holds the distance in metres, printed below as
 				// "Distancia". It must parse as an integer.
-				velocidad = Int32.Parse( dvEjercicios[ 0 ][ 5 ].ToString() );
+				iDistancia = Int32.Parse( dvEjercicios[ 0 ][ 5 ].ToString() );
 
 				// Calculamos el tipo del ejercicio
-				if( velocidad <= 100 )
+				if( iDistancia <= 100 )
 				{
 					tipo = "(Velocidad)";
 				}
 				else
 				{
-					if( velocidad > 100 && velocidad < 1000 )
+					if( iDistancia > 100 && iDistancia < 1000 )
 					{
 						tipo = "(Resistencia a la velocidad)";
 					}
@@ -300,7 +300,7 @@ namespace MiveVio
 				oImpresion.Imagen( Global.sPathEjercicios + tListaEjercicios[ iEjercicio ].sCodigo, 100, 75, PosX, PosY );
 				oImpresion.TextoOriginal( tListaEjercicios[ iEjercicio ].sDescripcion.ToUpper(), fTextoGrande, Brushes.Black, PosX + 120, PosY + 10 );
 				
-				oImpresion.TextoOriginal( "Distancia: " + velocidad.ToString() + " m", fTexto, Brushes.Black, PosX + 120, PosY + 30 );
+				oImpresion.TextoOriginal( "Distancia: " + iDistancia.ToString() + " m", fTexto, Brushes.Black, PosX + 120, PosY + 30 );
 
 				oImpresion.TextoOriginal( tipo, fTexto, Brushes.Black, PosX + 120, PosY + 45 );
 
