@@ -265,7 +265,6 @@ namespace MiveVio
 			int iDistancia;
 			string tipo;
 			string fecha;
-			string fechaaux;
 			string tiempo;
 			string sIDJugador;
 			do
@@ -346,8 +345,7 @@ namespace MiveVio
 					if( dvTestCarrera.Count > 0 )
 					{
 						// Comienza con la fecha
-						fechaaux = dvTestCarrera[ 0 ][ 7 ].ToString().Substring( 0, 10 );
-						fecha = Utiles.FormatoFecha( fechaaux );
+						fecha = Utiles.FormatoFecha( dvTestCarrera[ 0 ][ 7 ].ToString().Substring( 0, 10 ) );
 						
 						// Comienza con el tiempo
 						tiempo = dvTestCarrera[ 0 ][ 4 ].ToString().Trim() + ":" + 
