@@ -55,10 +55,10 @@ namespace MiveVio
             for (int i = 0; i < n; i++)
             {
                 sIDCompetidores[i] = dtCompetidores.Rows[i][0].ToString();
-                Label l = new Label();
-                l.Location = new Point(0, i * 30 + 4);
-                l.Size = new Size(180, 20);
-                l.Text = dtCompetidores.Rows[i][1].ToString();
+                Label lblNombre = new Label();
+                lblNombre.Location = new Point(0, i * 30 + 4);
+                lblNombre.Size = new Size(180, 20);
+                lblNombre.Text = dtCompetidores.Rows[i][1].ToString();
                 cbResultado[i] = new ComboBox();
                 cbResultado[i].DropDownStyle = ComboBoxStyle.DropDownList;
                 cbResultado[i].Items.AddRange(sResultados);
@@ -73,12 +73,12 @@ namespace MiveVio
                 {
                     if (dr[1].ToString() != sIDCompetidores[i]) continue;
                     cbResultado[i].SelectedIndex = int.Parse(dr[2].ToString()) - 1;
-                    string s = dr[3].ToString().PadRight(3);
-                    cbFuerza[i].Checked = s[0] == 'x';
-                    cbVelocidad[i].Checked = s[1] == 'x';
-                    cbResistencia[i].Checked = s[2] == 'x';
+                    string sCarencias = dr[3].ToString().PadRight(3);
+                    cbFuerza[i].Checked = sCarencias[0] == 'x';
+                    cbVelocidad[i].Checked = sCarencias[1] == 'x';
+                    cbResistencia[i].Checked = sCarencias[2] == 'x';
                 }
-                pnlCompetidores.Controls.AddRange(new Control[] { l, cbResultado[i], cbFuerza[i], cbVelocidad[i], cbResistencia[i] });
+                pnlCompetidores.Controls.AddRange(new Control[] { lblNombre, cbResultado[i], cbFuerza[i], cbVelocidad[i], cbResistencia[i] });
             }
             Colocar(pnlCompetidores.Width, pnlCompetidores.Height, pnlCompetidores);
         }
