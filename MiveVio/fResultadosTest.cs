@@ -276,9 +276,9 @@ namespace MiveVio
         private void rbFuerza_CheckedChanged(object sender, EventArgs e)
         {
             if (rbFuerza.Checked)
-                Test(dvPlanesFuerza);
+                RellenarPlanes(dvPlanesFuerza);
             else
-                Test(dvPlanesCarrera);
+                RellenarPlanes(dvPlanesCarrera);
         }
 
         private void cbPlanificacion_SelectedIndexChanged(object sender, EventArgs e)
@@ -448,7 +448,7 @@ namespace MiveVio
         }
 
         //Marca el test actual
-        private void Test(DataView dvPlanes)
+        private void RellenarPlanes(DataView dvPlanes)
         {
             // Clearing resets SelectedIndex to -1, so setting it to 0 below always raises
             // SelectedIndexChanged. That runs SeleccionPlan, which selects a date and runs
