@@ -633,16 +633,16 @@ namespace MiveVio
 			// Hay que comprobar que la distancia y los crono tenemos datos válidos
 
 			int pos;
-			double distancia, s1, s2, s3;
+			double distancia, minutos, segundos, milisegundos;
 
 			try 
 			{
 				pos = int.Parse(((System.Windows.Forms.TextBox) sender).Tag.ToString());
 
 				distancia = double.Parse(tbVelocidadDistancia[pos].Text);
-				s1 = double.Parse(tbVelocidadTiempo1[pos].Text);
-				s2 = double.Parse(tbVelocidadTiempo2[pos].Text);
-				s3 = double.Parse(tbVelocidadTiempo3[pos].Text);
+				minutos = double.Parse(tbVelocidadTiempo1[pos].Text);
+				segundos = double.Parse(tbVelocidadTiempo2[pos].Text);
+				milisegundos = double.Parse(tbVelocidadTiempo3[pos].Text);
 			}
 			catch
 			{
@@ -653,7 +653,7 @@ namespace MiveVio
 
 			// Lo calculamos todo en segundos, con decimales si se quiere
 
-			double t = s1 * 60 + s2 + s3 / 1000;
+			double t = minutos * 60 + segundos + milisegundos / 1000;
 			
 			// Example: 400 m in 01:05.500 gives t = 60 + 5 + 0.5 = 65.5 s, and 400 / 65.5 = 6.1
 			// m/s. With every time field at zero, the double division gives infinity rather than
@@ -726,24 +726,24 @@ namespace MiveVio
 		{
 			// Definimos los colores que necesitamos para el borde en tres dimensiones: gris y blanco
 
-            Color Color1 = System.Drawing.SystemColors.ControlLightLight;
-			Color Color2 = System.Drawing.SystemColors.ControlDark;
+            Color cLuz = System.Drawing.SystemColors.ControlLightLight;
+			Color cSombra = System.Drawing.SystemColors.ControlDark;
             
-			Brush b1 = new SolidBrush(Color1);
-			Brush b2 = new SolidBrush(Color2);
+			Brush bLuz = new SolidBrush(cLuz);
+			Brush bSombra = new SolidBrush(cSombra);
 
-			Pen p1 = new Pen(b1, 1.0f);
-			Pen p2 = new Pen(b2, 1.0f);
+			Pen pLuz = new Pen(bLuz, 1.0f);
+			Pen pSombra = new Pen(bSombra, 1.0f);
 
             // A dark line at y 490 over a light one at 491 draws the sunken separator just above
             // the buttons, which start at y 498.
-            dc.DrawLine(p2, 0, 490, this.Width, 490);
-            dc.DrawLine(p1, 0, 491, this.Width, 491);
+            dc.DrawLine(pSombra, 0, 490, this.Width, 490);
+            dc.DrawLine(pLuz, 0, 491, this.Width, 491);
 
-			p1.Dispose();
-			p2.Dispose();
-			b1.Dispose();
-			b2.Dispose();
+			pLuz.Dispose();
+			pSombra.Dispose();
+			bLuz.Dispose();
+			bSombra.Dispose();
 		}
 
 		private void ObtenerDatosBD()
@@ -1016,21 +1016,21 @@ namespace MiveVio
 			// list.
 			do 
 			{
-				int n = sLista.IndexOf(',');
-				string s;
+				int iComa = sLista.IndexOf(',');
+				string sCompetidor;
 
-				if (n == -1)
+				if (iComa == -1)
 				{
-					s = sLista;
+					sCompetidor = sLista;
 					sLista = "";
 				} 
 				else 
 				{
-					s = sLista.Substring(0, n);
-					sLista = sLista.Substring(n + 1);
+					sCompetidor = sLista.Substring(0, iComa);
+					sLista = sLista.Substring(iComa + 1);
 				}
 
-				sCompetidores[iCompetidorActual] = s;
+				sCompetidores[iCompetidorActual] = sCompetidor;
 
 				iCompetidorActual++;
 			} 
@@ -1047,14 +1047,14 @@ namespace MiveVio
 		{
 			// Añadimos en los arrays de ejercicios correspondiente el código del ejercicio si no está ya en la lista
 
-			sEjerciciosM = new string[200];
+			sEjerciciosM = new string[CTE.MAX];
 			// There is fixed room for 200 distinct codes of each kind, and a further distinct code
 			// would index past the end.
-			sEjerciciosC = new string[200];
-			sDistancias = new string[200];
+			sEjerciciosC = new string[CTE.MAX];
+			sDistancias = new string[CTE.MAX];
 			iNumEjerciciosM = 0;
 			iNumEjerciciosC = 0;
-			bool b;
+			bool bEncontrado;
 
             for (int i = 0; i < pPlan.iNumDias; i++) 
 			{
@@ -1065,83 +1065,83 @@ namespace MiveVio
 
 				if (!(sLista == null || sLista == "")) 
 				{
-					int n;
+					int iComa;
 
 					do
 					{
-						string s;
-						n = sLista.IndexOf(',');
+						string sCodigo;
+						iComa = sLista.IndexOf(',');
 
 						// Codes are split on commas without trimming, so a code with a surrounding
 						// space fails the length check below and is skipped.
-						if (n > -1) 
+						if (iComa > -1) 
 						{
 							// Obtenemos el código del ejercicio en la posición actual y el resto de la lista
 
-							s = sLista.Substring(0, n);
-							sLista = sLista.Substring(n + 1);
+							sCodigo = sLista.Substring(0, iComa);
+							sLista = sLista.Substring(iComa + 1);
 						} 
 						else 
 						{
 							// No hay más, nos quedamos este
 
-							s = sLista;
+							sCodigo = sLista;
 						}
 
 						// Si tiene 7 caracteres, no es ningún valor de recuperación
 
-						if (s.Length == 7) 
+						if (sCodigo.Length == 7) 
 						{
 							// Miramos si es de musculación o de carrera
 
-							if (s[0] == 'M' && s.Substring(1, 3) != "PRO") 
+							if (sCodigo[0] == 'M' && sCodigo.Substring(1, 3) != "PRO") 
 							{
 								// Buscamos si ya existe en la lista assignada
 
-								b = false;
+								bEncontrado = false;
 
 								// The linear search keeps each code once, in the order of its
 								// first appearance across the days.
 								for (int j = 0; j < iNumEjerciciosM; j++) 
 								{
-									if (sEjerciciosM[j] == s) 
+									if (sEjerciciosM[j] == sCodigo) 
 									{
-										b = true;
+										bEncontrado = true;
 										break;
 									}
 								}
 
 								// Si no estaba en la lista, lo añadimos
 
-								if (!b) 
+								if (!bEncontrado) 
 								{
-									sEjerciciosM[iNumEjerciciosM++] = s;
+									sEjerciciosM[iNumEjerciciosM++] = sCodigo;
 								}
 							}
-							else if (s[0] == 'C' && s != "C000004") 
+							else if (sCodigo[0] == 'C' && sCodigo != "C000004") 
 							{
 								// Buscamos si ya existe en la lista assignada
 
-								b = false;
+								bEncontrado = false;
 
 								for (int j = 0; j < iNumEjerciciosC; j++) 
 								{
-									if (sEjerciciosC[j] == s) 
+									if (sEjerciciosC[j] == sCodigo) 
 									{
-										b = true;
+										bEncontrado = true;
 										break;
 									}
 								}
 
 								// Si no estaba en la lista, lo añadimos y leemos la distancia también
 
-								if (!b) 
+								if (!bEncontrado) 
 								{
-									sEjerciciosC[iNumEjerciciosC] = s;
+									sEjerciciosC[iNumEjerciciosC] = sCodigo;
 
 									// Buscamos su distancia en la BD
 
-									dvEjercicios.RowFilter = "Codigo = '" + s + "'";
+									dvEjercicios.RowFilter = "Codigo = '" + sCodigo + "'";
 
 									try 
 									{
@@ -1160,7 +1160,7 @@ namespace MiveVio
 							}
 						}
 					} 
-					while (n != -1);
+					while (iComa != -1);
 				}
 			}
 		}
@@ -1735,7 +1735,7 @@ namespace MiveVio
 
 			// Comprobamos si los ejercicios ya se han guardado antes (antiguas fechas)
 
-			bool b = false;
+			bool bExisten = false;
 
 			// One matching row is enough to ask once, and the answer covers every row of that day.
 			for (i = 0; i < dsTestFuerza.Tables[0].Rows.Count; i++) 
@@ -1750,14 +1750,14 @@ namespace MiveVio
 						return;
 					}
 
-					b = true;
+					bExisten = true;
 					break;
 				}
 			}
 
 			// Si existían antes, eliminamos los registros antes de grabar los nuevos
 
-			if (b) 
+			if (bExisten) 
 			{
 				// Borramos esos datos en la tabla del test
 
@@ -1906,7 +1906,7 @@ namespace MiveVio
 
 			// Comprobamos si los ejercicios ya se han guardado antes (antiguas fechas)
 
-            bool b = false;
+            bool bExisten = false;
 
 			for (i = 0; i < dsTestVelocidad.Tables[0].Rows.Count; i++) 
 			{
@@ -1919,14 +1919,14 @@ namespace MiveVio
 						return;
 					}
 
-					b = true;
+					bExisten = true;
 					break;
 				}
 			}
 
 			// Si existían antes, eliminamos los registros antes de grabar los nuevos
 
-			if (b) 
+			if (bExisten) 
 			{
 				// Borramos esos datos en la tabla del test
 
@@ -1981,7 +1981,7 @@ namespace MiveVio
 		{
 			// Preguntamos si están grabando los datos del test
 
-			string s;
+			string sPregunta;
 
 			// The tab on screen decides which test is saved, both for this check and for the call
 			// below.
@@ -1993,7 +1993,7 @@ namespace MiveVio
 					return;
 				}
 
-				s = "¿Guardar los resultados del test de fuerza para la fecha " + cbFecha.Text + "?";
+				sPregunta = "¿Guardar los resultados del test de fuerza para la fecha " + cbFecha.Text + "?";
 			} 
 			else 
 			{
@@ -2003,10 +2003,10 @@ namespace MiveVio
 					return;
 				}
 
-				s = "¿Guardar los resultados del test de carrera para la fecha " + cbFecha.Text + "?";
+				sPregunta = "¿Guardar los resultados del test de carrera para la fecha " + cbFecha.Text + "?";
 			}
 
-			if (System.Windows.Forms.MessageBox.Show(s, "Test del competidor '" + lblCompetidor.Text + "'", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (System.Windows.Forms.MessageBox.Show(sPregunta, "Test del competidor '" + lblCompetidor.Text + "'", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				// Guarda los datos en el recordset y en la BD
 
@@ -2046,7 +2046,7 @@ namespace MiveVio
 			}
 
 			// This relies on sEtapasFechas having been filled for the same tab as the combo.
-			string EtapaFecha = sEtapasFechas[cbFecha.SelectedIndex];
+			string sEtapaFecha = sEtapasFechas[cbFecha.SelectedIndex];
 
 			// Pasamos a otra ventana y le enviamos los datos
 
@@ -2060,21 +2060,21 @@ namespace MiveVio
 
 				// Datos de los ejercicios
 
-				Ejercicio[] sEjercicios;
+				Ejercicio[] tEjercicios;
 			
-				sEjercicios = new Ejercicio[iNumEjerciciosM];
+				tEjercicios = new Ejercicio[iNumEjerciciosM];
 
 				for (int i = 0; i < iNumEjerciciosM; i++) 
 				{
-					sEjercicios[i].sCodigo = sEjerciciosM[i];
+					tEjercicios[i].sCodigo = sEjerciciosM[i];
 					// The descriptions come from the title labels built from the catalogue at
 					// setup.
-					sEjercicios[i].sDescripcion = lblFuerzaTitulo[i].Text;
+					tEjercicios[i].sDescripcion = lblFuerzaTitulo[i].Text;
 				}
 
 				// Mostramos el informe
 
-				rTestFuerza inf = new rTestFuerza(iIDPlan, cbFecha.Text, codEntrenador, nomEntrenador, pPlan.sObjetivo, EtapaFecha, iNumEjerciciosM, sEjercicios);
+				rTestFuerza inf = new rTestFuerza(iIDPlan, cbFecha.Text, codEntrenador, nomEntrenador, pPlan.sObjetivo, sEtapaFecha, iNumEjerciciosM, tEjercicios);
 				inf.Previsualizar();
 			} 
 			else 
@@ -2087,19 +2087,19 @@ namespace MiveVio
 
 				// Datos de los ejercicios
 
-				Ejercicio[] sEjercicios;
+				Ejercicio[] tEjercicios;
 
-				sEjercicios = new Ejercicio[iNumEjerciciosC];
+				tEjercicios = new Ejercicio[iNumEjerciciosC];
 
 				for (int i = 0; i < iNumEjerciciosC; i++) 
 				{
-					sEjercicios[i].sCodigo = sEjerciciosC[i];
-					sEjercicios[i].sDescripcion = lblVelocidadTitulo[i].Text;
+					tEjercicios[i].sCodigo = sEjerciciosC[i];
+					tEjercicios[i].sDescripcion = lblVelocidadTitulo[i].Text;
 				}
 
 				// Mostramos el informe
 
-				rTestVelocidad inf = new rTestVelocidad(iIDPlan, cbFecha.Text, codEntrenador, nomEntrenador, pPlan.sObjetivo, EtapaFecha, iNumEjerciciosC, sEjercicios);
+				rTestVelocidad inf = new rTestVelocidad(iIDPlan, cbFecha.Text, codEntrenador, nomEntrenador, pPlan.sObjetivo, sEtapaFecha, iNumEjerciciosC, tEjercicios);
 				inf.Previsualizar();
 			}
 		}

@@ -262,10 +262,9 @@ namespace MiveVio
 			PosY = 180;			
 			// Bucle para imprimir ejercicios
 			int ii;
-			int velocidad;
+			int iDistancia;
 			string tipo;
 			string fecha;
-			string fechaaux;
 			string tiempo;
 			string sIDJugador;
 			do
@@ -276,16 +275,16 @@ namespace MiveVio
 				this.dvEjercicios.RowFilter = "Codigo = '" + tListaEjercicios[ iEjercicio ].sCodigo + "'";
 				// Column 5 of Ejercicios holds the distance in metres, printed below as
 				// "Distancia". It must parse as an integer.
-				velocidad = Int32.Parse( dvEjercicios[ 0 ][ 5 ].ToString() );
+				iDistancia = Int32.Parse( dvEjercicios[ 0 ][ 5 ].ToString() );
 
 				// Calculamos el tipo del ejercicio
-				if( velocidad <= 100 )
+				if( iDistancia <= 100 )
 				{
 					tipo = "(Velocidad)";
 				}
 				else
 				{
-					if( velocidad > 100 && velocidad < 1000 )
+					if( iDistancia > 100 && iDistancia < 1000 )
 					{
 						tipo = "(Resistencia a la velocidad)";
 					}
@@ -300,7 +299,7 @@ namespace MiveVio
 				oImpresion.Imagen( Global.sPathEjercicios + tListaEjercicios[ iEjercicio ].sCodigo, 100, 75, PosX, PosY );
 				oImpresion.TextoOriginal( tListaEjercicios[ iEjercicio ].sDescripcion.ToUpper(), fTextoGrande, Brushes.Black, PosX + 120, PosY + 10 );
 				
-				oImpresion.TextoOriginal( "Distancia: " + velocidad.ToString() + " m", fTexto, Brushes.Black, PosX + 120, PosY + 30 );
+				oImpresion.TextoOriginal( "Distancia: " + iDistancia.ToString() + " m", fTexto, Brushes.Black, PosX + 120, PosY + 30 );
 
 				oImpresion.TextoOriginal( tipo, fTexto, Brushes.Black, PosX + 120, PosY + 45 );
 
@@ -346,8 +345,7 @@ namespace MiveVio
 					if( dvTestCarrera.Count > 0 )
 					{
 						// Comienza con la fecha
-						fechaaux = dvTestCarrera[ 0 ][ 7 ].ToString().Substring( 0, 10 );
-						fecha = Utiles.FormatoFecha( fechaaux );
+						fecha = Utiles.FormatoFecha( dvTestCarrera[ 0 ][ 7 ].ToString().Substring( 0, 10 ) );
 						
 						// Comienza con el tiempo
 						tiempo = dvTestCarrera[ 0 ][ 4 ].ToString().Trim() + ":" + 
