@@ -288,7 +288,7 @@ namespace MiveVio
             this.cbTecnicoTacticosCat.Name = "cbTecnicoTacticosCat";
             this.cbTecnicoTacticosCat.Size = new System.Drawing.Size(211, 24);
             this.cbTecnicoTacticosCat.TabIndex = 2;
-            this.cbTecnicoTacticosCat.SelectedIndexChanged += new System.EventHandler(this.cbTecnicoTacticos_SelectedIndexChanged);
+            this.cbTecnicoTacticosCat.SelectedIndexChanged += new System.EventHandler(this.cbTecnicoTacticosCat_SelectedIndexChanged);
             // 
             // cbTecnicoTacticos
             // 
@@ -299,7 +299,7 @@ namespace MiveVio
             this.cbTecnicoTacticos.Name = "cbTecnicoTacticos";
             this.cbTecnicoTacticos.Size = new System.Drawing.Size(211, 24);
             this.cbTecnicoTacticos.TabIndex = 2;
-            this.cbTecnicoTacticos.SelectedIndexChanged += new System.EventHandler(this.cbTecnicoTacticos_SelectedIndexChanged_1);
+            this.cbTecnicoTacticos.SelectedIndexChanged += new System.EventHandler(this.cbTecnicoTacticos_SelectedIndexChanged);
             // 
             // lblTTFila4
             // 

@@ -417,13 +417,13 @@ namespace MiveVio
 		}
 
 		// Grupo de físico técnicos (cbTecnicoTacticosCat): sus subcategorías empiezan por T, B o D
-		private void cbTecnicoTacticos_SelectedIndexChanged(object sender, EventArgs e)
+		private void cbTecnicoTacticosCat_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			LlenarSubcategorias(0, "Categoria = 'T' AND IDSubcategoria LIKE '" + GRUPOS_TT[cbTecnicoTacticosCat.SelectedIndex] + "%'");
 		}
 
 		// Subcategoría de físico técnicos (cbTecnicoTacticos)
-		private void cbTecnicoTacticos_SelectedIndexChanged_1(object sender, EventArgs e)
+		private void cbTecnicoTacticos_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			iPaginas[0] = 0;
 			LlenarTabla(0);
