@@ -1384,7 +1384,7 @@ namespace MiveVio
             this.btnComboCancelar.TabIndex = 7;
             this.btnComboCancelar.Text = "Volver";
             this.btnComboCancelar.UseVisualStyleBackColor = false;
-            this.btnComboCancelar.Click += new System.EventHandler(this.btnComboLimpiar_Click);
+            this.btnComboCancelar.Click += new System.EventHandler(this.btnComboCancelar_Click);
             // 
             // btnComboGuardar
             // 
@@ -1397,7 +1397,7 @@ namespace MiveVio
             this.btnComboGuardar.TabIndex = 7;
             this.btnComboGuardar.Text = "Guardar combinación";
             this.btnComboGuardar.UseVisualStyleBackColor = false;
-            this.btnComboGuardar.Click += new System.EventHandler(this.btnCombo_Click);
+            this.btnComboGuardar.Click += new System.EventHandler(this.btnComboGuardar_Click);
             // 
             // btnCatM
             // 

@@ -821,7 +821,7 @@ namespace MiveVio
 		}
 
 		// Guardar combinación: los códigos se unen con '+', como los dibuja fPlanDia
-		private void btnCombo_Click(object sender, EventArgs e)
+		private void btnComboGuardar_Click(object sender, EventArgs e)
 		{
 			string sCodigo = string.Join("+", lCombo);
 			if (iComboEditado >= 0)
@@ -834,7 +834,7 @@ namespace MiveVio
 		}
 
 		// Volver: se descarta la combinación
-		private void btnComboLimpiar_Click(object sender, EventArgs e)
+		private void btnComboCancelar_Click(object sender, EventArgs e)
 		{
 			MostrarCombo(false);
 		}
