@@ -247,8 +247,7 @@ namespace MiveVio
 			string sPath = Global.sPathEjercicios;
 			if (sCodigo[0] == 'T')
 			{
-				string sTmp = sCodigo.Substring(1, 3);
-				if ("DOB DCI DLI BBR BRO DCA TTU FFF".Contains(sTmp)) sPath = Global.sPathEjerciciosFTx;
+				if ("DOB DCI DLI BBR BRO DCA TTU FFF".Contains(sCodigo.Substring(1, 3))) sPath = Global.sPathEjerciciosFTx;
 				else sPath = Global.sPathEjerciciosFT + sCarpetasFT[iMaterial];
 			}
 			sPath += sCodigo;
