@@ -90,7 +90,7 @@ namespace MiveVio
 		private Label[] lblPaginas;
 		private ComboBox[] cbSubcategorias;
 		private List<string>[] lSubcategorias = { new List<string>(), new List<string>(), new List<string>() };
-		private int[] iPaginas = new int[4];
+		private int[] iPaginas = new int[CTE.CATEGORIAS];
 
 		private DataTable dtEjercicios;
 		private DataView dvSubcategorias;
@@ -281,7 +281,7 @@ namespace MiveVio
 		private void MostrarCategoria(int iNuevaCategoria)
 		{
 			iCategoria = iNuevaCategoria;
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < CTE.CATEGORIAS; i++)
 			{
 				pnlCategorias[i].Visible = (i == iCategoria);
 				btnCategorias[i].BackColor = (i == iCategoria) ? Color.PeachPuff : Color.WhiteSmoke;
