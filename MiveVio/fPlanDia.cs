@@ -270,12 +270,12 @@ namespace MiveVio
 
             for (i = 0; i < iNumSesiones; i++)
             {
-                int iTmpY = sCadena.IndexOf(',');
+                int iComa = sCadena.IndexOf(',');
 
-                if (iTmpY > -1)
+                if (iComa > -1)
                 {
-                    sListaSesiones[i] = sCadena.Substring(0, iTmpY);
-                    sCadena = sCadena.Substring(iTmpY + 1);
+                    sListaSesiones[i] = sCadena.Substring(0, iComa);
+                    sCadena = sCadena.Substring(iComa + 1);
 
                 }
                 else
@@ -380,12 +380,12 @@ namespace MiveVio
 
             for (i = 0; i < iNumEjercicios; i++)
             {
-                int iTmpY = sLinea.IndexOf(',');
+                int iComa = sLinea.IndexOf(',');
                 
-                if (iTmpY > -1)
+                if (iComa > -1)
                 {
-                    sEjercicios[i] = sLinea.Substring(0, iTmpY);
-                    sLinea = sLinea.Substring(iTmpY + 1);
+                    sEjercicios[i] = sLinea.Substring(0, iComa);
+                    sLinea = sLinea.Substring(iComa + 1);
 
                 }
                 else
