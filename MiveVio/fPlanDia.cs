@@ -459,31 +459,31 @@ namespace MiveVio
                             {
                                 try
                                 {
-                                    string sTmp = sAtributos[0][0].Trim();                          // i intensidad
+                                    string sIntensidad = sAtributos[0][0].Trim();                          // i intensidad
                                     // Drops the last two characters after trimming, so "75 %"
                                     // becomes "75" and then "75%". A value shorter than 2
                                     // characters throws, and the catch leaves the whole column
                                     // blank.
-                                    sTmp = sTmp.Substring(0, sTmp.Length - 2);                      // Quitar espacios y % del final
+                                    sIntensidad = sIntensidad.Substring(0, sIntensidad.Length - 2);                      // Quitar espacios y % del final
                                     if(sLinea.Substring(1,3)=="PRO")                                // Nomenclatura
-                                        sTmp += "Hz";
+                                        sIntensidad += "Hz";
                                     else
-                                        sTmp += "%";
+                                        sIntensidad += "%";
 
                                     // Stored order differs from row order: attribute 2 goes to the
                                     // last row, "Series", and attributes 3 and 4 go to "Pausa" and
                                     // "Ritmo".
                                     string
-                                        sTmp2 = sAtributos[0][1].Trim(),                            // rep
-                                        sTmp4 = sAtributos[0][3].Trim(),                            // p
-                                        sTmp5 = sAtributos[0][4].Trim(),                            // r
-                                        sTmp3 = sAtributos[0][2].Trim();                            // s
+                                        sRepeticion = sAtributos[0][1].Trim(),                            // rep
+                                        sPausa = sAtributos[0][3].Trim(),                            // p
+                                        sRitmo = sAtributos[0][4].Trim(),                            // r
+                                        sSeries = sAtributos[0][2].Trim();                            // s
 
-                                    iInforme.TextoCentradoEnPunto(sTmp, fTabla, Brushes.Black, iPosX + 125, iPosY + 97);
-                                    iInforme.TextoCentradoEnPunto(sTmp2, fTabla, Brushes.Black, iPosX + 125, iPosY + 110);
-                                    iInforme.TextoCentradoEnPunto(sTmp4, fTabla, Brushes.Black, iPosX + 125, iPosY + 123);
-                                    iInforme.TextoCentradoEnPunto(sTmp5, fTabla, Brushes.Black, iPosX + 125, iPosY + 136);
-                                    iInforme.TextoCentradoEnPunto(sTmp3, fTabla, Brushes.Black, iPosX + 125, iPosY + 149);
+                                    iInforme.TextoCentradoEnPunto(sIntensidad, fTabla, Brushes.Black, iPosX + 125, iPosY + 97);
+                                    iInforme.TextoCentradoEnPunto(sRepeticion, fTabla, Brushes.Black, iPosX + 125, iPosY + 110);
+                                    iInforme.TextoCentradoEnPunto(sPausa, fTabla, Brushes.Black, iPosX + 125, iPosY + 123);
+                                    iInforme.TextoCentradoEnPunto(sRitmo, fTabla, Brushes.Black, iPosX + 125, iPosY + 136);
+                                    iInforme.TextoCentradoEnPunto(sSeries, fTabla, Brushes.Black, iPosX + 125, iPosY + 149);
                                 }
                                 catch { }
 
@@ -496,50 +496,50 @@ namespace MiveVio
                             {
                                 try
                                 {
-                                    string sTmp = sAtributos[0][0].Trim();                          // i intensidad
-                                    sTmp = sTmp.Substring(0, sTmp.Length - 2);                      // Quitar espacios y % del final
+                                    string sIntensidad = sAtributos[0][0].Trim();                          // i intensidad
+                                    sIntensidad = sIntensidad.Substring(0, sIntensidad.Length - 2);                      // Quitar espacios y % del final
                                     if(sLinea.Substring(1,3)=="PRO")                                // Nomenclatura
-                                        sTmp += "Hz";
+                                        sIntensidad += "Hz";
                                     else
-                                        sTmp += "%";
+                                        sIntensidad += "%";
 
                                     string
-                                        sTmp2 = sAtributos[0][1].Trim(),                            // rep
-                                        sTmp4 = sAtributos[0][3].Trim(),                            // p
-                                        sTmp5 = sAtributos[0][4].Trim(),                            // r
-                                        sTmp3 = sAtributos[0][2].Trim();                            // s
+                                        sRepeticion = sAtributos[0][1].Trim(),                            // rep
+                                        sPausa = sAtributos[0][3].Trim(),                            // p
+                                        sRitmo = sAtributos[0][4].Trim(),                            // r
+                                        sSeries = sAtributos[0][2].Trim();                            // s
 
 
-                                    iInforme.TextoCentradoEnPunto(sTmp, fTabla, Brushes.Black, iPosX + 101, iPosY + 97);
-                                    iInforme.TextoCentradoEnPunto(sTmp2, fTabla, Brushes.Black, iPosX + 101, iPosY + 110);
-                                    iInforme.TextoCentradoEnPunto(sTmp4, fTabla, Brushes.Black, iPosX + 101, iPosY + 123);
-                                    iInforme.TextoCentradoEnPunto(sTmp5, fTabla, Brushes.Black, iPosX + 101, iPosY + 136);
-                                    iInforme.TextoCentradoEnPunto(sTmp3, fTabla, Brushes.Black, iPosX + 101, iPosY + 149);
+                                    iInforme.TextoCentradoEnPunto(sIntensidad, fTabla, Brushes.Black, iPosX + 101, iPosY + 97);
+                                    iInforme.TextoCentradoEnPunto(sRepeticion, fTabla, Brushes.Black, iPosX + 101, iPosY + 110);
+                                    iInforme.TextoCentradoEnPunto(sPausa, fTabla, Brushes.Black, iPosX + 101, iPosY + 123);
+                                    iInforme.TextoCentradoEnPunto(sRitmo, fTabla, Brushes.Black, iPosX + 101, iPosY + 136);
+                                    iInforme.TextoCentradoEnPunto(sSeries, fTabla, Brushes.Black, iPosX + 101, iPosY + 149);
                                 }
                                 catch { }
 
 
                                 try
                                 {
-                                    string sTmp = sAtributos[1][0].Trim();                          // i intensidad
-                                    sTmp = sTmp.Substring(0, sTmp.Length - 2);                    // Quitar espacios y % del final
+                                    string sIntensidad = sAtributos[1][0].Trim();                          // i intensidad
+                                    sIntensidad = sIntensidad.Substring(0, sIntensidad.Length - 2);                    // Quitar espacios y % del final
                                     if(sLinea.Substring(1,3)=="PRO")                                // Nomenclatura
-                                        sTmp += "Hz";
+                                        sIntensidad += "Hz";
                                     else
-                                        sTmp += "%";
+                                        sIntensidad += "%";
 
 
                                     string
-                                        sTmp2 = sAtributos[1][1].Trim(),                            // rep
-                                        sTmp4 = sAtributos[1][3].Trim(),                            // p
-                                        sTmp5 = sAtributos[1][4].Trim(),                            // r
-                                        sTmp3 = sAtributos[1][2].Trim();                            // s
+                                        sRepeticion = sAtributos[1][1].Trim(),                            // rep
+                                        sPausa = sAtributos[1][3].Trim(),                            // p
+                                        sRitmo = sAtributos[1][4].Trim(),                            // r
+                                        sSeries = sAtributos[1][2].Trim();                            // s
 
-                                    iInforme.TextoCentradoEnPunto(sTmp, fTabla, Brushes.Black, iPosX + 147, iPosY + 97);
-                                    iInforme.TextoCentradoEnPunto(sTmp2, fTabla, Brushes.Black, iPosX + 147, iPosY + 110);
-                                    iInforme.TextoCentradoEnPunto(sTmp4, fTabla, Brushes.Black, iPosX + 147, iPosY + 123);
-                                    iInforme.TextoCentradoEnPunto(sTmp5, fTabla, Brushes.Black, iPosX + 147, iPosY + 136);
-                                    iInforme.TextoCentradoEnPunto(sTmp3, fTabla, Brushes.Black, iPosX + 147, iPosY + 149);
+                                    iInforme.TextoCentradoEnPunto(sIntensidad, fTabla, Brushes.Black, iPosX + 147, iPosY + 97);
+                                    iInforme.TextoCentradoEnPunto(sRepeticion, fTabla, Brushes.Black, iPosX + 147, iPosY + 110);
+                                    iInforme.TextoCentradoEnPunto(sPausa, fTabla, Brushes.Black, iPosX + 147, iPosY + 123);
+                                    iInforme.TextoCentradoEnPunto(sRitmo, fTabla, Brushes.Black, iPosX + 147, iPosY + 136);
+                                    iInforme.TextoCentradoEnPunto(sSeries, fTabla, Brushes.Black, iPosX + 147, iPosY + 149);
                                 }
                                 catch { }
 
