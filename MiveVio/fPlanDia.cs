@@ -612,7 +612,7 @@ namespace MiveVio
                                     sc,
                                     ss,
                                     sp,
-                                    sobservaciones;
+                                    sVelocidad;
 
                             if (sAtributos[1][0] == null)
                             {
@@ -638,16 +638,16 @@ namespace MiveVio
                                 // The fifth row shows attribute 4 and is left empty when it is
                                 // null.
                                 if (sAtributos[0][4] != null)
-                                    sobservaciones = sAtributos[0][4].ToString().Trim();
+                                    sVelocidad = sAtributos[0][4].ToString().Trim();
                                 else
-                                    sobservaciones = "";
+                                    sVelocidad = "";
 
 
                                 iInforme.TextoCentradoEnPunto(si, fTabla, Brushes.Black, iPosX + 125, iPosY + 97);
                                 iInforme.TextoCentradoEnPunto(sc, fTabla, Brushes.Black, iPosX + 125, iPosY + 110);
                                 iInforme.TextoCentradoEnPunto(ss, fTabla, Brushes.Black, iPosX + 125, iPosY + 123);
                                 iInforme.TextoCentradoEnPunto(sp, fTabla, Brushes.Black, iPosX + 125, iPosY + 136);
-                                iInforme.TextoCentradoEnPunto(sobservaciones, fTabla, Brushes.Black, iPosX + 125, iPosY + 149);
+                                iInforme.TextoCentradoEnPunto(sVelocidad, fTabla, Brushes.Black, iPosX + 125, iPosY + 149);
 
                                 iInforme.TextoCentradoEnPunto(sTablas[0], fTablaTabla, Brushes.Black, iPosX + 125, iPosY + 86);
 
@@ -672,15 +672,15 @@ namespace MiveVio
                                 }
 
                                 if (sAtributos[0][4] != null)
-                                    sobservaciones = sAtributos[0][4].ToString().Trim();
+                                    sVelocidad = sAtributos[0][4].ToString().Trim();
                                 else
-                                    sobservaciones = "";
+                                    sVelocidad = "";
 
                                 iInforme.TextoCentradoEnPunto(si, fTabla, Brushes.Black, iPosX + 101, iPosY + 97);
                                 iInforme.TextoCentradoEnPunto(sc, fTabla, Brushes.Black, iPosX + 101, iPosY + 110);
                                 iInforme.TextoCentradoEnPunto(ss, fTabla, Brushes.Black, iPosX + 101, iPosY + 123);
                                 iInforme.TextoCentradoEnPunto(sp, fTabla, Brushes.Black, iPosX + 101, iPosY + 136);
-                                iInforme.TextoCentradoEnPunto(sobservaciones, fTabla, Brushes.Black, iPosX + 101, iPosY + 149);
+                                iInforme.TextoCentradoEnPunto(sVelocidad, fTabla, Brushes.Black, iPosX + 101, iPosY + 149);
 
                                 try
                                 {
@@ -698,15 +698,15 @@ namespace MiveVio
                                 }
 
                                 if (sAtributos[1][4] != null)
-                                    sobservaciones = sAtributos[1][4].ToString().Trim();
+                                    sVelocidad = sAtributos[1][4].ToString().Trim();
                                 else
-                                    sobservaciones = "";
+                                    sVelocidad = "";
 
                                 iInforme.TextoCentradoEnPunto(si, fTabla, Brushes.Black, iPosX + 147, iPosY + 97);
                                 iInforme.TextoCentradoEnPunto(sc, fTabla, Brushes.Black, iPosX + 147, iPosY + 110);
                                 iInforme.TextoCentradoEnPunto(ss, fTabla, Brushes.Black, iPosX + 147, iPosY + 123);
                                 iInforme.TextoCentradoEnPunto(sp, fTabla, Brushes.Black, iPosX + 147, iPosY + 136);
-                                iInforme.TextoCentradoEnPunto(sobservaciones, fTabla, Brushes.Black, iPosX + 147, iPosY + 149);
+                                iInforme.TextoCentradoEnPunto(sVelocidad, fTabla, Brushes.Black, iPosX + 147, iPosY + 149);
 
                                 iInforme.TextoCentradoEnPunto(sTablas[0], fTablaTabla, Brushes.Black, iPosX + 101, iPosY + 86);
                                 iInforme.TextoCentradoEnPunto(sTablas[1], fTablaTabla, Brushes.Black, iPosX + 147, iPosY + 86);
