@@ -763,8 +763,8 @@ namespace MiveVio
                             else
                             {
                                 double dAspecto;
-                                int iTmpX;
-                                int iTmpY;
+                                int iAncho;
+                                int iAlto;
 
 
                                 // Posición horizontal
@@ -781,11 +781,11 @@ namespace MiveVio
                                     // Only the width and height are read here, to keep the
                                     // picture's proportions. If loading fails, a square aspect of
                                     // 1 is used.
-                                    Image iTmpImagen = Utiles.CargarImagen(Global.sPathEjerciciosInf + sLinea);
-                                    iTmpX = iTmpImagen.Width;
-                                    iTmpY = iTmpImagen.Height;
-                                    dAspecto = (double)iTmpX / (double)iTmpY;
-                                    iTmpImagen.Dispose();
+                                    Image imgEjercicio = Utiles.CargarImagen(Global.sPathEjerciciosInf + sLinea);
+                                    iAncho = imgEjercicio.Width;
+                                    iAlto = imgEjercicio.Height;
+                                    dAspecto = (double)iAncho / (double)iAlto;
+                                    imgEjercicio.Dispose();
                                 }
                                 catch
                                 {
@@ -794,11 +794,11 @@ namespace MiveVio
 
                                 // Height is fixed at 63 and width follows the aspect. A 200x100
                                 // picture gives 126 wide, placed from iPosX+168-63.
-                                iTmpY = 63;
-                                iTmpX = (int)(iTmpY * dAspecto);
+                                iAlto = 63;
+                                iAncho = (int)(iAlto * dAspecto);
 
 
-                                iInforme.Imagen(Global.sPathEjerciciosInf + sLinea, iTmpX, iTmpY, iPosX + 168 - iTmpX / 2, iPosY + 12);
+                                iInforme.Imagen(Global.sPathEjerciciosInf + sLinea, iAncho, iAlto, iPosX + 168 - iAncho / 2, iPosY + 12);
 
                                 // Textos tabla
                                 iInforme.TextoCentradoEnPunto("Altura", fTablaNegrita, Brushes.Black, iPosX + 88, iPosY + 84);
