@@ -784,7 +784,7 @@ namespace MiveVio
                                     Image imgEjercicio = Utiles.CargarImagen(Global.sPathEjerciciosInf + sLinea);
                                     iAncho = imgEjercicio.Width;
                                     iAlto = imgEjercicio.Height;
-                                    dAspecto = (double)iAncho / (double)iAlto;
+                                    dAspecto = (double)iAncho / iAlto;
                                     imgEjercicio.Dispose();
                                 }
                                 catch
