@@ -917,7 +917,7 @@ namespace MiveVio
 
                             // Holds the horizontal offset of the (*) mark, near the right edge of
                             // whichever box width is chosen below.
-                            int iTmpYComentario = 162;      // Posición del asterisco
+                            int iPosXComentario = 162;      // Posición del asterisco
 
                             // Combined codes take more slots: 2–4 codes use 346 (two slots), 5–6
                             // use 522 (three) and 7–8 use 698 (four). When too few slots remain,
@@ -935,7 +935,7 @@ namespace MiveVio
                                     {
                                         iInforme.Cuadro(346, 156, iPosX, iPosY, Pens.Gray);
                                         i++;
-                                        iTmpYComentario = 339;
+                                        iPosXComentario = 339;
                                     }                                 
                                 }
                                 else if (iNumEj <= 6)
@@ -949,7 +949,7 @@ namespace MiveVio
                                     {
                                         iInforme.Cuadro(522, 156, iPosX, iPosY, Pens.Gray);
                                         i += 2;
-                                        iTmpYComentario = 515;
+                                        iPosXComentario = 515;
                                     }
 
                                 }
@@ -964,7 +964,7 @@ namespace MiveVio
                                     {
                                         iInforme.Cuadro(698, 156, iPosX, iPosY, Pens.Gray);
                                         i += 3;
-                                        iTmpYComentario = 690;
+                                        iPosXComentario = 690;
                                     }
 
                                 }
@@ -1130,7 +1130,7 @@ namespace MiveVio
                                     sComentarios += "\r\n" + (this.iEjercicio + 1).ToString() + ". " + "Ejercicio Físico Técnico" + " " + sObservaciones[iTmp];
                                     
 
-                                    iInforme.TextoCentradoEnPunto("(*)", fTablaNegrita, Brushes.DarkRed, iPosX + iTmpYComentario, iPosY + 6);
+                                    iInforme.TextoCentradoEnPunto("(*)", fTablaNegrita, Brushes.DarkRed, iPosX + iPosXComentario, iPosY + 6);
 
                                     if (bMismosComentarios)
                                     {
