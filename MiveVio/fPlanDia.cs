@@ -900,8 +900,8 @@ namespace MiveVio
 
                             sCodigos[0] = sLinea.Substring(0, 7);
 
-                            for (int iTmp = 1; iTmp < iNumEj; iTmp++)
-                                sCodigos[iTmp] = sLinea.Substring(8 * iTmp, 7);
+                            for (int j = 1; j < iNumEj; j++)
+                                sCodigos[j] = sLinea.Substring(8 * j, 7);
 
                             // Material
                             iMaterial = pPlan.iListaEjerciciosFTMaterial[iDia][iEjercicio];
@@ -989,13 +989,13 @@ namespace MiveVio
                             // Nombre comprimido
                             if (iNumEj > 1)
                             {
-                                for (int iTmp = 0; iTmp < iNumEj; iTmp++)
+                                for (int j = 0; j < iNumEj; j++)
                                 {
-                                    iInforme.TextoOriginal("( " + (iTmp + 1).ToString() +" ) " +  getNombreEjercicio(sCodigos[iTmp]),
+                                    iInforme.TextoOriginal("( " + (j + 1).ToString() +" ) " +  getNombreEjercicio(sCodigos[j]),
                                         fEjerciciosFT, 
                                         Brushes.Black, 
                                         iPosX +180, 
-                                        iPosY + 89 + iTmp * 8);
+                                        iPosY + 89 + j * 8);
                                 }
 
                             }
