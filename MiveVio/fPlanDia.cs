@@ -552,11 +552,11 @@ namespace MiveVio
 
 
                             // Comentarios
-                            for (int iTmp = 0; iTmp < 2; iTmp++)
+                            for (int iTabla = 0; iTabla < 2; iTabla++)
                             {
-                                if (sObservaciones[iTmp] != null && sObservaciones[iTmp] != "")
+                                if (sObservaciones[iTabla] != null && sObservaciones[iTabla] != "")
                                 {
-                                    sComentarios += "\r\n" + (iEjercicio +1).ToString() + ". " + getNombreEjercicio(sLinea) + " " + sObservaciones[iTmp];
+                                    sComentarios += "\r\n" + (iEjercicio +1).ToString() + ". " + getNombreEjercicio(sLinea) + " " + sObservaciones[iTabla];
                                     iInforme.TextoCentradoEnPunto("(*)", fTablaNegrita, Brushes.DarkRed, iPosX + 162, iPosY + 6);
 
                                     // Tracks whether every remark of the day has the same text.
@@ -565,9 +565,9 @@ namespace MiveVio
                                     if (bMismosComentarios)
                                     {
                                         if (sComentario == "")
-                                            sComentario = sObservaciones[iTmp];
+                                            sComentario = sObservaciones[iTabla];
                                         else
-                                            if (sObservaciones[iTmp] != sComentario)
+                                            if (sObservaciones[iTabla] != sComentario)
                                                 bMismosComentarios = false;
                                     }
                                 }
@@ -717,19 +717,19 @@ namespace MiveVio
 
 
                             // Comentarios
-                            for (int iTmp = 0; iTmp < 2; iTmp++)
+                            for (int iTabla = 0; iTabla < 2; iTabla++)
                             {
-                                if (sObservaciones[iTmp] != null && sObservaciones[iTmp] != "")
+                                if (sObservaciones[iTabla] != null && sObservaciones[iTabla] != "")
                                 {
-                                    sComentarios += "\r\n" + (this.iEjercicio + 1).ToString() + ". " + getNombreEjercicio(sLinea) + " " + sObservaciones[iTmp];
+                                    sComentarios += "\r\n" + (this.iEjercicio + 1).ToString() + ". " + getNombreEjercicio(sLinea) + " " + sObservaciones[iTabla];
                                     iInforme.TextoCentradoEnPunto("(*)", fTablaNegrita, Brushes.DarkRed, iPosX + 162, iPosY + 6);
 
                                     if (bMismosComentarios)
                                     {
                                         if (sComentario == "")
-                                            sComentario = sObservaciones[iTmp];
+                                            sComentario = sObservaciones[iTabla];
                                         else
-                                            if (sObservaciones[iTmp] != sComentario)
+                                            if (sObservaciones[iTabla] != sComentario)
                                                 bMismosComentarios = false;
 
                                     }
@@ -849,19 +849,19 @@ namespace MiveVio
                                 }
 
                                 // Comentarios
-                                for (int iTmp = 0; iTmp < 2; iTmp++)
+                                for (int iTabla = 0; iTabla < 2; iTabla++)
                                 {
-                                    if (sObservaciones[iTmp] != null && sObservaciones[iTmp] != "")
+                                    if (sObservaciones[iTabla] != null && sObservaciones[iTabla] != "")
                                     {
-                                        sComentarios += "\r\n" + (this.iEjercicio + 1).ToString() + ". " + getNombreEjercicio(sLinea) + " " + sObservaciones[iTmp];
+                                        sComentarios += "\r\n" + (this.iEjercicio + 1).ToString() + ". " + getNombreEjercicio(sLinea) + " " + sObservaciones[iTabla];
                                         iInforme.TextoCentradoEnPunto("(*)", fTablaNegrita, Brushes.DarkRed, iPosX + 339, iPosY + 6);
 
                                         if (bMismosComentarios)
                                         {
                                             if (sComentario == "")
-                                                sComentario = sObservaciones[iTmp];
+                                                sComentario = sObservaciones[iTabla];
                                             else
-                                                if (sObservaciones[iTmp] != sComentario)
+                                                if (sObservaciones[iTabla] != sComentario)
                                                     bMismosComentarios = false;
 
                                         }
@@ -1121,13 +1121,13 @@ namespace MiveVio
                             }
 
                             // Comentarios
-                            for (int iTmp = 0; iTmp < 2; iTmp++)
+                            for (int iTabla = 0; iTabla < 2; iTabla++)
                             {
-                                if (sObservaciones[iTmp] != null && sObservaciones[iTmp] != "")
+                                if (sObservaciones[iTabla] != null && sObservaciones[iTabla] != "")
                                 {
                                     // Uses a fixed label, since this entry holds several exercise
                                     // codes and has no single name.
-                                    sComentarios += "\r\n" + (this.iEjercicio + 1).ToString() + ". " + "Ejercicio Físico Técnico" + " " + sObservaciones[iTmp];
+                                    sComentarios += "\r\n" + (this.iEjercicio + 1).ToString() + ". " + "Ejercicio Físico Técnico" + " " + sObservaciones[iTabla];
                                     
 
                                     iInforme.TextoCentradoEnPunto("(*)", fTablaNegrita, Brushes.DarkRed, iPosX + iPosXComentario, iPosY + 6);
@@ -1135,9 +1135,9 @@ namespace MiveVio
                                     if (bMismosComentarios)
                                     {
                                         if (sComentario == "")
-                                            sComentario = sObservaciones[iTmp];
+                                            sComentario = sObservaciones[iTabla];
                                         else
-                                            if (sObservaciones[iTmp] != sComentario)
+                                            if (sObservaciones[iTabla] != sComentario)
                                                 bMismosComentarios = false;
 
                                     }
