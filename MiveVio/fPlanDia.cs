@@ -552,7 +552,7 @@ namespace MiveVio
 
 
                             // Comentarios
-                            for (int iTabla = 0; iTabla < 2; iTabla++)
+                            for (int iTabla = 0; iTabla < NUM_TABLAS; iTabla++)
                             {
                                 if (sObservaciones[iTabla] != null && sObservaciones[iTabla] != "")
                                 {
@@ -717,7 +717,7 @@ namespace MiveVio
 
 
                             // Comentarios
-                            for (int iTabla = 0; iTabla < 2; iTabla++)
+                            for (int iTabla = 0; iTabla < NUM_TABLAS; iTabla++)
                             {
                                 if (sObservaciones[iTabla] != null && sObservaciones[iTabla] != "")
                                 {
@@ -849,7 +849,7 @@ namespace MiveVio
                                 }
 
                                 // Comentarios
-                                for (int iTabla = 0; iTabla < 2; iTabla++)
+                                for (int iTabla = 0; iTabla < NUM_TABLAS; iTabla++)
                                 {
                                     if (sObservaciones[iTabla] != null && sObservaciones[iTabla] != "")
                                     {
@@ -1121,7 +1121,7 @@ namespace MiveVio
                             }
 
                             // Comentarios
-                            for (int iTabla = 0; iTabla < 2; iTabla++)
+                            for (int iTabla = 0; iTabla < NUM_TABLAS; iTabla++)
                             {
                                 if (sObservaciones[iTabla] != null && sObservaciones[iTabla] != "")
                                 {
