@@ -1218,7 +1218,7 @@ namespace MiveVio
 
             string sAtributo;
 
-            int iTmp;
+            int iTabla;
             string sTipo;
 
             string sValores,
@@ -1287,12 +1287,12 @@ namespace MiveVio
 
                 // The segment must start with two digits and a type character. int.Parse throws on
                 // anything else, and no catch surrounds this call in DibujadoFT.
-                iTmp = int.Parse(sCadena2.Substring(0, 2));
+                iTabla = int.Parse(sCadena2.Substring(0, 2));
                 sTipo = sCadena2.Substring(2, 1);   
 
 
                 // Tabla correspondiente
-                dvTablas.RowFilter = "Tabla = " + iTmp.ToString() + " AND Tipo = '" + sTipo + "'";
+                dvTablas.RowFilter = "Tabla = " + iTabla.ToString() + " AND Tipo = '" + sTipo + "'";
              
 
                 // Column 5 of the matching Tablas row becomes the table heading. A code with no
@@ -1308,7 +1308,7 @@ namespace MiveVio
                 sCadena2 = sCadena2.Substring(3);
 
                 // Cargar los 6 atributos
-                int iTmp1 = 0;
+                int iAtributo = 0;
                 while (true)
                 {
                     iPos = sCadena2.IndexOf(';');
@@ -1337,9 +1337,9 @@ namespace MiveVio
                     // Each table can hold only NUM_ATRIBUTOS values; a seventh attribute would
                     // index past the row. An empty value between two ';' is stored as "", not
                     // null.
-                    sAtributos[iNumTablas][iTmp1] = sAtributo;
+                    sAtributos[iNumTablas][iAtributo] = sAtributo;
 
-                    iTmp1++;
+                    iAtributo++;
                 }
 
                 iNumTablas++;
@@ -1376,12 +1376,12 @@ namespace MiveVio
                 }
 
 
-                iTmp = int.Parse(sCadena2.Substring(0, 2));
+                iTabla = int.Parse(sCadena2.Substring(0, 2));
                 sTipo = sCadena2.Substring(2, 1);   
 
 
                 // Tabla correspondiente
-                dvTablas.RowFilter = "Tabla = " + iTmp.ToString() + " AND Tipo = '" + sTipo + "'";
+                dvTablas.RowFilter = "Tabla = " + iTabla.ToString() + " AND Tipo = '" + sTipo + "'";
                 
 
                 // Substring(4) skips the table number, the type and the ';'. For example,
