@@ -1224,10 +1224,8 @@ namespace MiveVio
             string sValores,
                    sObservacionesTmp;
 
-            int iCategoria = iCat;
-
             // Category 3 and any other value fall to the cardiovascular lists.
-            switch (iCategoria)
+            switch (iCat)
             {
                 case 0 :    // Físico-técnico
                      // Picks the entry by the iEjercicio field, so the caller must set that field
