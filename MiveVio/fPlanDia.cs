@@ -1432,11 +1432,11 @@ namespace MiveVio
         /// </summary>
         private string getPathFT(string sCodigo, int iMaterial)
         {
-            string sTmp = sCodigo.Substring(1, 3);
+            string sSubcategoria = sCodigo.Substring(1, 3);
 
 
-            if (sTmp == "DOB" || sTmp == "DCI" || sTmp == "DLI" || sTmp == "BBR" || sTmp == "BRO" || sTmp == "DCA"
-                || sTmp == "TTU" || sTmp == "FFF")            // Ejercicios sin material
+            if (sSubcategoria == "DOB" || sSubcategoria == "DCI" || sSubcategoria == "DLI" || sSubcategoria == "BBR" || sSubcategoria == "BRO" || sSubcategoria == "DCA"
+                || sSubcategoria == "TTU" || sSubcategoria == "FFF")            // Ejercicios sin material
                 return Global.sPathEjerciciosFTx;
             else                                            // Ejercicios con algún material (por defecto, están ordenados)
                 return sPath[iMaterial];
