@@ -621,10 +621,10 @@ namespace MiveVio
                                     // Row order is distance, %VO2 max, series, pause, speed, taken
                                     // from attributes 1, 0, 2, 3, 4. If any of the first four is
                                     // null, all four show "-".
-                                    si = sAtributos[0][1].ToString().Trim();
-                                    sc = sAtributos[0][0].ToString().Trim();
-                                    ss = sAtributos[0][2].ToString().Trim();
-                                    sp = sAtributos[0][3].ToString().Trim();
+                                    si = sAtributos[0][1].Trim();
+                                    sc = sAtributos[0][0].Trim();
+                                    ss = sAtributos[0][2].Trim();
+                                    sp = sAtributos[0][3].Trim();
                                 }
                                 catch
                                 {
@@ -638,7 +638,7 @@ namespace MiveVio
                                 // The fifth row shows attribute 4 and is left empty when it is
                                 // null.
                                 if (sAtributos[0][4] != null)
-                                    sVelocidad = sAtributos[0][4].ToString().Trim();
+                                    sVelocidad = sAtributos[0][4].Trim();
                                 else
                                     sVelocidad = "";
 
@@ -658,10 +658,10 @@ namespace MiveVio
                             {
                                 try
                                 {
-                                    si = sAtributos[0][1].ToString().Trim();
-                                    sc = sAtributos[0][0].ToString().Trim();
-                                    ss = sAtributos[0][2].ToString().Trim();
-                                    sp = sAtributos[0][3].ToString().Trim();
+                                    si = sAtributos[0][1].Trim();
+                                    sc = sAtributos[0][0].Trim();
+                                    ss = sAtributos[0][2].Trim();
+                                    sp = sAtributos[0][3].Trim();
                                 }
                                 catch
                                 {
@@ -672,7 +672,7 @@ namespace MiveVio
                                 }
 
                                 if (sAtributos[0][4] != null)
-                                    sVelocidad = sAtributos[0][4].ToString().Trim();
+                                    sVelocidad = sAtributos[0][4].Trim();
                                 else
                                     sVelocidad = "";
 
@@ -684,10 +684,10 @@ namespace MiveVio
 
                                 try
                                 {
-                                    si = sAtributos[1][1].ToString().Trim();
-                                    sc = sAtributos[1][0].ToString().Trim();
-                                    ss = sAtributos[1][2].ToString().Trim();
-                                    sp = sAtributos[1][3].ToString().Trim();
+                                    si = sAtributos[1][1].Trim();
+                                    sc = sAtributos[1][0].Trim();
+                                    ss = sAtributos[1][2].Trim();
+                                    sp = sAtributos[1][3].Trim();
                                 }
                                 catch
                                 {
@@ -698,7 +698,7 @@ namespace MiveVio
                                 }
 
                                 if (sAtributos[1][4] != null)
-                                    sVelocidad = sAtributos[1][4].ToString().Trim();
+                                    sVelocidad = sAtributos[1][4].Trim();
                                 else
                                     sVelocidad = "";
 
@@ -824,21 +824,21 @@ namespace MiveVio
                                         // leaving it blank.
                                         iInforme.Sombreado(173, 13, iPosX + 173, iPosY + 104, Brushes.LightGray);
                                         
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][0].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 84);
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][1].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 97);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][0].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 84);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][1].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 97);
                                   
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][2].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 123);
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][3].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 136);
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][4].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 149);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][2].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 123);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][3].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 136);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][4].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 149);
                                     }
                                     else
                                     {
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][0].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 84);
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][1].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 97);
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][2].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 110);
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][3].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 123);
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][4].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 136);
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][5].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 149);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][0].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 84);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][1].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 97);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][2].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 110);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][3].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 123);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][4].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 136);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][5].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 149);
 
                                     }
                                    
