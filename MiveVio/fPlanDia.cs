@@ -270,12 +270,12 @@ namespace MiveVio
 
             for (i = 0; i < iNumSesiones; i++)
             {
-                int iTmpY = sCadena.IndexOf(',');
+                int iComa = sCadena.IndexOf(',');
 
-                if (iTmpY > -1)
+                if (iComa > -1)
                 {
-                    sListaSesiones[i] = sCadena.Substring(0, iTmpY);
-                    sCadena = sCadena.Substring(iTmpY + 1);
+                    sListaSesiones[i] = sCadena.Substring(0, iComa);
+                    sCadena = sCadena.Substring(iComa + 1);
 
                 }
                 else
@@ -380,12 +380,12 @@ namespace MiveVio
 
             for (i = 0; i < iNumEjercicios; i++)
             {
-                int iTmpY = sLinea.IndexOf(',');
+                int iComa = sLinea.IndexOf(',');
                 
-                if (iTmpY > -1)
+                if (iComa > -1)
                 {
-                    sEjercicios[i] = sLinea.Substring(0, iTmpY);
-                    sLinea = sLinea.Substring(iTmpY + 1);
+                    sEjercicios[i] = sLinea.Substring(0, iComa);
+                    sLinea = sLinea.Substring(iComa + 1);
 
                 }
                 else
@@ -459,31 +459,31 @@ namespace MiveVio
                             {
                                 try
                                 {
-                                    string sTmp = sAtributos[0][0].Trim();                          // i intensidad
+                                    string sIntensidad = sAtributos[0][0].Trim();                          // i intensidad
                                     // Drops the last two characters after trimming, so "75 %"
                                     // becomes "75" and then "75%". A value shorter than 2
                                     // characters throws, and the catch leaves the whole column
                                     // blank.
-                                    sTmp = sTmp.Substring(0, sTmp.Length - 2);                      // Quitar espacios y % del final
+                                    sIntensidad = sIntensidad.Substring(0, sIntensidad.Length - 2);                      // Quitar espacios y % del final
                                     if(sLinea.Substring(1,3)=="PRO")                                // Nomenclatura
-                                        sTmp += "Hz";
+                                        sIntensidad += "Hz";
                                     else
-                                        sTmp += "%";
+                                        sIntensidad += "%";
 
                                     // Stored order differs from row order: attribute 2 goes to the
                                     // last row, "Series", and attributes 3 and 4 go to "Pausa" and
                                     // "Ritmo".
                                     string
-                                        sTmp2 = sAtributos[0][1].Trim(),                            // rep
-                                        sTmp4 = sAtributos[0][3].Trim(),                            // p
-                                        sTmp5 = sAtributos[0][4].Trim(),                            // r
-                                        sTmp3 = sAtributos[0][2].Trim();                            // s
+                                        sRepeticion = sAtributos[0][1].Trim(),                            // rep
+                                        sPausa = sAtributos[0][3].Trim(),                            // p
+                                        sRitmo = sAtributos[0][4].Trim(),                            // r
+                                        sSeries = sAtributos[0][2].Trim();                            // s
 
-                                    iInforme.TextoCentradoEnPunto(sTmp, fTabla, Brushes.Black, iPosX + 125, iPosY + 97);
-                                    iInforme.TextoCentradoEnPunto(sTmp2, fTabla, Brushes.Black, iPosX + 125, iPosY + 110);
-                                    iInforme.TextoCentradoEnPunto(sTmp4, fTabla, Brushes.Black, iPosX + 125, iPosY + 123);
-                                    iInforme.TextoCentradoEnPunto(sTmp5, fTabla, Brushes.Black, iPosX + 125, iPosY + 136);
-                                    iInforme.TextoCentradoEnPunto(sTmp3, fTabla, Brushes.Black, iPosX + 125, iPosY + 149);
+                                    iInforme.TextoCentradoEnPunto(sIntensidad, fTabla, Brushes.Black, iPosX + 125, iPosY + 97);
+                                    iInforme.TextoCentradoEnPunto(sRepeticion, fTabla, Brushes.Black, iPosX + 125, iPosY + 110);
+                                    iInforme.TextoCentradoEnPunto(sPausa, fTabla, Brushes.Black, iPosX + 125, iPosY + 123);
+                                    iInforme.TextoCentradoEnPunto(sRitmo, fTabla, Brushes.Black, iPosX + 125, iPosY + 136);
+                                    iInforme.TextoCentradoEnPunto(sSeries, fTabla, Brushes.Black, iPosX + 125, iPosY + 149);
                                 }
                                 catch { }
 
@@ -496,50 +496,50 @@ namespace MiveVio
                             {
                                 try
                                 {
-                                    string sTmp = sAtributos[0][0].Trim();                          // i intensidad
-                                    sTmp = sTmp.Substring(0, sTmp.Length - 2);                      // Quitar espacios y % del final
+                                    string sIntensidad = sAtributos[0][0].Trim();                          // i intensidad
+                                    sIntensidad = sIntensidad.Substring(0, sIntensidad.Length - 2);                      // Quitar espacios y % del final
                                     if(sLinea.Substring(1,3)=="PRO")                                // Nomenclatura
-                                        sTmp += "Hz";
+                                        sIntensidad += "Hz";
                                     else
-                                        sTmp += "%";
+                                        sIntensidad += "%";
 
                                     string
-                                        sTmp2 = sAtributos[0][1].Trim(),                            // rep
-                                        sTmp4 = sAtributos[0][3].Trim(),                            // p
-                                        sTmp5 = sAtributos[0][4].Trim(),                            // r
-                                        sTmp3 = sAtributos[0][2].Trim();                            // s
+                                        sRepeticion = sAtributos[0][1].Trim(),                            // rep
+                                        sPausa = sAtributos[0][3].Trim(),                            // p
+                                        sRitmo = sAtributos[0][4].Trim(),                            // r
+                                        sSeries = sAtributos[0][2].Trim();                            // s
 
 
-                                    iInforme.TextoCentradoEnPunto(sTmp, fTabla, Brushes.Black, iPosX + 101, iPosY + 97);
-                                    iInforme.TextoCentradoEnPunto(sTmp2, fTabla, Brushes.Black, iPosX + 101, iPosY + 110);
-                                    iInforme.TextoCentradoEnPunto(sTmp4, fTabla, Brushes.Black, iPosX + 101, iPosY + 123);
-                                    iInforme.TextoCentradoEnPunto(sTmp5, fTabla, Brushes.Black, iPosX + 101, iPosY + 136);
-                                    iInforme.TextoCentradoEnPunto(sTmp3, fTabla, Brushes.Black, iPosX + 101, iPosY + 149);
+                                    iInforme.TextoCentradoEnPunto(sIntensidad, fTabla, Brushes.Black, iPosX + 101, iPosY + 97);
+                                    iInforme.TextoCentradoEnPunto(sRepeticion, fTabla, Brushes.Black, iPosX + 101, iPosY + 110);
+                                    iInforme.TextoCentradoEnPunto(sPausa, fTabla, Brushes.Black, iPosX + 101, iPosY + 123);
+                                    iInforme.TextoCentradoEnPunto(sRitmo, fTabla, Brushes.Black, iPosX + 101, iPosY + 136);
+                                    iInforme.TextoCentradoEnPunto(sSeries, fTabla, Brushes.Black, iPosX + 101, iPosY + 149);
                                 }
                                 catch { }
 
 
                                 try
                                 {
-                                    string sTmp = sAtributos[1][0].Trim();                          // i intensidad
-                                    sTmp = sTmp.Substring(0, sTmp.Length - 2);                    // Quitar espacios y % del final
+                                    string sIntensidad = sAtributos[1][0].Trim();                          // i intensidad
+                                    sIntensidad = sIntensidad.Substring(0, sIntensidad.Length - 2);                    // Quitar espacios y % del final
                                     if(sLinea.Substring(1,3)=="PRO")                                // Nomenclatura
-                                        sTmp += "Hz";
+                                        sIntensidad += "Hz";
                                     else
-                                        sTmp += "%";
+                                        sIntensidad += "%";
 
 
                                     string
-                                        sTmp2 = sAtributos[1][1].Trim(),                            // rep
-                                        sTmp4 = sAtributos[1][3].Trim(),                            // p
-                                        sTmp5 = sAtributos[1][4].Trim(),                            // r
-                                        sTmp3 = sAtributos[1][2].Trim();                            // s
+                                        sRepeticion = sAtributos[1][1].Trim(),                            // rep
+                                        sPausa = sAtributos[1][3].Trim(),                            // p
+                                        sRitmo = sAtributos[1][4].Trim(),                            // r
+                                        sSeries = sAtributos[1][2].Trim();                            // s
 
-                                    iInforme.TextoCentradoEnPunto(sTmp, fTabla, Brushes.Black, iPosX + 147, iPosY + 97);
-                                    iInforme.TextoCentradoEnPunto(sTmp2, fTabla, Brushes.Black, iPosX + 147, iPosY + 110);
-                                    iInforme.TextoCentradoEnPunto(sTmp4, fTabla, Brushes.Black, iPosX + 147, iPosY + 123);
-                                    iInforme.TextoCentradoEnPunto(sTmp5, fTabla, Brushes.Black, iPosX + 147, iPosY + 136);
-                                    iInforme.TextoCentradoEnPunto(sTmp3, fTabla, Brushes.Black, iPosX + 147, iPosY + 149);
+                                    iInforme.TextoCentradoEnPunto(sIntensidad, fTabla, Brushes.Black, iPosX + 147, iPosY + 97);
+                                    iInforme.TextoCentradoEnPunto(sRepeticion, fTabla, Brushes.Black, iPosX + 147, iPosY + 110);
+                                    iInforme.TextoCentradoEnPunto(sPausa, fTabla, Brushes.Black, iPosX + 147, iPosY + 123);
+                                    iInforme.TextoCentradoEnPunto(sRitmo, fTabla, Brushes.Black, iPosX + 147, iPosY + 136);
+                                    iInforme.TextoCentradoEnPunto(sSeries, fTabla, Brushes.Black, iPosX + 147, iPosY + 149);
                                 }
                                 catch { }
 
@@ -552,11 +552,11 @@ namespace MiveVio
 
 
                             // Comentarios
-                            for (int iTmp = 0; iTmp < 2; iTmp++)
+                            for (int iTabla = 0; iTabla < NUM_TABLAS; iTabla++)
                             {
-                                if (sObservaciones[iTmp] != null && sObservaciones[iTmp] != "")
+                                if (sObservaciones[iTabla] != null && sObservaciones[iTabla] != "")
                                 {
-                                    sComentarios += "\r\n" + (iEjercicio +1).ToString() + ". " + getNombreEjercicio(sLinea) + " " + sObservaciones[iTmp];
+                                    sComentarios += "\r\n" + (iEjercicio +1).ToString() + ". " + getNombreEjercicio(sLinea) + " " + sObservaciones[iTabla];
                                     iInforme.TextoCentradoEnPunto("(*)", fTablaNegrita, Brushes.DarkRed, iPosX + 162, iPosY + 6);
 
                                     // Tracks whether every remark of the day has the same text.
@@ -565,9 +565,9 @@ namespace MiveVio
                                     if (bMismosComentarios)
                                     {
                                         if (sComentario == "")
-                                            sComentario = sObservaciones[iTmp];
+                                            sComentario = sObservaciones[iTabla];
                                         else
-                                            if (sObservaciones[iTmp] != sComentario)
+                                            if (sObservaciones[iTabla] != sComentario)
                                                 bMismosComentarios = false;
                                     }
                                 }
@@ -612,7 +612,7 @@ namespace MiveVio
                                     sc,
                                     ss,
                                     sp,
-                                    sobservaciones;
+                                    sVelocidad;
 
                             if (sAtributos[1][0] == null)
                             {
@@ -621,10 +621,10 @@ namespace MiveVio
                                     // Row order is distance, %VO2 max, series, pause, speed, taken
                                     // from attributes 1, 0, 2, 3, 4. If any of the first four is
                                     // null, all four show "-".
-                                    si = sAtributos[0][1].ToString().Trim();
-                                    sc = sAtributos[0][0].ToString().Trim();
-                                    ss = sAtributos[0][2].ToString().Trim();
-                                    sp = sAtributos[0][3].ToString().Trim();
+                                    si = sAtributos[0][1].Trim();
+                                    sc = sAtributos[0][0].Trim();
+                                    ss = sAtributos[0][2].Trim();
+                                    sp = sAtributos[0][3].Trim();
                                 }
                                 catch
                                 {
@@ -638,16 +638,16 @@ namespace MiveVio
                                 // The fifth row shows attribute 4 and is left empty when it is
                                 // null.
                                 if (sAtributos[0][4] != null)
-                                    sobservaciones = sAtributos[0][4].ToString().Trim();
+                                    sVelocidad = sAtributos[0][4].Trim();
                                 else
-                                    sobservaciones = "";
+                                    sVelocidad = "";
 
 
                                 iInforme.TextoCentradoEnPunto(si, fTabla, Brushes.Black, iPosX + 125, iPosY + 97);
                                 iInforme.TextoCentradoEnPunto(sc, fTabla, Brushes.Black, iPosX + 125, iPosY + 110);
                                 iInforme.TextoCentradoEnPunto(ss, fTabla, Brushes.Black, iPosX + 125, iPosY + 123);
                                 iInforme.TextoCentradoEnPunto(sp, fTabla, Brushes.Black, iPosX + 125, iPosY + 136);
-                                iInforme.TextoCentradoEnPunto(sobservaciones, fTabla, Brushes.Black, iPosX + 125, iPosY + 149);
+                                iInforme.TextoCentradoEnPunto(sVelocidad, fTabla, Brushes.Black, iPosX + 125, iPosY + 149);
 
                                 iInforme.TextoCentradoEnPunto(sTablas[0], fTablaTabla, Brushes.Black, iPosX + 125, iPosY + 86);
 
@@ -658,10 +658,10 @@ namespace MiveVio
                             {
                                 try
                                 {
-                                    si = sAtributos[0][1].ToString().Trim();
-                                    sc = sAtributos[0][0].ToString().Trim();
-                                    ss = sAtributos[0][2].ToString().Trim();
-                                    sp = sAtributos[0][3].ToString().Trim();
+                                    si = sAtributos[0][1].Trim();
+                                    sc = sAtributos[0][0].Trim();
+                                    ss = sAtributos[0][2].Trim();
+                                    sp = sAtributos[0][3].Trim();
                                 }
                                 catch
                                 {
@@ -672,22 +672,22 @@ namespace MiveVio
                                 }
 
                                 if (sAtributos[0][4] != null)
-                                    sobservaciones = sAtributos[0][4].ToString().Trim();
+                                    sVelocidad = sAtributos[0][4].Trim();
                                 else
-                                    sobservaciones = "";
+                                    sVelocidad = "";
 
                                 iInforme.TextoCentradoEnPunto(si, fTabla, Brushes.Black, iPosX + 101, iPosY + 97);
                                 iInforme.TextoCentradoEnPunto(sc, fTabla, Brushes.Black, iPosX + 101, iPosY + 110);
                                 iInforme.TextoCentradoEnPunto(ss, fTabla, Brushes.Black, iPosX + 101, iPosY + 123);
                                 iInforme.TextoCentradoEnPunto(sp, fTabla, Brushes.Black, iPosX + 101, iPosY + 136);
-                                iInforme.TextoCentradoEnPunto(sobservaciones, fTabla, Brushes.Black, iPosX + 101, iPosY + 149);
+                                iInforme.TextoCentradoEnPunto(sVelocidad, fTabla, Brushes.Black, iPosX + 101, iPosY + 149);
 
                                 try
                                 {
-                                    si = sAtributos[1][1].ToString().Trim();
-                                    sc = sAtributos[1][0].ToString().Trim();
-                                    ss = sAtributos[1][2].ToString().Trim();
-                                    sp = sAtributos[1][3].ToString().Trim();
+                                    si = sAtributos[1][1].Trim();
+                                    sc = sAtributos[1][0].Trim();
+                                    ss = sAtributos[1][2].Trim();
+                                    sp = sAtributos[1][3].Trim();
                                 }
                                 catch
                                 {
@@ -698,15 +698,15 @@ namespace MiveVio
                                 }
 
                                 if (sAtributos[1][4] != null)
-                                    sobservaciones = sAtributos[1][4].ToString().Trim();
+                                    sVelocidad = sAtributos[1][4].Trim();
                                 else
-                                    sobservaciones = "";
+                                    sVelocidad = "";
 
                                 iInforme.TextoCentradoEnPunto(si, fTabla, Brushes.Black, iPosX + 147, iPosY + 97);
                                 iInforme.TextoCentradoEnPunto(sc, fTabla, Brushes.Black, iPosX + 147, iPosY + 110);
                                 iInforme.TextoCentradoEnPunto(ss, fTabla, Brushes.Black, iPosX + 147, iPosY + 123);
                                 iInforme.TextoCentradoEnPunto(sp, fTabla, Brushes.Black, iPosX + 147, iPosY + 136);
-                                iInforme.TextoCentradoEnPunto(sobservaciones, fTabla, Brushes.Black, iPosX + 147, iPosY + 149);
+                                iInforme.TextoCentradoEnPunto(sVelocidad, fTabla, Brushes.Black, iPosX + 147, iPosY + 149);
 
                                 iInforme.TextoCentradoEnPunto(sTablas[0], fTablaTabla, Brushes.Black, iPosX + 101, iPosY + 86);
                                 iInforme.TextoCentradoEnPunto(sTablas[1], fTablaTabla, Brushes.Black, iPosX + 147, iPosY + 86);
@@ -717,19 +717,19 @@ namespace MiveVio
 
 
                             // Comentarios
-                            for (int iTmp = 0; iTmp < 2; iTmp++)
+                            for (int iTabla = 0; iTabla < NUM_TABLAS; iTabla++)
                             {
-                                if (sObservaciones[iTmp] != null && sObservaciones[iTmp] != "")
+                                if (sObservaciones[iTabla] != null && sObservaciones[iTabla] != "")
                                 {
-                                    sComentarios += "\r\n" + (this.iEjercicio + 1).ToString() + ". " + getNombreEjercicio(sLinea) + " " + sObservaciones[iTmp];
+                                    sComentarios += "\r\n" + (this.iEjercicio + 1).ToString() + ". " + getNombreEjercicio(sLinea) + " " + sObservaciones[iTabla];
                                     iInforme.TextoCentradoEnPunto("(*)", fTablaNegrita, Brushes.DarkRed, iPosX + 162, iPosY + 6);
 
                                     if (bMismosComentarios)
                                     {
                                         if (sComentario == "")
-                                            sComentario = sObservaciones[iTmp];
+                                            sComentario = sObservaciones[iTabla];
                                         else
-                                            if (sObservaciones[iTmp] != sComentario)
+                                            if (sObservaciones[iTabla] != sComentario)
                                                 bMismosComentarios = false;
 
                                     }
@@ -763,8 +763,8 @@ namespace MiveVio
                             else
                             {
                                 double dAspecto;
-                                int iTmpX;
-                                int iTmpY;
+                                int iAncho;
+                                int iAlto;
 
 
                                 // Posición horizontal
@@ -781,11 +781,11 @@ namespace MiveVio
                                     // Only the width and height are read here, to keep the
                                     // picture's proportions. If loading fails, a square aspect of
                                     // 1 is used.
-                                    Image iTmpImagen = Utiles.CargarImagen(Global.sPathEjerciciosInf + sLinea);
-                                    iTmpX = iTmpImagen.Width;
-                                    iTmpY = iTmpImagen.Height;
-                                    dAspecto = (double)iTmpX / (double)iTmpY;
-                                    iTmpImagen.Dispose();
+                                    Image imgEjercicio = Utiles.CargarImagen(Global.sPathEjerciciosInf + sLinea);
+                                    iAncho = imgEjercicio.Width;
+                                    iAlto = imgEjercicio.Height;
+                                    dAspecto = (double)iAncho / iAlto;
+                                    imgEjercicio.Dispose();
                                 }
                                 catch
                                 {
@@ -794,11 +794,11 @@ namespace MiveVio
 
                                 // Height is fixed at 63 and width follows the aspect. A 200x100
                                 // picture gives 126 wide, placed from iPosX+168-63.
-                                iTmpY = 63;
-                                iTmpX = (int)(iTmpY * dAspecto);
+                                iAlto = 63;
+                                iAncho = (int)(iAlto * dAspecto);
 
 
-                                iInforme.Imagen(Global.sPathEjerciciosInf + sLinea, iTmpX, iTmpY, iPosX + 168 - iTmpX / 2, iPosY + 12);
+                                iInforme.Imagen(Global.sPathEjerciciosInf + sLinea, iAncho, iAlto, iPosX + 168 - iAncho / 2, iPosY + 12);
 
                                 // Textos tabla
                                 iInforme.TextoCentradoEnPunto("Altura", fTablaNegrita, Brushes.Black, iPosX + 88, iPosY + 84);
@@ -824,21 +824,21 @@ namespace MiveVio
                                         // leaving it blank.
                                         iInforme.Sombreado(173, 13, iPosX + 173, iPosY + 104, Brushes.LightGray);
                                         
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][0].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 84);
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][1].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 97);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][0].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 84);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][1].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 97);
                                   
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][2].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 123);
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][3].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 136);
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][4].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 149);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][2].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 123);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][3].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 136);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][4].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 149);
                                     }
                                     else
                                     {
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][0].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 84);
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][1].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 97);
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][2].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 110);
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][3].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 123);
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][4].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 136);
-                                        iInforme.TextoCentradoEnPunto(sAtributos[0][5].ToString().Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 149);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][0].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 84);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][1].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 97);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][2].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 110);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][3].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 123);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][4].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 136);
+                                        iInforme.TextoCentradoEnPunto(sAtributos[0][5].Trim(), fTabla, Brushes.Black, iPosX + 258, iPosY + 149);
 
                                     }
                                    
@@ -849,19 +849,19 @@ namespace MiveVio
                                 }
 
                                 // Comentarios
-                                for (int iTmp = 0; iTmp < 2; iTmp++)
+                                for (int iTabla = 0; iTabla < NUM_TABLAS; iTabla++)
                                 {
-                                    if (sObservaciones[iTmp] != null && sObservaciones[iTmp] != "")
+                                    if (sObservaciones[iTabla] != null && sObservaciones[iTabla] != "")
                                     {
-                                        sComentarios += "\r\n" + (this.iEjercicio + 1).ToString() + ". " + getNombreEjercicio(sLinea) + " " + sObservaciones[iTmp];
+                                        sComentarios += "\r\n" + (this.iEjercicio + 1).ToString() + ". " + getNombreEjercicio(sLinea) + " " + sObservaciones[iTabla];
                                         iInforme.TextoCentradoEnPunto("(*)", fTablaNegrita, Brushes.DarkRed, iPosX + 339, iPosY + 6);
 
                                         if (bMismosComentarios)
                                         {
                                             if (sComentario == "")
-                                                sComentario = sObservaciones[iTmp];
+                                                sComentario = sObservaciones[iTabla];
                                             else
-                                                if (sObservaciones[iTmp] != sComentario)
+                                                if (sObservaciones[iTabla] != sComentario)
                                                     bMismosComentarios = false;
 
                                         }
@@ -900,8 +900,8 @@ namespace MiveVio
 
                             sCodigos[0] = sLinea.Substring(0, 7);
 
-                            for (int iTmp = 1; iTmp < iNumEj; iTmp++)
-                                sCodigos[iTmp] = sLinea.Substring(8 * iTmp, 7);
+                            for (int j = 1; j < iNumEj; j++)
+                                sCodigos[j] = sLinea.Substring(8 * j, 7);
 
                             // Material
                             iMaterial = pPlan.iListaEjerciciosFTMaterial[iDia][iEjercicio];
@@ -917,7 +917,7 @@ namespace MiveVio
 
                             // Holds the horizontal offset of the (*) mark, near the right edge of
                             // whichever box width is chosen below.
-                            int iTmpYComentario = 162;      // Posición del asterisco
+                            int iPosXComentario = 162;      // Posición del asterisco
 
                             // Combined codes take more slots: 2–4 codes use 346 (two slots), 5–6
                             // use 522 (three) and 7–8 use 698 (four). When too few slots remain,
@@ -935,7 +935,7 @@ namespace MiveVio
                                     {
                                         iInforme.Cuadro(346, 156, iPosX, iPosY, Pens.Gray);
                                         i++;
-                                        iTmpYComentario = 339;
+                                        iPosXComentario = 339;
                                     }                                 
                                 }
                                 else if (iNumEj <= 6)
@@ -949,7 +949,7 @@ namespace MiveVio
                                     {
                                         iInforme.Cuadro(522, 156, iPosX, iPosY, Pens.Gray);
                                         i += 2;
-                                        iTmpYComentario = 515;
+                                        iPosXComentario = 515;
                                     }
 
                                 }
@@ -964,7 +964,7 @@ namespace MiveVio
                                     {
                                         iInforme.Cuadro(698, 156, iPosX, iPosY, Pens.Gray);
                                         i += 3;
-                                        iTmpYComentario = 690;
+                                        iPosXComentario = 690;
                                     }
 
                                 }
@@ -989,13 +989,13 @@ namespace MiveVio
                             // Nombre comprimido
                             if (iNumEj > 1)
                             {
-                                for (int iTmp = 0; iTmp < iNumEj; iTmp++)
+                                for (int j = 0; j < iNumEj; j++)
                                 {
-                                    iInforme.TextoOriginal("( " + (iTmp + 1).ToString() +" ) " +  getNombreEjercicio(sCodigos[iTmp]),
+                                    iInforme.TextoOriginal("( " + (j + 1).ToString() +" ) " +  getNombreEjercicio(sCodigos[j]),
                                         fEjerciciosFT, 
                                         Brushes.Black, 
                                         iPosX +180, 
-                                        iPosY + 89 + iTmp * 8);
+                                        iPosY + 89 + j * 8);
                                 }
 
                             }
@@ -1121,23 +1121,23 @@ namespace MiveVio
                             }
 
                             // Comentarios
-                            for (int iTmp = 0; iTmp < 2; iTmp++)
+                            for (int iTabla = 0; iTabla < NUM_TABLAS; iTabla++)
                             {
-                                if (sObservaciones[iTmp] != null && sObservaciones[iTmp] != "")
+                                if (sObservaciones[iTabla] != null && sObservaciones[iTabla] != "")
                                 {
                                     // Uses a fixed label, since this entry holds several exercise
                                     // codes and has no single name.
-                                    sComentarios += "\r\n" + (this.iEjercicio + 1).ToString() + ". " + "Ejercicio Físico Técnico" + " " + sObservaciones[iTmp];
+                                    sComentarios += "\r\n" + (this.iEjercicio + 1).ToString() + ". " + "Ejercicio Físico Técnico" + " " + sObservaciones[iTabla];
                                     
 
-                                    iInforme.TextoCentradoEnPunto("(*)", fTablaNegrita, Brushes.DarkRed, iPosX + iTmpYComentario, iPosY + 6);
+                                    iInforme.TextoCentradoEnPunto("(*)", fTablaNegrita, Brushes.DarkRed, iPosX + iPosXComentario, iPosY + 6);
 
                                     if (bMismosComentarios)
                                     {
                                         if (sComentario == "")
-                                            sComentario = sObservaciones[iTmp];
+                                            sComentario = sObservaciones[iTabla];
                                         else
-                                            if (sObservaciones[iTmp] != sComentario)
+                                            if (sObservaciones[iTabla] != sComentario)
                                                 bMismosComentarios = false;
 
                                     }
@@ -1218,16 +1218,14 @@ namespace MiveVio
 
             string sAtributo;
 
-            int iTmp;
+            int iTabla;
             string sTipo;
 
             string sValores,
                    sObservacionesTmp;
 
-            int iCategoria = iCat;
-
             // Category 3 and any other value fall to the cardiovascular lists.
-            switch (iCategoria)
+            switch (iCat)
             {
                 case 0 :    // Físico-técnico
                      // Picks the entry by the iEjercicio field, so the caller must set that field
@@ -1287,12 +1285,12 @@ namespace MiveVio
 
                 // The segment must start with two digits and a type character. int.Parse throws on
                 // anything else, and no catch surrounds this call in DibujadoFT.
-                iTmp = int.Parse(sCadena2.Substring(0, 2));
+                iTabla = int.Parse(sCadena2.Substring(0, 2));
                 sTipo = sCadena2.Substring(2, 1);   
 
 
                 // Tabla correspondiente
-                dvTablas.RowFilter = "Tabla = " + iTmp.ToString() + " AND Tipo = '" + sTipo + "'";
+                dvTablas.RowFilter = "Tabla = " + iTabla.ToString() + " AND Tipo = '" + sTipo + "'";
              
 
                 // Column 5 of the matching Tablas row becomes the table heading. A code with no
@@ -1308,7 +1306,7 @@ namespace MiveVio
                 sCadena2 = sCadena2.Substring(3);
 
                 // Cargar los 6 atributos
-                int iTmp1 = 0;
+                int iAtributo = 0;
                 while (true)
                 {
                     iPos = sCadena2.IndexOf(';');
@@ -1337,9 +1335,9 @@ namespace MiveVio
                     // Each table can hold only NUM_ATRIBUTOS values; a seventh attribute would
                     // index past the row. An empty value between two ';' is stored as "", not
                     // null.
-                    sAtributos[iNumTablas][iTmp1] = sAtributo;
+                    sAtributos[iNumTablas][iAtributo] = sAtributo;
 
-                    iTmp1++;
+                    iAtributo++;
                 }
 
                 iNumTablas++;
@@ -1376,12 +1374,12 @@ namespace MiveVio
                 }
 
 
-                iTmp = int.Parse(sCadena2.Substring(0, 2));
+                iTabla = int.Parse(sCadena2.Substring(0, 2));
                 sTipo = sCadena2.Substring(2, 1);   
 
 
                 // Tabla correspondiente
-                dvTablas.RowFilter = "Tabla = " + iTmp.ToString() + " AND Tipo = '" + sTipo + "'";
+                dvTablas.RowFilter = "Tabla = " + iTabla.ToString() + " AND Tipo = '" + sTipo + "'";
                 
 
                 // Substring(4) skips the table number, the type and the ';'. For example,
@@ -1434,11 +1432,11 @@ namespace MiveVio
         /// </summary>
         private string getPathFT(string sCodigo, int iMaterial)
         {
-            string sTmp = sCodigo.Substring(1, 3);
+            string sSubcategoria = sCodigo.Substring(1, 3);
 
 
-            if (sTmp == "DOB" || sTmp == "DCI" || sTmp == "DLI" || sTmp == "BBR" || sTmp == "BRO" || sTmp == "DCA"
-                || sTmp == "TTU" || sTmp == "FFF")            // Ejercicios sin material
+            if (sSubcategoria == "DOB" || sSubcategoria == "DCI" || sSubcategoria == "DLI" || sSubcategoria == "BBR" || sSubcategoria == "BRO" || sSubcategoria == "DCA"
+                || sSubcategoria == "TTU" || sSubcategoria == "FFF")            // Ejercicios sin material
                 return Global.sPathEjerciciosFTx;
             else                                            // Ejercicios con algún material (por defecto, están ordenados)
                 return sPath[iMaterial];

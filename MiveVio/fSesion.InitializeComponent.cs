@@ -288,7 +288,7 @@ namespace MiveVio
             this.cbTecnicoTacticosCat.Name = "cbTecnicoTacticosCat";
             this.cbTecnicoTacticosCat.Size = new System.Drawing.Size(211, 24);
             this.cbTecnicoTacticosCat.TabIndex = 2;
-            this.cbTecnicoTacticosCat.SelectedIndexChanged += new System.EventHandler(this.cbTecnicoTacticos_SelectedIndexChanged);
+            this.cbTecnicoTacticosCat.SelectedIndexChanged += new System.EventHandler(this.cbTecnicoTacticosCat_SelectedIndexChanged);
             // 
             // cbTecnicoTacticos
             // 
@@ -299,7 +299,7 @@ namespace MiveVio
             this.cbTecnicoTacticos.Name = "cbTecnicoTacticos";
             this.cbTecnicoTacticos.Size = new System.Drawing.Size(211, 24);
             this.cbTecnicoTacticos.TabIndex = 2;
-            this.cbTecnicoTacticos.SelectedIndexChanged += new System.EventHandler(this.cbTecnicoTacticos_SelectedIndexChanged_1);
+            this.cbTecnicoTacticos.SelectedIndexChanged += new System.EventHandler(this.cbTecnicoTacticos_SelectedIndexChanged);
             // 
             // lblTTFila4
             // 
@@ -1384,7 +1384,7 @@ namespace MiveVio
             this.btnComboCancelar.TabIndex = 7;
             this.btnComboCancelar.Text = "Volver";
             this.btnComboCancelar.UseVisualStyleBackColor = false;
-            this.btnComboCancelar.Click += new System.EventHandler(this.btnComboLimpiar_Click);
+            this.btnComboCancelar.Click += new System.EventHandler(this.btnComboCancelar_Click);
             // 
             // btnComboGuardar
             // 
@@ -1397,7 +1397,7 @@ namespace MiveVio
             this.btnComboGuardar.TabIndex = 7;
             this.btnComboGuardar.Text = "Guardar combinación";
             this.btnComboGuardar.UseVisualStyleBackColor = false;
-            this.btnComboGuardar.Click += new System.EventHandler(this.btnCombo_Click);
+            this.btnComboGuardar.Click += new System.EventHandler(this.btnComboGuardar_Click);
             // 
             // btnCatM
             // 

@@ -90,7 +90,7 @@ namespace MiveVio
 		private Label[] lblPaginas;
 		private ComboBox[] cbSubcategorias;
 		private List<string>[] lSubcategorias = { new List<string>(), new List<string>(), new List<string>() };
-		private int[] iPaginas = new int[4];
+		private int[] iPaginas = new int[CTE.CATEGORIAS];
 
 		private DataTable dtEjercicios;
 		private DataView dvSubcategorias;
@@ -247,8 +247,7 @@ namespace MiveVio
 			string sPath = Global.sPathEjercicios;
 			if (sCodigo[0] == 'T')
 			{
-				string sTmp = sCodigo.Substring(1, 3);
-				if ("DOB DCI DLI BBR BRO DCA TTU FFF".Contains(sTmp)) sPath = Global.sPathEjerciciosFTx;
+				if ("DOB DCI DLI BBR BRO DCA TTU FFF".Contains(sCodigo.Substring(1, 3))) sPath = Global.sPathEjerciciosFTx;
 				else sPath = Global.sPathEjerciciosFT + sCarpetasFT[iMaterial];
 			}
 			sPath += sCodigo;
@@ -282,7 +281,7 @@ namespace MiveVio
 		private void MostrarCategoria(int iNuevaCategoria)
 		{
 			iCategoria = iNuevaCategoria;
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < CTE.CATEGORIAS; i++)
 			{
 				pnlCategorias[i].Visible = (i == iCategoria);
 				btnCategorias[i].BackColor = (i == iCategoria) ? Color.PeachPuff : Color.WhiteSmoke;
@@ -417,13 +416,13 @@ namespace MiveVio
 		}
 
 		// Grupo de físico técnicos (cbTecnicoTacticosCat): sus subcategorías empiezan por T, B o D
-		private void cbTecnicoTacticos_SelectedIndexChanged(object sender, EventArgs e)
+		private void cbTecnicoTacticosCat_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			LlenarSubcategorias(0, "Categoria = 'T' AND IDSubcategoria LIKE '" + GRUPOS_TT[cbTecnicoTacticosCat.SelectedIndex] + "%'");
 		}
 
 		// Subcategoría de físico técnicos (cbTecnicoTacticos)
-		private void cbTecnicoTacticos_SelectedIndexChanged_1(object sender, EventArgs e)
+		private void cbTecnicoTacticos_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			iPaginas[0] = 0;
 			LlenarTabla(0);
@@ -821,7 +820,7 @@ namespace MiveVio
 		}
 
 		// Guardar combinación: los códigos se unen con '+', como los dibuja fPlanDia
-		private void btnCombo_Click(object sender, EventArgs e)
+		private void btnComboGuardar_Click(object sender, EventArgs e)
 		{
 			string sCodigo = string.Join("+", lCombo);
 			if (iComboEditado >= 0)
@@ -834,7 +833,7 @@ namespace MiveVio
 		}
 
 		// Volver: se descarta la combinación
-		private void btnComboLimpiar_Click(object sender, EventArgs e)
+		private void btnComboCancelar_Click(object sender, EventArgs e)
 		{
 			MostrarCombo(false);
 		}
