@@ -592,7 +592,7 @@ namespace MiveVio
         /// </summary>
         private void EliminarEjercicio()
         {
-            int i, j, m, iPosicion;
+            int i, j, iFilaGrid, iPosicion;
             String sCodigo;
             String sPlanesAfectados = "";
             String sPlanesRepetidos = "";
@@ -612,11 +612,11 @@ namespace MiveVio
             btnEliminar.Cursor = Cursors.WaitCursor;
 
             //Obtener el índice del ejercicio en el grid
-            m = dgvTabla.SelectedCells[0].OwningRow.Index;
+            iFilaGrid = dgvTabla.SelectedCells[0].OwningRow.Index;
 
             //Buscar la posición del ejercicio seleccionado en el DataSet de ejercicios
             sCodigo = dgvTabla.SelectedCells[0].Value.ToString();
-            // The grid shows a filtered view, so the row index m cannot be used on the table. The
+            // The grid shows a filtered view, so the row index iFilaGrid cannot be used on the table. The
             // table position is looked up by code instead.
             i = 0;
             while (i < dsEjercicios.Tables[0].Rows.Count)
@@ -908,7 +908,7 @@ namespace MiveVio
 
             //Reseleccionar el ejercicio en la posición adecuada
             if (dgvTabla.Rows.Count > 0)
-                dgvTabla.CurrentCell = dgvTabla.Rows[Math.Max(0, m - 1)].Cells[1];
+                dgvTabla.CurrentCell = dgvTabla.Rows[Math.Max(0, iFilaGrid - 1)].Cells[1];
 
             //Restaurar cursor
             btnEliminar.Cursor = Cursors.Arrow;
