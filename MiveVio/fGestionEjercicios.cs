@@ -1002,8 +1002,8 @@ namespace MiveVio
             // These locals shadow the fields of the same name, so the grid's view and the preset
             // code are left untouched.
             DataView dvEjercicios;
-            string sSubcategoria, sCodigoEjercicio, sPathEjercicio, sPathGif, sPathCH;
-            int iNumeroCH;
+            string sSubcategoria, sCodigoEjercicio, sPathEjercicio, sPathGif, sPathInforme;
+            int iUltimoNumero;
 
             //Obtener el número del nuevo ejercicio
             if (iCategoria != 3)
@@ -1026,7 +1026,7 @@ namespace MiveVio
                 // The view is sorted by code, so the last row has the highest number. A
                 // subcategory with no exercises makes the index -1, which throws and ends in the
                 // error message.
-                iNumeroCH = int.Parse(dvEjercicios[dvEjercicios.Count - 1][0].ToString().Substring(4, 3));
+                iUltimoNumero = int.Parse(dvEjercicios[dvEjercicios.Count - 1][0].ToString().Substring(4, 3));
             }
             catch
             {
@@ -1035,7 +1035,7 @@ namespace MiveVio
             }
 
             //Si se ha llegado al límite de ejercicios en una subcategoría
-            if (iNumeroCH == 999)
+            if (iUltimoNumero == 999)
             {
                 // Numbers have three digits, so 999 is the last one that keeps the code at seven
                 // characters.
@@ -1045,7 +1045,7 @@ namespace MiveVio
 
             // Example: last code M002007 gives M002008. Category C always produces "C000" followed
             // by the number.
-            sCodigoEjercicio = sCategorias[iCategoria] + sSubcategoria + (iNumeroCH + 1).ToString("000");
+            sCodigoEjercicio = sCategorias[iCategoria] + sSubcategoria + (iUltimoNumero + 1).ToString("000");
             dvEjercicios.Dispose();
 
             //Añadir el nuevo ejercicio al DataSet y a la BD
@@ -1070,7 +1070,7 @@ namespace MiveVio
             {
                 sPathEjercicio = Global.sPathEjercicios + sCodigoEjercicio;
                 sPathGif = Global.sPathGifs + sCodigoEjercicio;
-                sPathCH = Global.sPathEjerciciosInf + sCodigoEjercicio;
+                sPathInforme = Global.sPathEjerciciosInf + sCodigoEjercicio;
 
                 try
                 {
@@ -1080,7 +1080,7 @@ namespace MiveVio
                     // P exercises also get a copy under sPathEjerciciosInf, which
                     // EliminarEjercicio removes and renumbers.
                     if (sCodigoEjercicio[0] == 'P')
-                        Utiles.GuardarImagen(bmpImagen, sPathCH);
+                        Utiles.GuardarImagen(bmpImagen, sPathInforme);
                 }
                 catch (Exception ex)
                 {
