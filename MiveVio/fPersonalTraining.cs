@@ -916,8 +916,8 @@ namespace MiveVio
             int iPlanMenor, iPlanMayor;
             int j;
             int iEdadMinima, iEdadMaxima;
-            int iDiaInicioCopiaC;
-            int iDiaFinCopiaA;
+            int iDiaOrigen;
+            int iDiaDestino;
             int iSemanasMin, iSemanasMax;
             int iSemanasPrevistas;
             DateTime dtInicio;
@@ -1167,15 +1167,15 @@ namespace MiveVio
             }
 
             // Copia de los días del plan a partir de su segunda semana
-            iDiaInicioCopiaC = 7;
+            iDiaOrigen = 7;
             // Template days from 7 onward are copied to personal days starting at iDiasExtra, so
             // template day d lands on d - 7 + iDiasExtra, the same shift used for the phase bounds
             // above. The loop stops when either the personal plan or the template runs out of
             // days.
             j = iDiasExtra;
-            while (j < iNumDias && iDiaInicioCopiaC < pPlan.iNumDias)
+            while (j < iNumDias && iDiaOrigen < pPlan.iNumDias)
             {
-                CopiarDiaPlan(iDiaInicioCopiaC++, pPlan, j++, pPersonal);
+                CopiarDiaPlan(iDiaOrigen++, pPlan, j++, pPersonal);
             }
             
             // Copia de los primeros días del plan
@@ -1187,11 +1187,11 @@ namespace MiveVio
             // The last 7 personal days are always overwritten with the template's last 7 days, so
             // the final week matches the template whatever the length. This writes over days the
             // first loop copied.
-            iDiaFinCopiaA = pPersonal.iNumDias - 1;
-            iDiaInicioCopiaC = pPlan.iNumDias - 1;
+            iDiaDestino = pPersonal.iNumDias - 1;
+            iDiaOrigen = pPlan.iNumDias - 1;
             for (i = 0; i < 7; i++)
             {
-                CopiarDiaPlan(iDiaInicioCopiaC--, pPlan, iDiaFinCopiaA--, pPersonal);
+                CopiarDiaPlan(iDiaOrigen--, pPlan, iDiaDestino--, pPersonal);
             }
             // Both flags are set after all copies so they survive the overwrites. Index 1 exists
             // because plans shorter than 7 days are rejected earlier.
