@@ -952,7 +952,7 @@ namespace MiveVio
                     " ORDER BY Planes.NumDias", dbConexion);
                 // OleDb binds "?" placeholders by position and ignores the name. A null coach ID
                 // is sent as an empty string.
-                dbComando.Parameters.AddWithValue("@IDEntrenador", (object)sIDEntrenador ?? "");
+                dbComando.Parameters.AddWithValue("@IDEntrenador", sIDEntrenador ?? "");
                 dbAdaptador = new OleDbDataAdapter(dbComando);
                 dsTablaPerfiles = new DataSet();
                 dbAdaptador.Fill(dsTablaPerfiles);
