@@ -920,8 +920,7 @@ namespace MiveVio
             int iDiaDestino;
             int iSemanasMin, iSemanasMax;
             int iSemanasPrevistas;
-            DateTime dtInicio;
-            int iDiaSemanaInicio, iDiaSemanaFin;
+            int iDiaSemanaInicio;
             int iDiasExtra;
             string sFiltro;
             int iIDPlan;
@@ -1023,9 +1022,7 @@ namespace MiveVio
             // converted with Utiles.Semanas.
             iSemanasMin=Utiles.Semanas(int.Parse(dvTablaPerfiles[0][4].ToString()));
             iSemanasMax=Utiles.Semanas(int.Parse(dvTablaPerfiles[dvTablaPerfiles.Count-1][4].ToString()));
-            dtInicio = dtpFechaInicio.Value;
-            iDiaSemanaInicio = Utiles.DiaSemanaNum(dtInicio.DayOfWeek);
-            iDiaSemanaFin = Utiles.DiaSemanaNum(dtpFechaObjetivo.Value.DayOfWeek);
+            iDiaSemanaInicio = Utiles.DiaSemanaNum(dtpFechaInicio.Value.DayOfWeek);
             // Durations outside the coach's template range are rejected before any copying.
             if (iSemanasPrevistas < iSemanasMin || iSemanasPrevistas > iSemanasMax)
             {
