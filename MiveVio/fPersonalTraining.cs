@@ -1152,15 +1152,15 @@ namespace MiveVio
             // Each day gets 200 slots because CopiarDiaPlan indexes entries 0 to 199.
             for (i = 0; i < iNumDias; i++)
             {
-                pPersonal.sListaEjerciciosFTCargasT[i] = new string[200];
-                pPersonal.sListaEjerciciosFTCargasP[i] = new string[200];
-                pPersonal.sListaEjerciciosFTCargasM[i] = new string[200];
-                pPersonal.sListaEjerciciosFTCargasC[i] = new string[200];
-                pPersonal.sListaEjerciciosFTCargasObservacionesT[i] = new string[200];
-                pPersonal.sListaEjerciciosFTCargasObservacionesP[i] = new string[200];
-                pPersonal.sListaEjerciciosFTCargasObservacionesM[i] = new string[200];
-                pPersonal.sListaEjerciciosFTCargasObservacionesC[i] = new string[200];
-                pPersonal.iListaEjerciciosFTMaterial[i] = new int[200];
+                pPersonal.sListaEjerciciosFTCargasT[i] = new string[CTE.MAX];
+                pPersonal.sListaEjerciciosFTCargasP[i] = new string[CTE.MAX];
+                pPersonal.sListaEjerciciosFTCargasM[i] = new string[CTE.MAX];
+                pPersonal.sListaEjerciciosFTCargasC[i] = new string[CTE.MAX];
+                pPersonal.sListaEjerciciosFTCargasObservacionesT[i] = new string[CTE.MAX];
+                pPersonal.sListaEjerciciosFTCargasObservacionesP[i] = new string[CTE.MAX];
+                pPersonal.sListaEjerciciosFTCargasObservacionesM[i] = new string[CTE.MAX];
+                pPersonal.sListaEjerciciosFTCargasObservacionesC[i] = new string[CTE.MAX];
+                pPersonal.iListaEjerciciosFTMaterial[i] = new int[CTE.MAX];
             }
 
             // Copia de los días del plan a partir de su segunda semana
@@ -1241,7 +1241,7 @@ namespace MiveVio
             // After the assignments above, the destination's inner string arrays are the same
             // instances as the source's. iListaEjerciciosFTMaterial is not reassigned, so its
             // values are copied element by element.
-            for (j = 0; j < 200; j++)
+            for (j = 0; j < CTE.MAX; j++)
             {
                 pDestino.sListaEjerciciosFTCargasT[iDiaDestino][j] = pOrigen.sListaEjerciciosFTCargasT[iDiaOrigen][j];
                 pDestino.sListaEjerciciosFTCargasP[iDiaDestino][j] = pOrigen.sListaEjerciciosFTCargasP[iDiaOrigen][j];
