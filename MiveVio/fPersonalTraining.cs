@@ -1258,19 +1258,19 @@ namespace MiveVio
 
         private string getTextoPT()
         {
-            byte[] data;
-            string sText;
+            byte[] bDatos;
+            string sTexto;
             try
             {
                 WebClient client = new WebClient();
-                data = client.DownloadData(Global.sURLTextoPT);
-                sText = Encoding.ASCII.GetString(data);
+                bDatos = client.DownloadData(Global.sURLTextoPT);
+                sTexto = Encoding.ASCII.GetString(bDatos);
             }
             catch
             {
                 return "";
             }
-            return sText;
+            return sTexto;
         }
 
         public bool getDatosNecesarios()
