@@ -54,7 +54,7 @@ namespace MiveVio
 		}
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(MiveVio.fElegirFT_TT));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MiveVio.fElegirFT_TT));
 			this.gbOpciones = new System.Windows.Forms.GroupBox();
 			this.rbTT = new System.Windows.Forms.RadioButton();
 			this.rbFT = new System.Windows.Forms.RadioButton();
@@ -119,7 +119,7 @@ namespace MiveVio
 			base.Controls.Add(this.btnAceptar);
 			base.Controls.Add(this.gbOpciones);
 			base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-			base.Icon = (System.Drawing.Icon)componentResourceManager.GetObject("$this.Icon");
+			base.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
 			base.Name = "fElegirFT_TT";
 			base.ShowIcon = false;
 			base.ShowInTaskbar = false;
