@@ -916,12 +916,11 @@ namespace MiveVio
             int iPlanMenor, iPlanMayor;
             int j;
             int iEdadMinima, iEdadMaxima;
-            int iDiaInicioCopiaC;
-            int iDiaFinCopiaA;
+            int iDiaOrigen;
+            int iDiaDestino;
             int iSemanasMin, iSemanasMax;
             int iSemanasPrevistas;
-            DateTime dtInicio;
-            int iDiaSemanaInicio, iDiaSemanaFin;
+            int iDiaSemanaInicio;
             int iDiasExtra;
             string sFiltro;
             int iIDPlan;
@@ -952,7 +951,7 @@ namespace MiveVio
                     " ORDER BY Planes.NumDias", dbConexion);
                 // OleDb binds "?" placeholders by position and ignores the name. A null coach ID
                 // is sent as an empty string.
-                dbComando.Parameters.AddWithValue("@IDEntrenador", (object)sIDEntrenador ?? "");
+                dbComando.Parameters.AddWithValue("@IDEntrenador", sIDEntrenador ?? "");
                 dbAdaptador = new OleDbDataAdapter(dbComando);
                 dsTablaPerfiles = new DataSet();
                 dbAdaptador.Fill(dsTablaPerfiles);
@@ -1023,9 +1022,7 @@ namespace MiveVio
             // converted with Utiles.Semanas.
             iSemanasMin=Utiles.Semanas(int.Parse(dvTablaPerfiles[0][4].ToString()));
             iSemanasMax=Utiles.Semanas(int.Parse(dvTablaPerfiles[dvTablaPerfiles.Count-1][4].ToString()));
-            dtInicio = dtpFechaInicio.Value;
-            iDiaSemanaInicio = Utiles.DiaSemanaNum(dtInicio.DayOfWeek);
-            iDiaSemanaFin = Utiles.DiaSemanaNum(dtpFechaObjetivo.Value.DayOfWeek);
+            iDiaSemanaInicio = Utiles.DiaSemanaNum(dtpFechaInicio.Value.DayOfWeek);
             // Durations outside the coach's template range are rejected before any copying.
             if (iSemanasPrevistas < iSemanasMin || iSemanasPrevistas > iSemanasMax)
             {
@@ -1155,27 +1152,27 @@ namespace MiveVio
             // Each day gets 200 slots because CopiarDiaPlan indexes entries 0 to 199.
             for (i = 0; i < iNumDias; i++)
             {
-                pPersonal.sListaEjerciciosFTCargasT[i] = new string[200];
-                pPersonal.sListaEjerciciosFTCargasP[i] = new string[200];
-                pPersonal.sListaEjerciciosFTCargasM[i] = new string[200];
-                pPersonal.sListaEjerciciosFTCargasC[i] = new string[200];
-                pPersonal.sListaEjerciciosFTCargasObservacionesT[i] = new string[200];
-                pPersonal.sListaEjerciciosFTCargasObservacionesP[i] = new string[200];
-                pPersonal.sListaEjerciciosFTCargasObservacionesM[i] = new string[200];
-                pPersonal.sListaEjerciciosFTCargasObservacionesC[i] = new string[200];
-                pPersonal.iListaEjerciciosFTMaterial[i] = new int[200];
+                pPersonal.sListaEjerciciosFTCargasT[i] = new string[CTE.MAX];
+                pPersonal.sListaEjerciciosFTCargasP[i] = new string[CTE.MAX];
+                pPersonal.sListaEjerciciosFTCargasM[i] = new string[CTE.MAX];
+                pPersonal.sListaEjerciciosFTCargasC[i] = new string[CTE.MAX];
+                pPersonal.sListaEjerciciosFTCargasObservacionesT[i] = new string[CTE.MAX];
+                pPersonal.sListaEjerciciosFTCargasObservacionesP[i] = new string[CTE.MAX];
+                pPersonal.sListaEjerciciosFTCargasObservacionesM[i] = new string[CTE.MAX];
+                pPersonal.sListaEjerciciosFTCargasObservacionesC[i] = new string[CTE.MAX];
+                pPersonal.iListaEjerciciosFTMaterial[i] = new int[CTE.MAX];
             }
 
             // Copia de los días del plan a partir de su segunda semana
-            iDiaInicioCopiaC = 7;
+            iDiaOrigen = 7;
             // Template days from 7 onward are copied to personal days starting at iDiasExtra, so
             // template day d lands on d - 7 + iDiasExtra, the same shift used for the phase bounds
             // above. The loop stops when either the personal plan or the template runs out of
             // days.
             j = iDiasExtra;
-            while (j < iNumDias && iDiaInicioCopiaC < pPlan.iNumDias)
+            while (j < iNumDias && iDiaOrigen < pPlan.iNumDias)
             {
-                CopiarDiaPlan(iDiaInicioCopiaC++, pPlan, j++, pPersonal);
+                CopiarDiaPlan(iDiaOrigen++, pPlan, j++, pPersonal);
             }
             
             // Copia de los primeros días del plan
@@ -1187,11 +1184,11 @@ namespace MiveVio
             // The last 7 personal days are always overwritten with the template's last 7 days, so
             // the final week matches the template whatever the length. This writes over days the
             // first loop copied.
-            iDiaFinCopiaA = pPersonal.iNumDias - 1;
-            iDiaInicioCopiaC = pPlan.iNumDias - 1;
+            iDiaDestino = pPersonal.iNumDias - 1;
+            iDiaOrigen = pPlan.iNumDias - 1;
             for (i = 0; i < 7; i++)
             {
-                CopiarDiaPlan(iDiaInicioCopiaC--, pPlan, iDiaFinCopiaA--, pPersonal);
+                CopiarDiaPlan(iDiaOrigen--, pPlan, iDiaDestino--, pPersonal);
             }
             // Both flags are set after all copies so they survive the overwrites. Index 1 exists
             // because plans shorter than 7 days are rejected earlier.
@@ -1244,7 +1241,7 @@ namespace MiveVio
             // After the assignments above, the destination's inner string arrays are the same
             // instances as the source's. iListaEjerciciosFTMaterial is not reassigned, so its
             // values are copied element by element.
-            for (j = 0; j < 200; j++)
+            for (j = 0; j < CTE.MAX; j++)
             {
                 pDestino.sListaEjerciciosFTCargasT[iDiaDestino][j] = pOrigen.sListaEjerciciosFTCargasT[iDiaOrigen][j];
                 pDestino.sListaEjerciciosFTCargasP[iDiaDestino][j] = pOrigen.sListaEjerciciosFTCargasP[iDiaOrigen][j];
@@ -1261,19 +1258,19 @@ namespace MiveVio
 
         private string getTextoPT()
         {
-            byte[] data;
-            string sText;
+            byte[] bDatos;
+            string sTexto;
             try
             {
                 WebClient client = new WebClient();
-                data = client.DownloadData(Global.sURLTextoPT);
-                sText = Encoding.ASCII.GetString(data);
+                bDatos = client.DownloadData(Global.sURLTextoPT);
+                sTexto = Encoding.ASCII.GetString(bDatos);
             }
             catch
             {
                 return "";
             }
-            return sText;
+            return sTexto;
         }
 
         public bool getDatosNecesarios()
