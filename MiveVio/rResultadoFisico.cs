@@ -610,8 +610,7 @@ namespace MiveVio
             iImp.Texto(sObjetivo + "  (" + sFechaObjetivo + ")", fCabecera, Brushes.Gray, 210, 44);
 
             // Imagen del entrenador
-            SizeF sTam = e.Graphics.MeasureString(dvEntrenadores[0][1].ToString(), fEjercicios);
-            int iAnchura = (int)sTam.Width + 4;
+            int iAnchura = (int)e.Graphics.MeasureString(dvEntrenadores[0][1].ToString(), fEjercicios).Width + 4;
             // Row 0 is taken as the plan's trainer. If the plan has no trainer, this throws before
             // the empty-plan check. The image is centred above the name, which is right-aligned to
             // the margin width.
@@ -619,7 +618,7 @@ namespace MiveVio
             iImp.TextoOriginal(dvEntrenadores[0][1].ToString(), fCabecera, Brushes.Gray, e.PageBounds.X + e.MarginBounds.Width - iAnchura, 74);
 
 
-            int a, b, c, d, e0, f0;
+            int a, b, c, d, iXAnterior, iYAnterior;
             string s;
             int iPuntoY;
 
@@ -695,18 +694,18 @@ namespace MiveVio
 
             // Index 0 is the upper body, 1 the lower body and 2 the overall mean. Each date slot
             // holds a running sum plus a count, which become a mean later.
-            int[][] iTiempoFuerza = new int[3][];
-            double[][] iMedidaFuercar = new double[3][];
+            int[][] iPuntoYFuerza = new int[3][];
+            double[][] dMedidaFuerza = new double[3][];
             int[][] iFuerzaDatos = new int[3][];
-            string sCodigoEjercicio, sMedida;
+            string sCodigoEjercicio;
             double dMedidaActual, dMaxMedida, dMinMedida, dMedidaFactor, dMedidaDelta;
 
 
             // Juntamos datos para el test de fuerza de los diversos ejercicios
             for (c = 0; c < 3; c++)
             {
-                iTiempoFuerza[c] = new int[iNumFechasFuerza];
-                iMedidaFuercar[c] = new double[iNumFechasFuerza];
+                iPuntoYFuerza[c] = new int[iNumFechasFuerza];
+                dMedidaFuerza[c] = new double[iNumFechasFuerza];
                 iFuerzaDatos[c] = new int[iNumFechasFuerza];
             }
 
@@ -729,17 +728,17 @@ namespace MiveVio
                         dMedidaActual = double.Parse(dvTestFuerza[0][3].ToString());
 
                         // Añadimos
-                        iMedidaFuercar[2][b] += dMedidaActual;
+                        dMedidaFuerza[2][b] += dMedidaActual;
                         iFuerzaDatos[2][b]++;
 
                         if (sCodigoEjercicio == "PIE")
                         {
-                            iMedidaFuercar[1][b] += dMedidaActual;
+                            dMedidaFuerza[1][b] += dMedidaActual;
                             iFuerzaDatos[1][b]++;
                         }
                         else if (sCodigoEjercicio == "BIC" || sCodigoEjercicio == "ESP" || sCodigoEjercicio == "HOM" || sCodigoEjercicio == "PEC" || sCodigoEjercicio == "TRI")
                         {
-                            iMedidaFuercar[0][b] += dMedidaActual;
+                            dMedidaFuerza[0][b] += dMedidaActual;
                             iFuerzaDatos[0][b]++;
                         }
                     }
@@ -784,21 +783,21 @@ namespace MiveVio
                     if (iFuerzaDatos[c][b] > 0)
                     {
                         // Calcular media
-                        iMedidaFuercar[c][b] /= iFuerzaDatos[c][b];
+                        dMedidaFuerza[c][b] /= iFuerzaDatos[c][b];
                     }
 
                     // Mínimo
-                    if (iMedidaFuercar[c][b] > 0 &&
-                        iMedidaFuercar[c][b] < dMinMedida)
+                    if (dMedidaFuerza[c][b] > 0 &&
+                        dMedidaFuerza[c][b] < dMinMedida)
                     {
-                        dMinMedida = iMedidaFuercar[c][b];
+                        dMinMedida = dMedidaFuerza[c][b];
                     }
 
                     // Máximo
-                    if (iMedidaFuercar[c][b] > 0 &&
-                        iMedidaFuercar[c][b] > dMaxMedida)
+                    if (dMedidaFuerza[c][b] > 0 &&
+                        dMedidaFuerza[c][b] > dMaxMedida)
                     {
-                        dMaxMedida = iMedidaFuercar[c][b];
+                        dMaxMedida = dMedidaFuerza[c][b];
                     }
                 }
 
@@ -809,8 +808,8 @@ namespace MiveVio
 
                 for (b = 0; b < iNumFechasFuerza; b++)
                 {
-                    dMedidaActual = iMedidaFuercar[c][b];
-                    iTiempoFuerza[c][b] = 0;
+                    dMedidaActual = dMedidaFuerza[c][b];
+                    iPuntoYFuerza[c][b] = 0;
 
                     if (dMedidaActual > 0)
                     {
@@ -839,7 +838,7 @@ namespace MiveVio
                         iImp.TextoCentradoEnPunto(Math.Round(dMedidaActual, 2, MidpointRounding.AwayFromZero).ToString() + " kg", fTabla, Brushes.Red, a + ANCHURA_FECHA / 2, iPuntoY + 10);
 
                         // Guardar las coordenadas del punto
-                        iTiempoFuerza[c][b] = iPuntoY;
+                        iPuntoYFuerza[c][b] = iPuntoY;
                     }
 
                     a += ANCHURA_FECHA;
@@ -857,8 +856,8 @@ namespace MiveVio
                 {
                     a = 280;
 
-                    e0 = a + ANCHURA_FECHA / 2;
-                    f0 = iTiempoFuerza[c][0];
+                    iXAnterior = a + ANCHURA_FECHA / 2;
+                    iYAnterior = iPuntoYFuerza[c][0];
 
                     // Joins consecutive points. A date with no value is skipped, and the line
                     // continues from the last point that had one, so gaps are bridged.
@@ -866,15 +865,15 @@ namespace MiveVio
                     {
                         a += ANCHURA_FECHA;
 
-                        if (iTiempoFuerza[c][b] > 0)
+                        if (iPuntoYFuerza[c][b] > 0)
                         {
-                            if (f0 > 0)
+                            if (iYAnterior > 0)
                             {
-                                iImp.Linea(e0, f0, a + ANCHURA_FECHA / 2, iTiempoFuerza[c][b], Pens.Red, false);
+                                iImp.Linea(iXAnterior, iYAnterior, a + ANCHURA_FECHA / 2, iPuntoYFuerza[c][b], Pens.Red, false);
                             }
 
-                            e0 = a + ANCHURA_FECHA / 2;
-                            f0 = iTiempoFuerza[c][b];
+                            iXAnterior = a + ANCHURA_FECHA / 2;
+                            iYAnterior = iPuntoYFuerza[c][b];
                         }
                     }
 
@@ -888,7 +887,7 @@ namespace MiveVio
 
             // Tabla para los test de velocidad
             int iColorCarrera = 0;
-            int[][] iTiempo = new int[iNumEjerciciosCarrera][];
+            int[][] iPuntoYCarrera = new int[iNumEjerciciosCarrera][];
             int[][] iMinutosCarrera = new int[iNumEjerciciosCarrera][];
             int[][] iSegundosCarrera = new int[iNumEjerciciosCarrera][];
             int[][] iMilisegundosCarrera = new int[iNumEjerciciosCarrera][];
@@ -899,7 +898,7 @@ namespace MiveVio
             // Juntamos datos para el test de velocidad de los diversos ejercicios
             for (b = 0; b < iNumEjerciciosCarrera; b++)
             {
-                iTiempo[b] = new int[iNumFechasCarrera];
+                iPuntoYCarrera[b] = new int[iNumFechasCarrera];
                 iMinutosCarrera[b] = new int[iNumFechasCarrera];
                 iSegundosCarrera[b] = new int[iNumFechasCarrera];
                 iMilisegundosCarrera[b] = new int[iNumFechasCarrera];
@@ -1014,7 +1013,7 @@ namespace MiveVio
                 for (c = 0; c < iNumFechasCarrera; c++)
                 {
                     int iActual = iTiempoCarrera[b][c];
-                    iTiempo[b][c] = 0;
+                    iPuntoYCarrera[b][c] = 0;
 
                     if (iActual > 0)
                     {
@@ -1045,7 +1044,7 @@ namespace MiveVio
                                                   Utiles.FormatoMS(iMilisegundosCarrera[b][c].ToString()), fTabla, bCarrera[iColorCarrera], a + ANCHURA_FECHA / 2, iPuntoY + 10);
 
                         // Guardar las coordenadas del punto
-                        iTiempo[b][c] = iPuntoY;
+                        iPuntoYCarrera[b][c] = iPuntoY;
                     }
 
                     a += ANCHURA_FECHA;
@@ -1064,16 +1063,16 @@ namespace MiveVio
                 {
                     a = 280;
 
-                    e0 = a + ANCHURA_FECHA / 2;
-                    f0 = iTiempo[b][0];
+                    iXAnterior = a + ANCHURA_FECHA / 2;
+                    iYAnterior = iPuntoYCarrera[b][0];
 
                     for (c = 1; c < iNumFechasCarrera; c++)
                     {
                         a += ANCHURA_FECHA;
 
-                        if (iTiempo[b][c] > 0)
+                        if (iPuntoYCarrera[b][c] > 0)
                         {
-                            if (f0 > 0)
+                            if (iYAnterior > 0)
                             {
                                 // Picks the same colour band as the points of this row, so each
                                 // line matches its markers.
@@ -1090,11 +1089,11 @@ namespace MiveVio
                                     iColorCarrera = 2;
                                 }
 
-                                iImp.Linea(e0, f0, a + ANCHURA_FECHA / 2, iTiempo[b][c], pCarrera[iColorCarrera], false);
+                                iImp.Linea(iXAnterior, iYAnterior, a + ANCHURA_FECHA / 2, iPuntoYCarrera[b][c], pCarrera[iColorCarrera], false);
                             }
 
-                            e0 = a + ANCHURA_FECHA / 2;
-                            f0 = iTiempo[b][c];
+                            iXAnterior = a + ANCHURA_FECHA / 2;
+                            iYAnterior = iPuntoYCarrera[b][c];
                         }
                     }
 
