@@ -307,7 +307,7 @@ namespace MiveVio
 			int iCasillasMax,iAlturaA,iAlturaB,Altura;
 			string sTexto;
 			string sRuta;
-			string sColor;
+			string sCasilla;
 
 			System.Drawing.Brush brColor;
 
@@ -508,23 +508,23 @@ namespace MiveVio
 					
 					// Número de casilla
 					
-					sColor = (k+1).ToString();
+					sCasilla = (k+1).ToString();
 				
 					// Column k+16 marks the cell as belonging to A (red) or B (blue). Any other
 					// value prints the number in black with no suffix.
 					if(dvTTEjerciciosDetalle[iEjercicio][k+16].ToString() == "A")
 					{
-						sColor += "A";
+						sCasilla += "A";
 						brColor = Brushes.Red;
 					}
 					else if(dvTTEjerciciosDetalle[iEjercicio][k+16].ToString() == "B")
 					{
-						sColor += "B";
+						sCasilla += "B";
 						brColor = Brushes.Blue;
 					}
 					else brColor = Brushes.Black;
 					
-					imp.TextoCentradoEnPunto(sColor,fTexto,brColor,j+50,cursor+70*iAlturaA+10);
+					imp.TextoCentradoEnPunto(sCasilla,fTexto,brColor,j+50,cursor+70*iAlturaA+10);
 
 				}
 
@@ -553,7 +553,7 @@ namespace MiveVio
 			// Estado 2: duración de la sesión.
 			//
 			iEstado++;
-			if(iEstado == 1)
+			if(iEstado == NUM_ESTADOS)
 			{
 				imp.TextoCentrado("(Duración total de la sesión: " + getDuracion() + ")",
 					fCabecera,Brushes.Black,imp.getCursor()+30);
@@ -634,7 +634,7 @@ namespace MiveVio
 			// A cell counts if either side holds anything but "-,-,-". Up to 7 cells are checked,
 			// in columns 2–8 for side A and 9–15 for side B.
 			int contador = 0;
-			for(int i=0;i<7;i++)
+			for(int i=0;i<CTE.EJERCICIOS_TT;i++)
 			{
 				// Empty cells are counted only by position. The drawing loop uses k from 0 to the
 				// count, so an empty cell between filled ones shifts the later filled ones out of
@@ -672,7 +672,7 @@ namespace MiveVio
 
 		private int getAlturaA(int iNumCasillas)
 		{
-			int i,codigo;
+			int i,iLongitud;
 			int altura = 0;
 
 			for(i=0;i<iNumCasillas;i++)
@@ -680,17 +680,17 @@ namespace MiveVio
 				// The row count comes from the string length alone. Three seven-character codes
 				// with two commas make 23, two make 17 and one makes 11, giving 3, 2 and 1 rows.
 				// Any other length adds no rows.
-				codigo = dvTTEjerciciosDetalle[iEjercicio][i+2].ToString().Length;
+				iLongitud = dvTTEjerciciosDetalle[iEjercicio][i+2].ToString().Length;
 				// Three rows is the maximum, so the scan stops early.
-				if(codigo == 23)
+				if(iLongitud == 23)
 				{
 					return 3;
 				}
-				if(codigo == 17 && altura < 2)
+				if(iLongitud == 17 && altura < 2)
 				{
 					altura = 2;
 				}
-				else if(codigo == 11 && altura < 1)
+				else if(iLongitud == 11 && altura < 1)
 				{
 					altura = 1;
 				}
@@ -700,21 +700,21 @@ namespace MiveVio
 
 		private int getAlturaB(int iNumCasillas)
 		{
-			int i,codigo;
+			int i,iLongitud;
 			int altura = 0;
 
 			for(i=0;i<iNumCasillas;i++)
 			{
-				codigo = dvTTEjerciciosDetalle[iEjercicio][i+9].ToString().Length;
-				if(codigo == 23)
+				iLongitud = dvTTEjerciciosDetalle[iEjercicio][i+9].ToString().Length;
+				if(iLongitud == 23)
 				{
 					return 3;
 				}
-				if(codigo == 17 && altura < 2)
+				if(iLongitud == 17 && altura < 2)
 				{
 					altura = 2;
 				}
-				else if(codigo == 11 && altura < 1)
+				else if(iLongitud == 11 && altura < 1)
 				{
 					altura = 1;
 				}
