@@ -192,7 +192,7 @@ namespace MiveVio
 			{
 				// The error is only shown to the user, not rethrown. After a failure, the views
 				// can be left unset even though printing code uses them.
-				ErrorDatos( e.Message.ToString() );
+				ErrorDatos( e.Message );
 			}
 		}
 		/// <summary>
@@ -435,9 +435,9 @@ namespace MiveVio
 					bQuedaSemana = false;
 					// This looks ahead for any remaining day with sessions. If none is found, the
 					// document ends here instead of printing a page with only the header.
-					for(int iX2 = iDiaActual; iX2 <= iDiaB; iX2++)
+					for(int iDia = iDiaActual; iDia <= iDiaB; iDia++)
 					{
-						this.dvPlanesSesionesTT.RowFilter = "Dia = " + iX2.ToString();
+						this.dvPlanesSesionesTT.RowFilter = "Dia = " + iDia.ToString();
 						if( this.dvPlanesSesionesTT.Count > 0 )
 						{
 							bQuedaSemana = true;
