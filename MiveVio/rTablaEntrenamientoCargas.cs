@@ -251,7 +251,7 @@ namespace MiveVio
 			string sCodigoConjunto;
 			int iAux;
 			string sRelacion;
-			string sTabla;
+			string sTipo;
 			switch (iCat)
 			{
 				// iCat 0 to 2 select column pairs 5/6, 7/8 and 9/10; any other value selects
@@ -295,8 +295,8 @@ namespace MiveVio
 					// for example "03A". These are looked up in Tablas, and column 5 gives the
 					// name shown; if nothing matches, the name is an empty string.
 					iNumTabla = int.Parse(sRelacion.Substring(0, 2));
-					sTabla = sRelacion.Substring(2, 1);
-					dvTablas.RowFilter = "Tabla = " + iNumTabla.ToString() + " AND Tipo = '" + sTabla + "'";
+					sTipo = sRelacion.Substring(2, 1);
+					dvTablas.RowFilter = "Tabla = " + iNumTabla.ToString() + " AND Tipo = '" + sTipo + "'";
 					if (dvTablas.Count > 0)
 						sTablas[i] = dvTablas[0][5].ToString();
 					else
