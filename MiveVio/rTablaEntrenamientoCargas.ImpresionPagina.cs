@@ -64,7 +64,7 @@ namespace MiveVio
 
 			// Intensidades de los ejercicios de cada día, por categoría (T, P, M, C)
 			List<string>[][] lCargas = new List<string>[iUltimoDia - iPrimerDia][];
-			int[] iMaxEjercicios = new int[4];
+			int[] iMaxEjercicios = new int[CTE.CATEGORIAS];
 			for (iDia = iPrimerDia; iDia < iUltimoDia; iDia++)
 			{
 				lCargas[iDia - iPrimerDia] = new List<string>[] { new List<string>(), new List<string>(), new List<string>(), new List<string>() };
@@ -105,7 +105,7 @@ namespace MiveVio
 			iY += ALTURA_CELDA * 3 + 6;
 
 			// Un bloque por categoría, con una fila por ejercicio del día que más tiene
-			for (iCat = 0; iCat < 4; iCat++)
+			for (iCat = 0; iCat < CTE.CATEGORIAS; iCat++)
 			{
 				iFilas = Math.Max(iMaxEjercicios[iCat], 1);
 				// Lo que no cabe sobre el pie de página no se imprime
