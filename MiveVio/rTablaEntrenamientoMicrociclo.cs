@@ -208,8 +208,8 @@ namespace MiveVio
 		private void CargarValores(int iCat, int iEjercicio, out string [] sTablas, out string [][] sAtributos)
 		{
 			int i, j, p, l;
-			string sEjercicio, sAuxiliar, sTemporal, sAtributo;
-			int iTabla;
+			string sEjercicio, sRelacionTablas, sRelacion, sAtributo;
+			int iNumTabla;
 			string sTipo;
 
 			sTablas = new string [NUM_TABLAS];
@@ -225,19 +225,19 @@ namespace MiveVio
 					// Each category keeps its exercise text and a second field in a column pair:
 					// 5/6, 7/8, 9/10, or 11/12 for any other iCat.
 					sEjercicio = dvPlanesEjerciciosFT[iEjercicio][5].ToString();
-					sTemporal = dvPlanesEjerciciosFT[iEjercicio][6].ToString();
+					sRelacion = dvPlanesEjerciciosFT[iEjercicio][6].ToString();
 					break;
 				case 1:
 					sEjercicio = dvPlanesEjerciciosFT[iEjercicio][7].ToString();
-					sTemporal = dvPlanesEjerciciosFT[iEjercicio][8].ToString();
+					sRelacion = dvPlanesEjerciciosFT[iEjercicio][8].ToString();
 					break;
 				case 2:
 					sEjercicio = dvPlanesEjerciciosFT[iEjercicio][9].ToString();
-					sTemporal = dvPlanesEjerciciosFT[iEjercicio][10].ToString();
+					sRelacion = dvPlanesEjerciciosFT[iEjercicio][10].ToString();
 					break;
 				default:
 					sEjercicio = dvPlanesEjerciciosFT[iEjercicio][11].ToString();
-					sTemporal = dvPlanesEjerciciosFT[iEjercicio][12].ToString();
+					sRelacion = dvPlanesEjerciciosFT[iEjercicio][12].ToString();
 					break;
 			}
 
@@ -245,37 +245,37 @@ namespace MiveVio
 			// digits for the table number, one character for its type, then attributes, each
 			// preceded by ';'. Entry p fills sTablas[p] and sAtributos[p]. An empty string or one
 			// with no "&&&" leaves every slot null.
-			sAuxiliar = sEjercicio;
+			sRelacionTablas = sEjercicio;
 			p = 0;
 			while (true)
 			{
-				l = sAuxiliar.IndexOf("&&&");
+				l = sRelacionTablas.IndexOf("&&&");
 				if (l == -1) break;
 				// Drops the leading "&&&" so the next IndexOf finds the start of the following
 				// entry, or -1 on the last one.
-				sAuxiliar = sAuxiliar.Substring(3);
+				sRelacionTablas = sRelacionTablas.Substring(3);
 
-				l = sAuxiliar.IndexOf("&&&");
+				l = sRelacionTablas.IndexOf("&&&");
 				if (l == -1)
 				{
-					sTemporal = sAuxiliar;
-					sAuxiliar = "";
+					sRelacion = sRelacionTablas;
+					sRelacionTablas = "";
 				}
 				else
 				{
-					sTemporal = sAuxiliar.Substring(0, l);
-					sAuxiliar = sAuxiliar.Substring(l);
+					sRelacion = sRelacionTablas.Substring(0, l);
+					sRelacionTablas = sRelacionTablas.Substring(l);
 				}
 
 				// The entry must be at least three characters with two leading digits, or
 				// Substring or int.Parse throws.
-				iTabla = int.Parse(sTemporal.Substring(0, 2));
-				sTipo = sTemporal.Substring(2, 1);
+				iNumTabla = int.Parse(sRelacion.Substring(0, 2));
+				sTipo = sRelacion.Substring(2, 1);
 
 				{
 					// Leaves the filter on the shared dvTablas, so later readers of that view see
 					// only the rows of the last table looked up.
-					dvTablas.RowFilter = "Tabla = " + iTabla.ToString() + " AND Tipo = '" + sTipo + "'";
+					dvTablas.RowFilter = "Tabla = " + iNumTabla.ToString() + " AND Tipo = '" + sTipo + "'";
 					if (dvTablas.Count > 0)
 					{
 						// A missing table gives an empty name rather than an error, and its
@@ -286,29 +286,29 @@ namespace MiveVio
 					{
 						sTablas[p] = "";
 					}
-					sTemporal = sTemporal.Substring(3);
+					sRelacion = sRelacion.Substring(3);
 				}
 
 				{
-					dvTablasAtributos.RowFilter = "Tabla = " + iTabla.ToString() + " AND TipoTabla = '" + sTipo + "'";					
+					dvTablasAtributos.RowFilter = "Tabla = " + iNumTabla.ToString() + " AND TipoTabla = '" + sTipo + "'";					
 					j = 0;
 					while (true)
 					{
 						// Each pass strips one ';' and takes the text up to the next one, so "a;b"
 						// after the header gives ["a", "b"].
-						l = sTemporal.IndexOf(';');
+						l = sRelacion.IndexOf(';');
 						if (l == -1) break;
-						sTemporal = sTemporal.Substring(1);
-						l = sTemporal.IndexOf(';');
+						sRelacion = sRelacion.Substring(1);
+						l = sRelacion.IndexOf(';');
 						if (l == -1)
 						{
-							sAtributo = sTemporal;
-							sTemporal = "";
+							sAtributo = sRelacion;
+							sRelacion = "";
 						}
 						else
 						{
-							sAtributo = sTemporal.Substring(0, l);
-							sTemporal = sTemporal.Substring(l);
+							sAtributo = sRelacion.Substring(0, l);
+							sRelacion = sRelacion.Substring(l);
 						}
 						// More than NUM_ATRIBUTOS (6) attributes, or more than NUM_TABLAS (2)
 						// entries through p, throws IndexOutOfRangeException.
