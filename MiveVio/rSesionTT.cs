@@ -619,10 +619,10 @@ namespace MiveVio
 		{
 			PrintDialog pdDialogo = new PrintDialog();
 			pdDialogo.Document = pdImpresion;
-			DialogResult iResultado = pdDialogo.ShowDialog();
+			DialogResult dResultado = pdDialogo.ShowDialog();
 			pdDialogo.Dispose();
 
-			if(iResultado == DialogResult.Cancel)
+			if(dResultado == DialogResult.Cancel)
 				return false;
 			
 			return true;
