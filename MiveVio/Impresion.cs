@@ -206,15 +206,15 @@ namespace MiveVio
 
 				cadena = cadena.Trim();
 				// Comprobamos y saltamos si aparecen los \n
-				int saltos = cadena.IndexOf( '\n' );
+				int posSalto = cadena.IndexOf( '\n' );
 				// A newline inside the line ends it early. The rest goes back to sTexto, and an
 				// extra blank line is added below.
-				if( saltos > -1 )
+				if( posSalto > -1 )
 				{
 					// Leading \n and \r characters are removed so the next line does not start
 					// empty.
-					sTexto = cadena.Substring( saltos ) + " " + sTexto;
-					cadena = cadena.Substring( 0, saltos );
+					sTexto = cadena.Substring( posSalto ) + " " + sTexto;
+					cadena = cadena.Substring( 0, posSalto );
 					palabra = "";
 					posInc = 0;
 
@@ -234,7 +234,7 @@ namespace MiveVio
 				// Imprime la línea concreta
 				dc.DrawString( cadena, fFuente, bColor, new PointF( MargenIzdo, iPosY ) );
 				// El siguiente salto será como un título
-				iPosY += ( fFuente ).Height + ( ( saltos > -1 ) ? fFuente.Height : 0 );
+				iPosY += ( fFuente ).Height + ( ( posSalto > -1 ) ? fFuente.Height : 0 );
 			}
 
 
@@ -291,7 +291,7 @@ namespace MiveVio
 		public string TextoJustificado( string sTexto, Font fFuente, Brush bColor, int iMargen, int iPosY )
 		{
 			// Cadena auxiliar para almacenar la de salida
-			string cadena2 = "";
+			string cadenaSalida = "";
 
 			string cadena;
 			string palabra;
@@ -394,11 +394,11 @@ namespace MiveVio
 
 
 				// Almacena la línea concreta para imprimirla al final
-				cadena2 = cadena2 + cadena + "\n";
+				cadenaSalida = cadenaSalida + cadena + "\n";
 
 
 				// Cuantas veces ha saltado
-				int iSaltos = getSaltos( cadena2 );
+				int iSaltos = getSaltos( cadenaSalida );
 				// El siguiente salto será como un título
 				iCursor = iPosY + ( fFuente ).Height * iSaltos;
 			}
@@ -408,19 +408,19 @@ namespace MiveVio
 			while( iCursor < 1045 )
 			{
 				// Busca el siguiente salto de línea
-				int lSalto = sTexto.IndexOf( '\n' );
+				int posSalto = sTexto.IndexOf( '\n' );
 				// The last fragment without a newline is always added, even if it passes the
 				// limit.
-				if( lSalto == -1 )
+				if( posSalto == -1 )
 				{
-					cadena2 = cadena2 + sTexto;
+					cadenaSalida = cadenaSalida + sTexto;
 					sTexto = "";
 					break;
 				}
 				else
 				{
-					cadena2 = cadena2 + sTexto.Substring( 0, lSalto + 1 );
-					sTexto = sTexto.Substring( lSalto + 1 );
+					cadenaSalida = cadenaSalida + sTexto.Substring( 0, posSalto + 1 );
+					sTexto = sTexto.Substring( posSalto + 1 );
 				}
 
 				// El siguiente salto será como un título
@@ -428,7 +428,7 @@ namespace MiveVio
 			}
 
 			// Imprimimos el texto completo
-			dc.DrawString( cadena2, fFuente, bColor, new PointF( iMargen, iPosY ) );
+			dc.DrawString( cadenaSalida, fFuente, bColor, new PointF( iMargen, iPosY ) );
 
 			// Returns the text that did not fit, or an empty string if everything was printed.
 			return sTexto;
@@ -741,10 +741,10 @@ namespace MiveVio
 			Image imgDestino = new Bitmap( iAncho, iAlto );
 
 			// Copiar la imagen original en la imagen destino
-			Graphics g2 = Graphics.FromImage( imgDestino );
-			g2.InterpolationMode = InterpolationMode.HighQualityBicubic;
-			g2.DrawImage( imgOriginal, new Rectangle( 0, 0, iAncho, iAlto ), 0, 0, imgOriginal.Width, imgOriginal.Height, GraphicsUnit.Pixel );
-			g2.Dispose();
+			Graphics graphicsDestino = Graphics.FromImage( imgDestino );
+			graphicsDestino.InterpolationMode = InterpolationMode.HighQualityBicubic;
+			graphicsDestino.DrawImage( imgOriginal, new Rectangle( 0, 0, iAncho, iAlto ), 0, 0, imgOriginal.Width, imgOriginal.Height, GraphicsUnit.Pixel );
+			graphicsDestino.Dispose();
 
 
 			// Seleccionar el rectángulo destino
