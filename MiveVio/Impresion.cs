@@ -61,7 +61,7 @@ namespace MiveVio
 			int anchoCadena = (int)dc.MeasureString( sTexto, fFuente ).Width;	
 			// Estimated number of lines from the total width. Only the lines before the last one
 			// are split word by word.
-			int lineas = (int)Math.Ceiling( (decimal)anchoCadena / (decimal)Ancho );
+			int lineas = (int)Math.Ceiling( (decimal)anchoCadena / Ancho );
 
 
 			// Preparamos las variables de ayuda
@@ -262,8 +262,7 @@ namespace MiveVio
 		{
 			// Medimos las dimensiones
 			// tanto de la zona de impresión
-			SizeF tamañoFrase = dc.MeasureString( sTexto, fFuente );
-			int Ancho = (int)tamañoFrase.Width;
+			int Ancho = (int)dc.MeasureString( sTexto, fFuente ).Width;
 
 			// como de la cadena
 			int Alto = (int)dc.MeasureString( sTexto, fFuente ).Height;
@@ -327,7 +326,7 @@ namespace MiveVio
 
 
 			// Bucle para ir imprimiendo las lineas completas
-			while( iCursor < 1045 )
+			while( iCursor < CTE.LIMITE_PAGINA )
 			{
 				if( dc.MeasureString( sTexto, fFuente ).Width <= Ancho )
 				{
@@ -405,7 +404,7 @@ namespace MiveVio
 
 
 			// Añade el resto del texto línea a línea mientras quepa
-			while( iCursor < 1045 )
+			while( iCursor < CTE.LIMITE_PAGINA )
 			{
 				// Busca el siguiente salto de línea
 				int posSalto = sTexto.IndexOf( '\n' );
@@ -468,7 +467,7 @@ namespace MiveVio
 			int anchoCadena = Dcho + (int)dc.MeasureString( sTexto, fTexto ).Width;	
 			// The estimate includes the title offset, so a short body can still need a second
 			// line.
-			int lineas = (int)Math.Ceiling( (decimal)anchoCadena / (decimal)Ancho );
+			int lineas = (int)Math.Ceiling( (decimal)anchoCadena / Ancho );
 
 			// Comprobamos si hay saltos
 			if( lineas > 1 )
