@@ -38,16 +38,15 @@ namespace MiveVio
         /// </summary>
         public void TextoCentrado(string sTexto, Font fFuente, Brush bColor, int iPosY)
         {
-            int iLongitud, iErase, iHueco, iComa, iMargen, iCentro;
-            string sCompleto, sTemp;
+            int iLongitud, iErase, iHueco, iPosSalto, iMargen, iFilas;
+            string sCompleto, sPalabra;
             iHueco = iAnchoPanel;
-            SizeF tonto1 = dc.MeasureString(sTexto, fFuente);
-            iLongitud = (int)tonto1.Width;
+            iLongitud = (int)dc.MeasureString(sTexto, fFuente).Width;
             // Estimated row count, rounded up. For example, 1250 px of text on a 500 px panel
             // gives 3.
-            iCentro = (int)Math.Ceiling((decimal)iLongitud / (decimal)iHueco);
+            iFilas = (int)Math.Ceiling((decimal)iLongitud / iHueco);
             iErase = 0;
-            sTemp = "";
+            sPalabra = "";
 
             while (dc.MeasureString(sTexto, fFuente).Width > iHueco)
             {
@@ -56,30 +55,29 @@ namespace MiveVio
                 {
                     sTexto = sTexto.Substring(iErase);
                     sTexto = sTexto.Trim();
-                    sCompleto = sCompleto + " " + sTemp;
+                    sCompleto = sCompleto + " " + sPalabra;
                     iErase = sTexto.IndexOf(' ');
                     if (iErase == -1) iErase = sTexto.Length;
-                    sTemp = sTexto.Substring(0, iErase);
-                } while (dc.MeasureString(sCompleto + " " + sTemp, fFuente).Width < iHueco);
+                    sPalabra = sTexto.Substring(0, iErase);
+                } while (dc.MeasureString(sCompleto + " " + sPalabra, fFuente).Width < iHueco);
                 sCompleto = sCompleto.Trim();
-                iComa = sCompleto.IndexOf('\n');
-                if (iComa > -1)
+                iPosSalto = sCompleto.IndexOf('\n');
+                if (iPosSalto > -1)
                 {
-                    sTexto = sCompleto.Substring(iComa) + " " + sTexto;
-                    sCompleto = sCompleto.Substring(0, iComa);
-                    sTemp = "";
+                    sTexto = sCompleto.Substring(iPosSalto) + " " + sTexto;
+                    sCompleto = sCompleto.Substring(0, iPosSalto);
+                    sPalabra = "";
                     iErase = 0;
                     while (sTexto.Length > 0 && (sTexto[0] == '\n' || sTexto[0] == '\r')) sTexto = sTexto.Substring(1);
                 }
-                SizeF tonto3 = dc.MeasureString(sCompleto, fFuente);
-                iLongitud = (int)tonto3.Width;
+                iLongitud = (int)dc.MeasureString(sCompleto, fFuente).Width;
                 // Centring offset. For example, a 300 px row on an 800 px panel starts at 250. A
                 // row wider than the panel gets a negative offset.
                 iMargen = (iAnchoPanel - iLongitud) / 2;
                 dc.DrawString(sCompleto, fFuente, bColor, iMargen, iPosY);
-                iPosY += fFuente.Height * ((iComa > -1) ? 2 : 1);
+                iPosY += fFuente.Height * ((iPosSalto > -1) ? 2 : 1);
             }
-            if (iCentro > 1)
+            if (iFilas > 1)
                 iLongitud = (int)dc.MeasureString(sTexto, fFuente).Width;
             iMargen = (iAnchoPanel - iLongitud) / 2;
             dc.DrawString(sTexto, fFuente, bColor, iMargen, iPosY);
@@ -93,8 +91,7 @@ namespace MiveVio
         {
             int iAncho, iAlto;
             int iPosicionX, iPosicionY;
-            SizeF tonto1 = dc.MeasureString(sTexto, fFuente);
-            iAncho = (int)tonto1.Width;
+            iAncho = (int)dc.MeasureString(sTexto, fFuente).Width;
             iAlto = (int)dc.MeasureString(sTexto, fFuente).Height;
             iPosicionX = iMargen - (iAncho / 2);
             iPosicionY = iPosY - (iAlto / 2);
@@ -108,12 +105,12 @@ namespace MiveVio
         /// </summary>
         public string TextoJustificado(string sTexto, Font fFuente, Brush bColor, int iMargenA, int iMargenB, int iPosY)
         {
-            int iErase, iComa;
+            int iErase, iPosSalto;
             int iHueco, iCount;
-            string sCompleto, sTemp, sResto;
+            string sCompleto, sPalabra, sResto;
             iHueco = iMargenB - iMargenA;
             iErase = 0;
-            sTemp = "";
+            sPalabra = "";
             sResto = "";
             // Leading CRLF pairs are stripped so the first row starts exactly at iPosY.
             while (sTexto.StartsWith("\r\n", StringComparison.Ordinal))
@@ -127,11 +124,11 @@ namespace MiveVio
                 {
                     sTexto = sTexto.Substring(iErase);
                     sTexto = sTexto.Trim();
-                    sCompleto = sCompleto + " " + sTemp;
+                    sCompleto = sCompleto + " " + sPalabra;
                     iErase = sTexto.IndexOf(' ');
                     if (iErase == -1) iErase = sTexto.Length;
-                    sTemp = sTexto.Substring(0, iErase);
-                } while (dc.MeasureString(sCompleto + " " + sTemp, fFuente).Width < iHueco);
+                    sPalabra = sTexto.Substring(0, iErase);
+                } while (dc.MeasureString(sCompleto + " " + sPalabra, fFuente).Width < iHueco);
                 sCompleto = sCompleto.Trim();
                 // Adds one space after each word in turn, left to right. The index skips the space
                 // it just added and restarts at the beginning of the row once it passes the end. A
@@ -159,16 +156,16 @@ namespace MiveVio
             // Tratamiento del \n
             while (sTexto != "")
             {
-                iComa = sTexto.IndexOf('\n');
-                if (iComa == -1)
+                iPosSalto = sTexto.IndexOf('\n');
+                if (iPosSalto == -1)
                 {
                     sResto += sTexto;
                     sTexto = "";
                 }
                 else
                 {
-                    sResto += sTexto.Substring(0, iComa + 1);
-                    sTexto = sTexto.Substring(iComa + 1);
+                    sResto += sTexto.Substring(0, iPosSalto + 1);
+                    sTexto = sTexto.Substring(iPosSalto + 1);
                     // Each explicit line break in the tail adds one line height. The last segment,
                     // which has no '\n', does not add one.
                     iCursor += fFuente.Height;
@@ -186,29 +183,29 @@ namespace MiveVio
         public void TextoJustificadoConTitulo(string sTitulo, string sTexto, Font fTitulo, Font fTexto, Brush bColor, int iMargenTitulo, int iMargenGeneral, int iPosY)
         {
             sTitulo += '.';
-            string sCompleto, sTemp;
+            string sCompleto, sPalabra;
             int iHueco = iAnchoPanel - iMargenGeneral;
-            int iMaxSize;
+            int iFilas;
             int iAnchoTitulo = iMargenTitulo + (int)dc.MeasureString(sTitulo, fTitulo).Width;
             int iLongitud = iAnchoTitulo + (int)dc.MeasureString(sTexto, fTexto).Width;
             // Estimated row count for the title and body together. A value of 1 means everything
             // fits on one row, which is drawn without padding.
-            iMaxSize = (int)Math.Ceiling((decimal)iLongitud / (decimal)iHueco);
+            iFilas = (int)Math.Ceiling((decimal)iLongitud / iHueco);
             // Insertar el texto en la primera línea
-            if (iMaxSize > 1)
+            if (iFilas > 1)
             {
                 sCompleto = "";
-                sTemp = "";
+                sPalabra = "";
                 int iErase = 0;
                 do
                 {
                     sTexto = sTexto.Substring(iErase);
                     sTexto = sTexto.Trim();
-                    sCompleto = sCompleto + " " + sTemp;
+                    sCompleto = sCompleto + " " + sPalabra;
                     iErase = sTexto.IndexOf(' ');
                     if (iErase == -1) iErase = sTexto.Length;
-                    sTemp = sTexto.Substring(0, iErase);
-                    iLongitud = iAnchoTitulo + (int)dc.MeasureString(sCompleto + " " + sTemp, fTexto).Width;
+                    sPalabra = sTexto.Substring(0, iErase);
+                    iLongitud = iAnchoTitulo + (int)dc.MeasureString(sCompleto + " " + sPalabra, fTexto).Width;
                 } while (iLongitud < iHueco && sTexto != "");
                 int iCount = 0;
 
@@ -234,7 +231,7 @@ namespace MiveVio
             iPosX = iMargenGeneral + iAnchoTitulo;
             dc.DrawString(sCompleto, fTexto, bColor, iPosX, iPosY);
             iCursor = iPosY + fTitulo.Height;
-            if (iMaxSize > 1)
+            if (iFilas > 1)
                 TextoJustificado(sTexto, fTexto, bColor, iMargenGeneral, iAnchoPanel, iCursor);
         }
         public void TextoCentradoCabeza(string sTexto, Font fFuente, Brush bColor)
@@ -341,7 +338,7 @@ namespace MiveVio
         }
         public void Tabla(int iAncho, int iAlto, int iColumnas, int iFilas, int iPosX, int iPosY, Pen pBoli)
         {
-            int irankT, i;
+            int j, i;
             int iStartX = iPosX;
             int iStartY = iPosY;
             // Integer division drops the remainder. For example, 100 px over 3 columns gives 33 px
@@ -351,7 +348,7 @@ namespace MiveVio
             for (i = 0; i < iColumnas; i++)
             {
                 iStartY = iPosY;
-                for (irankT = 0; irankT < iFilas; irankT++)
+                for (j = 0; j < iFilas; j++)
                 {
                     dc.DrawRectangle(pBoli, iStartX, iStartY, iBaseX, iBaseY);
                     iStartY += iBaseY;
