@@ -66,15 +66,15 @@ namespace MiveVio
                 {
                     // Each day holds at most 200 exercises. A day with more rows throws
                     // IndexOutOfRangeException, which makes the method return -1.
-                    pnPlan.sListaEjerciciosFTCargasT[k] = new string[200];
-                    pnPlan.sListaEjerciciosFTCargasP[k] = new string[200];
-                    pnPlan.sListaEjerciciosFTCargasM[k] = new string[200];
-                    pnPlan.sListaEjerciciosFTCargasC[k] = new string[200];
-                    pnPlan.sListaEjerciciosFTCargasObservacionesT[k] = new string[200];
-                    pnPlan.sListaEjerciciosFTCargasObservacionesP[k] = new string[200];
-                    pnPlan.sListaEjerciciosFTCargasObservacionesM[k] = new string[200];
-                    pnPlan.sListaEjerciciosFTCargasObservacionesC[k] = new string[200];
-                    pnPlan.iListaEjerciciosFTMaterial[k] = new int[200];
+                    pnPlan.sListaEjerciciosFTCargasT[k] = new string[CTE.MAX];
+                    pnPlan.sListaEjerciciosFTCargasP[k] = new string[CTE.MAX];
+                    pnPlan.sListaEjerciciosFTCargasM[k] = new string[CTE.MAX];
+                    pnPlan.sListaEjerciciosFTCargasC[k] = new string[CTE.MAX];
+                    pnPlan.sListaEjerciciosFTCargasObservacionesT[k] = new string[CTE.MAX];
+                    pnPlan.sListaEjerciciosFTCargasObservacionesP[k] = new string[CTE.MAX];
+                    pnPlan.sListaEjerciciosFTCargasObservacionesM[k] = new string[CTE.MAX];
+                    pnPlan.sListaEjerciciosFTCargasObservacionesC[k] = new string[CTE.MAX];
+                    pnPlan.iListaEjerciciosFTMaterial[k] = new int[CTE.MAX];
                 }
                 //Obtenemos la información de la tabla de entrenadores para el plan.
                 OleDbCommand sqlSelectComandPlanEnt = new OleDbCommand("SELECT * FROM PlanesEntrenadores WHERE IDPlan = " + iIDPlan.ToString() + " ORDER BY IDEntrenador", conexionBD);
