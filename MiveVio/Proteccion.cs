@@ -82,25 +82,25 @@ namespace MiveVio
                                 case "System.String[]":
                                     string[] str = (string[])propertyData.Value;
 
-                                    string str2 = "";
+                                    string sCadenas = "";
                                     foreach (string st in str)
                                     {
-                                        str2 = str2 + st + " ";
+                                        sCadenas = sCadenas + st + " ";
                                     }
 
-                                    cadena += str2;
+                                    cadena += sCadenas;
                                     break;
 
                                 case "System.UInt16[]":
                                     ushort[] shorts = (ushort[])propertyData.Value;
 
-                                    string str3 = "";
+                                    string sNumeros = "";
                                     foreach (ushort shrt in shorts)
                                     {
-                                        str3 = str3 + shrt.ToString() + " ";
+                                        sNumeros = sNumeros + shrt.ToString() + " ";
                                     }
 
-                                    cadena += str3;
+                                    cadena += sNumeros;
                                     break;
 
                                 default:
