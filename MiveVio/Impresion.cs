@@ -661,8 +661,8 @@ namespace MiveVio
 			// Crear la imagen destino a cuatro veces el tamaño
 			Bitmap bmpDestino = new Bitmap( iAncho * 4, iAlto * 4 );
 			// Calculando los pixels por dpi
-			float iResolucionHorizontal = 384;
-			bmpDestino.SetResolution( iResolucionHorizontal, iResolucionHorizontal );
+			float fDPI = 384;
+			bmpDestino.SetResolution( fDPI, fDPI );
 
 			// Copiar la imagen original en la imagen destino
 			Graphics graphicsDestino = Graphics.FromImage( bmpDestino );
