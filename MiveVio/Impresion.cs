@@ -61,7 +61,7 @@ namespace MiveVio
 			int anchoCadena = (int)dc.MeasureString( sTexto, fFuente ).Width;	
 			// Estimated number of lines from the total width. Only the lines before the last one
 			// are split word by word.
-			int lineas = (int)Math.Ceiling( (decimal)anchoCadena / (decimal)Ancho );
+			int lineas = (int)Math.Ceiling( (decimal)anchoCadena / Ancho );
 
 
 			// Preparamos las variables de ayuda
@@ -206,15 +206,15 @@ namespace MiveVio
 
 				cadena = cadena.Trim();
 				// Comprobamos y saltamos si aparecen los \n
-				int saltos = cadena.IndexOf( '\n' );
+				int posSalto = cadena.IndexOf( '\n' );
 				// A newline inside the line ends it early. The rest goes back to sTexto, and an
 				// extra blank line is added below.
-				if( saltos > -1 )
+				if( posSalto > -1 )
 				{
 					// Leading \n and \r characters are removed so the next line does not start
 					// empty.
-					sTexto = cadena.Substring( saltos ) + " " + sTexto;
-					cadena = cadena.Substring( 0, saltos );
+					sTexto = cadena.Substring( posSalto ) + " " + sTexto;
+					cadena = cadena.Substring( 0, posSalto );
 					palabra = "";
 					posInc = 0;
 
@@ -234,7 +234,7 @@ namespace MiveVio
 				// Imprime la línea concreta
 				dc.DrawString( cadena, fFuente, bColor, new PointF( MargenIzdo, iPosY ) );
 				// El siguiente salto será como un título
-				iPosY += ( fFuente ).Height + ( ( saltos > -1 ) ? fFuente.Height : 0 );
+				iPosY += ( fFuente ).Height + ( ( posSalto > -1 ) ? fFuente.Height : 0 );
 			}
 
 
@@ -262,8 +262,7 @@ namespace MiveVio
 		{
 			// Medimos las dimensiones
 			// tanto de la zona de impresión
-			SizeF tamañoFrase = dc.MeasureString( sTexto, fFuente );
-			int Ancho = (int)tamañoFrase.Width;
+			int Ancho = (int)dc.MeasureString( sTexto, fFuente ).Width;
 
 			// como de la cadena
 			int Alto = (int)dc.MeasureString( sTexto, fFuente ).Height;
@@ -291,7 +290,7 @@ namespace MiveVio
 		public string TextoJustificado( string sTexto, Font fFuente, Brush bColor, int iMargen, int iPosY )
 		{
 			// Cadena auxiliar para almacenar la de salida
-			string cadena2 = "";
+			string cadenaSalida = "";
 
 			string cadena;
 			string palabra;
@@ -327,7 +326,7 @@ namespace MiveVio
 
 
 			// Bucle para ir imprimiendo las lineas completas
-			while( iCursor < 1045 )
+			while( iCursor < CTE.LIMITE_PAGINA )
 			{
 				if( dc.MeasureString( sTexto, fFuente ).Width <= Ancho )
 				{
@@ -394,33 +393,33 @@ namespace MiveVio
 
 
 				// Almacena la línea concreta para imprimirla al final
-				cadena2 = cadena2 + cadena + "\n";
+				cadenaSalida = cadenaSalida + cadena + "\n";
 
 
 				// Cuantas veces ha saltado
-				int iSaltos = getSaltos( cadena2 );
+				int iSaltos = getSaltos( cadenaSalida );
 				// El siguiente salto será como un título
 				iCursor = iPosY + ( fFuente ).Height * iSaltos;
 			}
 
 
 			// Añade el resto del texto línea a línea mientras quepa
-			while( iCursor < 1045 )
+			while( iCursor < CTE.LIMITE_PAGINA )
 			{
 				// Busca el siguiente salto de línea
-				int lSalto = sTexto.IndexOf( '\n' );
+				int posSalto = sTexto.IndexOf( '\n' );
 				// The last fragment without a newline is always added, even if it passes the
 				// limit.
-				if( lSalto == -1 )
+				if( posSalto == -1 )
 				{
-					cadena2 = cadena2 + sTexto;
+					cadenaSalida = cadenaSalida + sTexto;
 					sTexto = "";
 					break;
 				}
 				else
 				{
-					cadena2 = cadena2 + sTexto.Substring( 0, lSalto + 1 );
-					sTexto = sTexto.Substring( lSalto + 1 );
+					cadenaSalida = cadenaSalida + sTexto.Substring( 0, posSalto + 1 );
+					sTexto = sTexto.Substring( posSalto + 1 );
 				}
 
 				// El siguiente salto será como un título
@@ -428,7 +427,7 @@ namespace MiveVio
 			}
 
 			// Imprimimos el texto completo
-			dc.DrawString( cadena2, fFuente, bColor, new PointF( iMargen, iPosY ) );
+			dc.DrawString( cadenaSalida, fFuente, bColor, new PointF( iMargen, iPosY ) );
 
 			// Returns the text that did not fit, or an empty string if everything was printed.
 			return sTexto;
@@ -468,7 +467,7 @@ namespace MiveVio
 			int anchoCadena = Dcho + (int)dc.MeasureString( sTexto, fTexto ).Width;	
 			// The estimate includes the title offset, so a short body can still need a second
 			// line.
-			int lineas = (int)Math.Ceiling( (decimal)anchoCadena / (decimal)Ancho );
+			int lineas = (int)Math.Ceiling( (decimal)anchoCadena / Ancho );
 
 			// Comprobamos si hay saltos
 			if( lineas > 1 )
@@ -662,8 +661,8 @@ namespace MiveVio
 			// Crear la imagen destino a cuatro veces el tamaño
 			Bitmap bmpDestino = new Bitmap( iAncho * 4, iAlto * 4 );
 			// Calculando los pixels por dpi
-			float iResolucionHorizontal = 384;
-			bmpDestino.SetResolution( iResolucionHorizontal, iResolucionHorizontal );
+			float fDPI = 384;
+			bmpDestino.SetResolution( fDPI, fDPI );
 
 			// Copiar la imagen original en la imagen destino
 			Graphics graphicsDestino = Graphics.FromImage( bmpDestino );
@@ -741,10 +740,10 @@ namespace MiveVio
 			Image imgDestino = new Bitmap( iAncho, iAlto );
 
 			// Copiar la imagen original en la imagen destino
-			Graphics g2 = Graphics.FromImage( imgDestino );
-			g2.InterpolationMode = InterpolationMode.HighQualityBicubic;
-			g2.DrawImage( imgOriginal, new Rectangle( 0, 0, iAncho, iAlto ), 0, 0, imgOriginal.Width, imgOriginal.Height, GraphicsUnit.Pixel );
-			g2.Dispose();
+			Graphics graphicsDestino = Graphics.FromImage( imgDestino );
+			graphicsDestino.InterpolationMode = InterpolationMode.HighQualityBicubic;
+			graphicsDestino.DrawImage( imgOriginal, new Rectangle( 0, 0, iAncho, iAlto ), 0, 0, imgOriginal.Width, imgOriginal.Height, GraphicsUnit.Pixel );
+			graphicsDestino.Dispose();
 
 
 			// Seleccionar el rectángulo destino
