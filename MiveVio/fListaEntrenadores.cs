@@ -39,11 +39,11 @@ namespace MiveVio
 			this.dgvEntrenadores.Font = new System.Drawing.Font("Microsoft Sans Serif", 10f);
 			// Hides columns 2 to 5, leaving only column 0 (the ID) and column 1 visible. The table
 			// must have at least six columns.
-			int num = 2;
-			while (num < 6)
+			int iColumna = 2;
+			while (iColumna < 6)
 			{
-				this.dgvEntrenadores.Columns[num].Visible = false;
-				num++;
+				this.dgvEntrenadores.Columns[iColumna].Visible = false;
+				iColumna++;
 			}
 			// Row header 20 + 40 + 384 = 444 of the grid's 463 pixels, which leaves room for the
 			// vertical scroll bar.
@@ -139,26 +139,25 @@ namespace MiveVio
 			this.Hide();
 			fEntrenador fEntrenador = new fEntrenador();
 			fEntrenador.ShowDialog();
-			bool flag = fEntrenador.getCreado();
-			int num = fEntrenador.getID();
+			bool bCreado = fEntrenador.getCreado();
+			int iID = fEntrenador.getID();
 			fEntrenador.Dispose();
 			this.ObtenerDatosBD();
-			if (flag)
+			if (bCreado)
 			{
-				int num2 = this.dgvEntrenadores.Rows.Count - 1;
+				int iFila = this.dgvEntrenadores.Rows.Count - 1;
 				// Scans from the bottom because ORDER BY ID puts the newest IDs last. Column 0
 				// must parse as an int.
 				for (int i = this.dgvEntrenadores.Rows.Count - 1; i >= 0; i--)
 				{
-					int num3 = int.Parse(this.dgvEntrenadores.Rows[i].Cells[0].Value.ToString());
-					if (num3 == num)
+					if (int.Parse(this.dgvEntrenadores.Rows[i].Cells[0].Value.ToString()) == iID)
 					{
-						num2 = i;
+						iFila = i;
 						break;
 					}
 				}
-				this.dgvEntrenadores.CurrentCell = this.dgvEntrenadores.Rows[num2].Cells[1];
-				this.dgvEntrenadores.FirstDisplayedScrollingRowIndex = num2;
+				this.dgvEntrenadores.CurrentCell = this.dgvEntrenadores.Rows[iFila].Cells[1];
+				this.dgvEntrenadores.FirstDisplayedScrollingRowIndex = iFila;
 			}
 			this.Show();
 		}
@@ -173,16 +172,16 @@ namespace MiveVio
 				return;
 			}
 			string sID = this.dgvEntrenadores.SelectedCells[0].Value.ToString();
-			int index = this.dgvEntrenadores.SelectedRows[0].Index;
+			int iFila = this.dgvEntrenadores.SelectedRows[0].Index;
 			fEntrenador fEntrenador = new fEntrenador(sID);
 			this.Hide();
 			fEntrenador.ShowDialog();
 			fEntrenador.Dispose();
 			this.ObtenerDatosBD();
-			if (this.dgvEntrenadores.Rows.Count > index)
+			if (this.dgvEntrenadores.Rows.Count > iFila)
 			{
-				this.dgvEntrenadores.CurrentCell = this.dgvEntrenadores.Rows[index].Cells[1];
-				this.dgvEntrenadores.FirstDisplayedScrollingRowIndex = index;
+				this.dgvEntrenadores.CurrentCell = this.dgvEntrenadores.Rows[iFila].Cells[1];
+				this.dgvEntrenadores.FirstDisplayedScrollingRowIndex = iFila;
 			}
 			this.Show();
 		}
@@ -201,80 +200,80 @@ namespace MiveVio
 			{
 				return;
 			}
-			bool flag = false;
-			bool flag2 = false;
-			string value = this.dgvEntrenadores.SelectedCells[0].Value.ToString();
+			bool bPlantillasPT = false;
+			bool bSesionesTT = false;
+			string sID = this.dgvEntrenadores.SelectedCells[0].Value.ToString();
 			try
 			{
-				OleDbCommand selectCommand = new OleDbCommand("SELECT * FROM Planes", this.dbConexion);
-				OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(selectCommand);
-				DataSet dataSet = new DataSet();
-				oleDbDataAdapter.Fill(dataSet);
-				DataView dataView = dataSet.Tables[0].DefaultView;
-				OleDbCommand oleDbCommand = new OleDbCommand("SELECT * FROM PlanesEntrenadores", this.dbConexion);
-				OleDbDataAdapter oleDbDataAdapter2 = new OleDbDataAdapter(oleDbCommand);
-				OleDbCommandBuilder oleDbCommandBuilder = new OleDbCommandBuilder(oleDbDataAdapter2);
-				DataSet dataSet2 = new DataSet();
-				oleDbDataAdapter2.Fill(dataSet2);
+				OleDbCommand dbComandoPlanes = new OleDbCommand("SELECT * FROM Planes", this.dbConexion);
+				OleDbDataAdapter dbAdaptadorPlanes = new OleDbDataAdapter(dbComandoPlanes);
+				DataSet dsPlanes = new DataSet();
+				dbAdaptadorPlanes.Fill(dsPlanes);
+				DataView dvPlanes = dsPlanes.Tables[0].DefaultView;
+				OleDbCommand dbComandoPlanesEntrenadores = new OleDbCommand("SELECT * FROM PlanesEntrenadores", this.dbConexion);
+				OleDbDataAdapter dbAdaptadorPlanesEntrenadores = new OleDbDataAdapter(dbComandoPlanesEntrenadores);
+				OleDbCommandBuilder dbConstructorComandosPlanesEntrenadores = new OleDbCommandBuilder(dbAdaptadorPlanesEntrenadores);
+				DataSet dsPlanesEntrenadores = new DataSet();
+				dbAdaptadorPlanesEntrenadores.Fill(dsPlanesEntrenadores);
 				// OleDb parameters are positional: each ? takes the next added parameter, and the
 				// name is ignored.
-				OleDbCommand selectCommand2 = new OleDbCommand("SELECT Planes.ID FROM Planes, PlanesEntrenadores WHERE PlanesEntrenadores.IDPlan = Planes.ID  AND Planes.PT = true  AND PlanesEntrenadores.IDEntrenador = ?", this.dbConexion);
-				selectCommand2.Parameters.AddWithValue("@IDEntrenador", value);
-				OleDbDataAdapter oleDbDataAdapter3 = new OleDbDataAdapter(selectCommand2);
-				DataSet dataSet3 = new DataSet();
-				oleDbDataAdapter3.Fill(dataSet3);
-				if (dataSet3.Tables[0].Rows.Count > 0)
+				OleDbCommand dbComandoPlanesPT = new OleDbCommand("SELECT Planes.ID FROM Planes, PlanesEntrenadores WHERE PlanesEntrenadores.IDPlan = Planes.ID  AND Planes.PT = true  AND PlanesEntrenadores.IDEntrenador = ?", this.dbConexion);
+				dbComandoPlanesPT.Parameters.AddWithValue("@IDEntrenador", sID);
+				OleDbDataAdapter dbAdaptadorPlanesPT = new OleDbDataAdapter(dbComandoPlanesPT);
+				DataSet dsPlanesPT = new DataSet();
+				dbAdaptadorPlanesPT.Fill(dsPlanesPT);
+				if (dsPlanesPT.Tables[0].Rows.Count > 0)
 				{
-					flag = true;
+					bPlantillasPT = true;
 				}
-				string text = "";
+				string sReferencia = "";
 				// Column 1 of PlanesEntrenadores holds the coach ID and column 0 holds the plan
 				// ID. Column 1 of Planes supplies the name shown. For example, a coach in two
 				// plans gives "'A'\r\n'B'\r\n".
-				for (int i = 0; i < dataSet2.Tables[0].Rows.Count; i++)
+				for (int i = 0; i < dsPlanesEntrenadores.Tables[0].Rows.Count; i++)
 				{
-					if (dataSet2.Tables[0].Rows[i][1].ToString() == value)
+					if (dsPlanesEntrenadores.Tables[0].Rows[i][1].ToString() == sID)
 					{
-						int num = int.Parse(dataSet2.Tables[0].Rows[i][0].ToString());
-						dataView.RowFilter = "ID = " + num;
-						text = text + "'" + dataView[0][1].ToString() + "'\r\n";
+						int iIDPlan = int.Parse(dsPlanesEntrenadores.Tables[0].Rows[i][0].ToString());
+						dvPlanes.RowFilter = "ID = " + iIDPlan;
+						sReferencia = sReferencia + "'" + dvPlanes[0][1].ToString() + "'\r\n";
 					}
 				}
-				OleDbCommand selectCommand3 = new OleDbCommand("SELECT * FROM TecnicoTacticoSesiones WHERE IDEntrenador = ?", this.dbConexion);
-				selectCommand3.Parameters.AddWithValue("@IDEntrenador", value);
-				OleDbDataAdapter oleDbDataAdapter4 = new OleDbDataAdapter(selectCommand3);
-				DataSet dataSet4 = new DataSet();
-				oleDbDataAdapter4.Fill(dataSet4);
-				if (dataSet4.Tables[0].Rows.Count > 0)
+				OleDbCommand dbComandoSesionesTT = new OleDbCommand("SELECT * FROM TecnicoTacticoSesiones WHERE IDEntrenador = ?", this.dbConexion);
+				dbComandoSesionesTT.Parameters.AddWithValue("@IDEntrenador", sID);
+				OleDbDataAdapter dbAdaptadorSesionesTT = new OleDbDataAdapter(dbComandoSesionesTT);
+				DataSet dsSesionesTT = new DataSet();
+				dbAdaptadorSesionesTT.Fill(dsSesionesTT);
+				if (dsSesionesTT.Tables[0].Rows.Count > 0)
 				{
-					flag2 = true;
+					bSesionesTT = true;
 				}
-				dataSet.Dispose();
-				dataSet2.Dispose();
-				dataSet3.Dispose();
-				dataSet4.Dispose();
-				oleDbCommandBuilder.Dispose();
-				oleDbDataAdapter.Dispose();
-				oleDbDataAdapter2.Dispose();
-				oleDbDataAdapter3.Dispose();
-				oleDbDataAdapter4.Dispose();
-				selectCommand.Dispose();
-				oleDbCommand.Dispose();
-				selectCommand2.Dispose();
-				selectCommand3.Dispose();
+				dsPlanes.Dispose();
+				dsPlanesEntrenadores.Dispose();
+				dsPlanesPT.Dispose();
+				dsSesionesTT.Dispose();
+				dbConstructorComandosPlanesEntrenadores.Dispose();
+				dbAdaptadorPlanes.Dispose();
+				dbAdaptadorPlanesEntrenadores.Dispose();
+				dbAdaptadorPlanesPT.Dispose();
+				dbAdaptadorSesionesTT.Dispose();
+				dbComandoPlanes.Dispose();
+				dbComandoPlanesEntrenadores.Dispose();
+				dbComandoPlanesPT.Dispose();
+				dbComandoSesionesTT.Dispose();
 				// PT plans would also appear in the list of plans, so the PT message is checked
 				// first and takes precedence.
-				if (flag)
+				if (bPlantillasPT)
 				{
 					System.Windows.Forms.MessageBox.Show("El entrenador seleccionado no se puede eliminar porque está relacionado con plantillas de planificación de Personal Training", "Eliminar entrenador", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 					return;
 				}
-				if (text != "")
+				if (sReferencia != "")
 				{
-					System.Windows.Forms.MessageBox.Show("El entrenador seleccionado no se puede eliminar porque está relacionado con las siguientes planificaciones:\r\n\r\n" + text, "Eliminar entrenador", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+					System.Windows.Forms.MessageBox.Show("El entrenador seleccionado no se puede eliminar porque está relacionado con las siguientes planificaciones:\r\n\r\n" + sReferencia, "Eliminar entrenador", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 					return;
 				}
-				if (flag2)
+				if (bSesionesTT)
 				{
 					System.Windows.Forms.MessageBox.Show("El entrenador seleccionado no se puede eliminar porque está relacionado con alguna sesión técnico táctica", "Eliminar entrenador", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 					return;
@@ -286,19 +285,19 @@ namespace MiveVio
 				this.ErrorDatos(exception.Message);
 				return;
 			}
-			int index = this.dgvEntrenadores.SelectedRows[0].Index;
+			int iFila = this.dgvEntrenadores.SelectedRows[0].Index;
 			// Image files are named by coach ID with the prefixes "pic" and "log". File.Delete
 			// does not throw when the file is absent.
-			string text2 = Global.sPathEntrenadores + "pic" + this.dgvEntrenadores.SelectedCells[0].Value.ToString() + ".img";
-			string path = Global.sPathEntrenadores + "log" + this.dgvEntrenadores.SelectedCells[0].Value.ToString() + ".img";
+			string sFicheroFoto = Global.sPathEntrenadores + "pic" + this.dgvEntrenadores.SelectedCells[0].Value.ToString() + ".img";
+			string sFicheroLogo = Global.sPathEntrenadores + "log" + this.dgvEntrenadores.SelectedCells[0].Value.ToString() + ".img";
 			try
 			{
 				// The row bound to the grid row is deleted, so a grid sorted by a column header
 				// still deletes the selected coach. The images go only once the row is gone.
 				((DataRowView)this.dgvEntrenadores.SelectedRows[0].DataBoundItem).Delete();
 				this.dbAdaptadorEntrenadores.Update(this.dsEntrenadores);
-				System.IO.File.Delete(text2);
-				System.IO.File.Delete(path);
+				System.IO.File.Delete(sFicheroFoto);
+				System.IO.File.Delete(sFicheroLogo);
 			}
 			catch (System.Exception exception2)
 			{
@@ -307,10 +306,10 @@ namespace MiveVio
 			// The row that moved up into the deleted position is selected. If the last row was
 			// deleted, the new last row is selected instead. For example, deleting index 4 of 5
 			// rows selects index 3.
-			if (this.dgvEntrenadores.Rows.Count > index)
+			if (this.dgvEntrenadores.Rows.Count > iFila)
 			{
-				this.dgvEntrenadores.CurrentCell = this.dgvEntrenadores.Rows[index].Cells[1];
-				this.dgvEntrenadores.FirstDisplayedScrollingRowIndex = index;
+				this.dgvEntrenadores.CurrentCell = this.dgvEntrenadores.Rows[iFila].Cells[1];
+				this.dgvEntrenadores.FirstDisplayedScrollingRowIndex = iFila;
 				return;
 			}
 			if (this.dgvEntrenadores.Rows.Count > 0)
