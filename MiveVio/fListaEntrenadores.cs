@@ -25,7 +25,7 @@ namespace MiveVio
 		private System.Windows.Forms.Button btnVolver;
 		private System.Windows.Forms.Button btnNuevo;
 		private System.Windows.Forms.Button btnEliminar;
-		private System.Windows.Forms.Button frmTT;
+		private System.Windows.Forms.Button btnSesionesTT;
 		private System.Windows.Forms.Button btnEjercicios;
 		public fListaEntrenadores()
 		{
@@ -54,7 +54,7 @@ namespace MiveVio
 		{
 			this.Nuevo();
 		}
-		private void dgvCompetidores_DoubleClick(object sender, System.EventArgs e)
+		private void dgvEntrenadores_DoubleClick(object sender, System.EventArgs e)
 		{
 			this.VerModificar();
 		}
@@ -371,7 +371,7 @@ namespace MiveVio
 			this.btnVolver = new System.Windows.Forms.Button();
 			this.btnNuevo = new System.Windows.Forms.Button();
 			this.btnEliminar = new System.Windows.Forms.Button();
-			this.frmTT = new System.Windows.Forms.Button();
+			this.btnSesionesTT = new System.Windows.Forms.Button();
 			this.btnEjercicios = new System.Windows.Forms.Button();
 			((System.ComponentModel.ISupportInitialize)(this.dgvEntrenadores)).BeginInit();
 			base.SuspendLayout();
@@ -390,7 +390,7 @@ namespace MiveVio
 			this.dgvEntrenadores.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
 			this.dgvEntrenadores.Size = new System.Drawing.Size(463, 201);
 			this.dgvEntrenadores.TabIndex = 0;
-			this.dgvEntrenadores.DoubleClick += new System.EventHandler(this.dgvCompetidores_DoubleClick);
+			this.dgvEntrenadores.DoubleClick += new System.EventHandler(this.dgvEntrenadores_DoubleClick);
 			this.btnVerMod.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.btnVerMod.Location = new System.Drawing.Point(19, 243);
 			this.btnVerMod.Name = "btnVerMod";
@@ -423,14 +423,14 @@ namespace MiveVio
 			this.btnEliminar.Text = "Eliminar entrenador";
 			this.btnEliminar.UseVisualStyleBackColor = true;
 			this.btnEliminar.Click += new System.EventHandler(this.btnEliminar_Click);
-			this.frmTT.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.frmTT.Location = new System.Drawing.Point(253, 280);
-			this.frmTT.Name = "frmTT";
-			this.frmTT.Size = new System.Drawing.Size(229, 33);
-			this.frmTT.TabIndex = 5;
-			this.frmTT.Text = "Sesiones Técnico/Tácticas";
-			this.frmTT.UseVisualStyleBackColor = true;
-			this.frmTT.Click += new System.EventHandler(this.frmTT_Click);
+			this.btnSesionesTT.Cursor = System.Windows.Forms.Cursors.Hand;
+			this.btnSesionesTT.Location = new System.Drawing.Point(253, 280);
+			this.btnSesionesTT.Name = "btnSesionesTT";
+			this.btnSesionesTT.Size = new System.Drawing.Size(229, 33);
+			this.btnSesionesTT.TabIndex = 5;
+			this.btnSesionesTT.Text = "Sesiones Técnico/Tácticas";
+			this.btnSesionesTT.UseVisualStyleBackColor = true;
+			this.btnSesionesTT.Click += new System.EventHandler(this.frmTT_Click);
 			this.btnEjercicios.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.btnEjercicios.Location = new System.Drawing.Point(253, 243);
 			this.btnEjercicios.Name = "btnEjercicios";
@@ -445,7 +445,7 @@ namespace MiveVio
 			base.ClientSize = new System.Drawing.Size(501, 411);
 			base.Controls.Add(this.btnVolver);
 			base.Controls.Add(this.btnEjercicios);
-			base.Controls.Add(this.frmTT);
+			base.Controls.Add(this.btnSesionesTT);
 			base.Controls.Add(this.btnEliminar);
 			base.Controls.Add(this.btnNuevo);
 			base.Controls.Add(this.btnVerMod);
