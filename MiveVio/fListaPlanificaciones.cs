@@ -92,7 +92,7 @@ namespace MiveVio
             this.dgvTabla.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvTabla.Size = new System.Drawing.Size(653, 208);
             this.dgvTabla.TabIndex = 0;
-            this.dgvTabla.DoubleClick += new System.EventHandler(this.dgvCompetidores_DoubleClick);
+            this.dgvTabla.DoubleClick += new System.EventHandler(this.dgvTabla_DoubleClick);
             // 
             // btnVerMod
             // 
@@ -278,7 +278,7 @@ namespace MiveVio
         /// <summary>
         /// Double-clicking the grid opens the selected plan, the same as the open button.
         /// </summary>
-        private void dgvCompetidores_DoubleClick(object sender, System.EventArgs e)
+        private void dgvTabla_DoubleClick(object sender, System.EventArgs e)
         {
             VerModificar();
         }
