@@ -700,15 +700,15 @@ namespace MiveVio
                 {
                     // Each day holds 200 exercise slots. The copy loop below reads 200 from every
                     // original day, so both sides must have at least that many.
-                    PlanNuevo.sListaEjerciciosFTCargasT[i] = new string[200];
-                    PlanNuevo.sListaEjerciciosFTCargasP[i] = new string[200];
-                    PlanNuevo.sListaEjerciciosFTCargasM[i] = new string[200];
-                    PlanNuevo.sListaEjerciciosFTCargasC[i] = new string[200];
-                    PlanNuevo.sListaEjerciciosFTCargasObservacionesT[i] = new string[200];
-                    PlanNuevo.sListaEjerciciosFTCargasObservacionesP[i] = new string[200];
-                    PlanNuevo.sListaEjerciciosFTCargasObservacionesM[i] = new string[200];
-                    PlanNuevo.sListaEjerciciosFTCargasObservacionesC[i] = new string[200];
-                    PlanNuevo.iListaEjerciciosFTMaterial[i] = new int[200];
+                    PlanNuevo.sListaEjerciciosFTCargasT[i] = new string[CTE.MAX];
+                    PlanNuevo.sListaEjerciciosFTCargasP[i] = new string[CTE.MAX];
+                    PlanNuevo.sListaEjerciciosFTCargasM[i] = new string[CTE.MAX];
+                    PlanNuevo.sListaEjerciciosFTCargasC[i] = new string[CTE.MAX];
+                    PlanNuevo.sListaEjerciciosFTCargasObservacionesT[i] = new string[CTE.MAX];
+                    PlanNuevo.sListaEjerciciosFTCargasObservacionesP[i] = new string[CTE.MAX];
+                    PlanNuevo.sListaEjerciciosFTCargasObservacionesM[i] = new string[CTE.MAX];
+                    PlanNuevo.sListaEjerciciosFTCargasObservacionesC[i] = new string[CTE.MAX];
+                    PlanNuevo.iListaEjerciciosFTMaterial[i] = new int[CTE.MAX];
                 }
                 PlanNuevo.sObjetivo = Plan.sObjetivo;
                 PlanNuevo.sEntrenadores = Plan.sEntrenadores;
@@ -749,7 +749,7 @@ namespace MiveVio
                     PlanNuevo.sListaSesionesTT[i + iDiasNuevo] = Plan.sListaSesionesTT[i];
                     PlanNuevo.bTestFuerza[i + iDiasNuevo] = Plan.bTestFuerza[i];
                     PlanNuevo.bTestVelocidad[i + iDiasNuevo] = Plan.bTestVelocidad[i];
-                    for (j = 0; j < 200; j++)
+                    for (j = 0; j < CTE.MAX; j++)
                     {
                         PlanNuevo.sListaEjerciciosFTCargasT[i + iDiasNuevo][j] = Plan.sListaEjerciciosFTCargasT[i][j];
                         PlanNuevo.sListaEjerciciosFTCargasP[i + iDiasNuevo][j] = Plan.sListaEjerciciosFTCargasP[i][j];
