@@ -149,22 +149,21 @@ namespace MiveVio
 			f.ShowDialog();
 			// Read the results before Dispose; once the dialog is disposed they are no longer
 			// used.
-			bool iCreado = f.getCreado();
+			bool bCreado = f.getCreado();
 			int iID = f.getiID();
 			f.Dispose();
 
 			ObtenerDatosBD();
 
 			//mostrar y resaltar el competidor creado
-			if(iCreado) {
+			if(bCreado) {
 				int i;
 				// If the new ID is not found, the last row is highlighted. Rows are ordered by ID,
 				// so the search starts from the end, where a new athlete usually lands.
 				int iFila = dgvCompetidores.Rows.Count-1;
 
 				for (i = dgvCompetidores.Rows.Count-1; i >= 0; i--) {
-					int iCompetidor = int.Parse(dgvCompetidores.Rows[i].Cells[0].Value.ToString());
-					if (iCompetidor == iID) {
+					if (int.Parse(dgvCompetidores.Rows[i].Cells[0].Value.ToString()) == iID) {
 						iFila = i;
 						break;
 					}
@@ -218,7 +217,7 @@ namespace MiveVio
 			if(MessageBox.Show("¿Está seguro de eliminar al competidor '" + dgvCompetidores.SelectedCells[1].Value.ToString() + "'?", "Eliminar competidor", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No) return;
 
 			string sID = dgvCompetidores.SelectedCells[0].Value.ToString();
-			int iPClase;
+			int iIDPlan;
 			try
 			{
 				//comprobar si estaba en alguna planificación
@@ -241,10 +240,10 @@ namespace MiveVio
 				{
 					if(dsPlanesCompetidores.Tables[0].Rows[i][1].ToString() == sID)
 					{
-						iPClase = int.Parse(dsPlanesCompetidores.Tables[0].Rows[i][0].ToString());
+						iIDPlan = int.Parse(dsPlanesCompetidores.Tables[0].Rows[i][0].ToString());
 						// Narrows the plans to the referenced one. Column 1 is its name, and each
 						// plan found adds one quoted line to the message.
-						dvPlanes.RowFilter = "ID = " + iPClase;
+						dvPlanes.RowFilter = "ID = " + iIDPlan;
 						sReferencia += "'" + dvPlanes[0][1].ToString() + "'" + "\r\n";
 					}
 				}
