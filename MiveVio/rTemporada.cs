@@ -268,69 +268,69 @@ namespace MiveVio {
           // Columns 5 to 10 hold day offsets counted from the plan start date in column 2. The
           // offsets in columns 7 and 10, which are the start of R and the target, are not floored
           // at 0.
-          int iI = Math.Max(0, int.Parse(dvPlanes[p][5].ToString()));
-          int iI2 = Math.Max(0, int.Parse(dvPlanes[p][6].ToString()));
-          int iI5 = int.Parse(dvPlanes[p][7].ToString());
-          int iI8 = Math.Max(0, int.Parse(dvPlanes[p][8].ToString()));
-          int iI9 = Math.Max(0, int.Parse(dvPlanes[p][9].ToString()));
-          int iIO = int.Parse(dvPlanes[p][10].ToString());
+          int iDiaInicioA = Math.Max(0, int.Parse(dvPlanes[p][5].ToString()));
+          int iDiaInicioT = Math.Max(0, int.Parse(dvPlanes[p][6].ToString()));
+          int iDiaInicioR = int.Parse(dvPlanes[p][7].ToString());
+          int iDiaFinA = Math.Max(0, int.Parse(dvPlanes[p][8].ToString()));
+          int iDiaFinT = Math.Max(0, int.Parse(dvPlanes[p][9].ToString()));
+          int iDiaObjetivo = int.Parse(dvPlanes[p][10].ToString());
 
-          int a1 = dtPlanInicio.AddDays(iI).Subtract(dtFechaInicio).Days;
-          int a2 = dtPlanInicio.AddDays(iI2).Subtract(dtFechaInicio).Days;
-          int a5 = dtPlanInicio.AddDays(iI5).Subtract(dtFechaInicio).Days;
-          int a8 = dtPlanInicio.AddDays(iI8).Subtract(dtFechaInicio).Days;
-          int a9 = dtPlanInicio.AddDays(iI9).Subtract(dtFechaInicio).Days;
-          int aO = dtPlanInicio.AddDays(iIO).Subtract(dtFechaInicio).Days;
+          int iInicioA = dtPlanInicio.AddDays(iDiaInicioA).Subtract(dtFechaInicio).Days;
+          int iInicioT = dtPlanInicio.AddDays(iDiaInicioT).Subtract(dtFechaInicio).Days;
+          int iInicioR = dtPlanInicio.AddDays(iDiaInicioR).Subtract(dtFechaInicio).Days;
+          int iFinA = dtPlanInicio.AddDays(iDiaFinA).Subtract(dtFechaInicio).Days;
+          int iFinT = dtPlanInicio.AddDays(iDiaFinT).Subtract(dtFechaInicio).Days;
+          int iObjetivo = dtPlanInicio.AddDays(iDiaObjetivo).Subtract(dtFechaInicio).Days;
 
           // Day offsets from the season start are turned into horizontal positions by r.y. They
           // are then clamped to 0..1080, so phases that start before or end after the season are
           // cut at the chart edges.
           Recta r = new Recta(0, 0, 395, 1080);
-          a1 = (int)r.y(a1);
-          a2 = (int)r.y(a2);
-          a5 = (int)r.y(a5);
-          a8 = (int)r.y(a8);
-          a9 = (int)r.y(a9);
-          aO = (int)r.y(aO);
+          iInicioA = (int)r.y(iInicioA);
+          iInicioT = (int)r.y(iInicioT);
+          iInicioR = (int)r.y(iInicioR);
+          iFinA = (int)r.y(iFinA);
+          iFinT = (int)r.y(iFinT);
+          iObjetivo = (int)r.y(iObjetivo);
 
-          a1 = Math.Max(a1, 0);
-          a2 = Math.Max(a2, 0);
-          a5 = Math.Max(a5, 0);
-          a8 = Math.Max(a8, 0);
-          a9 = Math.Max(a9, 0);
-          aO = Math.Max(aO, 0);
+          iInicioA = Math.Max(iInicioA, 0);
+          iInicioT = Math.Max(iInicioT, 0);
+          iInicioR = Math.Max(iInicioR, 0);
+          iFinA = Math.Max(iFinA, 0);
+          iFinT = Math.Max(iFinT, 0);
+          iObjetivo = Math.Max(iObjetivo, 0);
 
-          a1 = Math.Min(a1, 1080);
-          a2 = Math.Min(a2, 1080);
-          a5 = Math.Min(a5, 1080);
-          a8 = Math.Min(a8, 1080);
-          a9 = Math.Min(a9, 1080);
-          aO = Math.Min(aO, 1080);
+          iInicioA = Math.Min(iInicioA, 1080);
+          iInicioT = Math.Min(iInicioT, 1080);
+          iInicioR = Math.Min(iInicioR, 1080);
+          iFinA = Math.Min(iFinA, 1080);
+          iFinT = Math.Min(iFinT, 1080);
+          iObjetivo = Math.Min(iObjetivo, 1080);
 
           // The A bar ends no earlier than T starts, and the T bar ends no earlier than R starts.
           // This keeps the bar widths from going negative when the stored offsets overlap.
-          a8 = Math.Max(a8, a2);
-          a9 = Math.Max(a9, a5);
+          iFinA = Math.Max(iFinA, iInicioT);
+          iFinT = Math.Max(iFinT, iInicioR);
 
           // Rectángulo
-          if (a8 - a1 > 0) {
-            i.Sombreado(a8 - a1, 14, a1, iY + ALTURA_OBJETIVO, Global.bFaseA);
-            i.Cuadro(a8 - a1, 14, a1, iY + ALTURA_OBJETIVO, Pens.Black);
-            i.TextoCentradoEnPunto("A", fTabla, Brushes.Gray, (a1 + a8) / 2, iY + ALTURA_OBJETIVO + 7);
+          if (iFinA - iInicioA > 0) {
+            i.Sombreado(iFinA - iInicioA, 14, iInicioA, iY + ALTURA_OBJETIVO, Global.bFaseA);
+            i.Cuadro(iFinA - iInicioA, 14, iInicioA, iY + ALTURA_OBJETIVO, Pens.Black);
+            i.TextoCentradoEnPunto("A", fTabla, Brushes.Gray, (iInicioA + iFinA) / 2, iY + ALTURA_OBJETIVO + 7);
           }
-          if (a9 - a2 > 0) {
-            i.Sombreado(a9 - a2, 14, a2, iY + ALTURA_OBJETIVO, Global.bFaseT);
-            i.Cuadro(a9 - a2, 14, a2, iY + ALTURA_OBJETIVO, Pens.Black);
-            i.TextoCentradoEnPunto("T", fTabla, Brushes.Gray, (a2 + a9) / 2, iY + ALTURA_OBJETIVO + 7);
+          if (iFinT - iInicioT > 0) {
+            i.Sombreado(iFinT - iInicioT, 14, iInicioT, iY + ALTURA_OBJETIVO, Global.bFaseT);
+            i.Cuadro(iFinT - iInicioT, 14, iInicioT, iY + ALTURA_OBJETIVO, Pens.Black);
+            i.TextoCentradoEnPunto("T", fTabla, Brushes.Gray, (iInicioT + iFinT) / 2, iY + ALTURA_OBJETIVO + 7);
           }
-          i.Sombreado(aO - a5, 14, a5, iY + ALTURA_OBJETIVO, Global.bFaseR);
-          i.Cuadro(aO - a5, 14, a5, iY + ALTURA_OBJETIVO, Pens.Black);
-          i.TextoCentradoEnPunto("R", fTabla, Brushes.Gray, (a5 + aO) / 2, iY + ALTURA_OBJETIVO + 7);
+          i.Sombreado(iObjetivo - iInicioR, 14, iInicioR, iY + ALTURA_OBJETIVO, Global.bFaseR);
+          i.Cuadro(iObjetivo - iInicioR, 14, iInicioR, iY + ALTURA_OBJETIVO, Pens.Black);
+          i.TextoCentradoEnPunto("R", fTabla, Brushes.Gray, (iInicioR + iObjetivo) / 2, iY + ALTURA_OBJETIVO + 7);
 
           // The plan name and target date are centred over the span from the start of A to the
           // target.
-          i.TextoCentradoEnPunto(dvPlanes[p][1].ToString(), fTablaNegrita, Brushes.Black, (a1 + aO) / 2, iY + 7);
-          i.TextoCentradoEnPunto("(Objetivo: " + dtPlanInicio.AddDays(iIO).ToShortDateString() + ")", fTablaTabla, Brushes.Black, (a1 + aO) / 2, iY + 15);
+          i.TextoCentradoEnPunto(dvPlanes[p][1].ToString(), fTablaNegrita, Brushes.Black, (iInicioA + iObjetivo) / 2, iY + 7);
+          i.TextoCentradoEnPunto("(Objetivo: " + dtPlanInicio.AddDays(iDiaObjetivo).ToShortDateString() + ")", fTablaTabla, Brushes.Black, (iInicioA + iObjetivo) / 2, iY + 15);
           
           iY += 40;
         }
