@@ -405,7 +405,7 @@ namespace MiveVio {
       }
 
       // Finalizar
-      if (iEstado == 1) {
+      if (iEstado == NUM_ESTADOS) {
         e.HasMorePages = false;
 
         // The database objects are released once the last page is printed.
