@@ -235,7 +235,7 @@ namespace MiveVio
 			// Imprimir datos de evolución si hay ejercicios por imprimir
 			int i1, i2, iUltimoEjercicio;
 			string sCodigoEjer;
-			int iNumDatos;
+			int iFecha;
 			// Sized for every exercise, but only the rows of the current page are filled and read.
 			double[][] dEvolucion = new double[iNumEjercicios][];
 			int[][] iYPuntos = new int[iNumEjercicios][];
@@ -246,20 +246,20 @@ namespace MiveVio
 			{
 				dEvolucion[i2] = new double[iNumFechas];
 				iYPuntos[i2] = new int[iNumFechas];
-				for (iNumDatos = 0; iNumDatos < iNumFechas; iNumDatos++)
+				for (iFecha = 0; iFecha < iNumFechas; iFecha++)
 				{
 					// The Fecha filter compares the column with a date string formatted by
 					// Utiles.FormatoFecha, so that format must match how the DataView reads Fecha.
 					// The exercise code is inserted between quotes, so a code containing a quote
 					// breaks the filter.
-					dvTestFuerza.RowFilter = "CodigoEjercicio = '" + dvTestEjercicios[i2][0].ToString() + "' AND Fecha = '" + Utiles.FormatoFecha(dvTestFechas[iNumDatos+iIncFecha][0].ToString().Substring(0, 10)) + "'";
+					dvTestFuerza.RowFilter = "CodigoEjercicio = '" + dvTestEjercicios[i2][0].ToString() + "' AND Fecha = '" + Utiles.FormatoFecha(dvTestFechas[iFecha+iIncFecha][0].ToString().Substring(0, 10)) + "'";
 					if (dvTestFuerza.Count > 0)
 					{
 						// Recoger dato de kilos
-						dEvolucion[i2][iNumDatos] = Double.Parse(dvTestFuerza[0][3].ToString());
+						dEvolucion[i2][iFecha] = Double.Parse(dvTestFuerza[0][3].ToString());
 					}
 					else
-						dEvolucion[i2][iNumDatos] = -1;
+						dEvolucion[i2][iFecha] = -1;
 				}
 			}
 			Brush[] bBrochas = new Brush[2];
@@ -272,10 +272,10 @@ namespace MiveVio
 			iY = 250;
 			// Imprimir cabeceras de fecha
 			i.Cuadro(ANCHURA_FECHA * iNumFechas, ALTURA_EJERCICIO * (iUltimoEjercicio - iEjercicioActual), iInicioDatosPerso, iY, Pens.Gray);
-			for (iNumDatos = 0; iNumDatos < iNumFechas; iNumDatos++)
+			for (iFecha = 0; iFecha < iNumFechas; iFecha++)
 			{
 				i.Cuadro(ANCHURA_FECHA, 24, iInicioDatosPerso, iY-24, Pens.Gray);
-				i.TextoCentradoEnPunto(Utiles.FormatoFecha(dvTestFechas[iNumDatos+iIncFecha][0].ToString().Substring(0, 10)), fTablaNegrita, System.Drawing.Brushes.Black, iInicioDatosPerso + 58, iY - 12);
+				i.TextoCentradoEnPunto(Utiles.FormatoFecha(dvTestFechas[iFecha+iIncFecha][0].ToString().Substring(0, 10)), fTablaNegrita, System.Drawing.Brushes.Black, iInicioDatosPerso + 58, iY - 12);
 				// Linea vertical
 				i.Linea(iInicioDatosPerso, iY + 2, iInicioDatosPerso, iY + ALTURA_EJERCICIO * (iUltimoEjercicio - iEjercicioActual), Pens.Gray, true);
 				iInicioDatosPerso += ANCHURA_FECHA;
@@ -294,20 +294,20 @@ namespace MiveVio
 				i.Cuadro(ANCHURA_FECHA * iNumFechas, ALTURA_EJERCICIO, iInicioDatosPerso, iY, Pens.Gray);
 				double dMin=Double.MaxValue, dMax=Double.MinValue, dDifere, dYEval;
 				// Calcular máximo y mínimo de fuerza máxima para la evolución analizada
-				for (iNumDatos = 0; iNumDatos < iNumFechas; iNumDatos++)
+				for (iFecha = 0; iFecha < iNumFechas; iFecha++)
 				{
 					// Min and max ignore missing points, so one missing test does not drag the
 					// scale to -1. If every date is missing, dMin and dMax keep their start
 					// values, but no point is drawn.
-					if (dEvolucion[i2][iNumDatos] > -1 && dEvolucion[i2][iNumDatos] < dMin) dMin = dEvolucion[i2][iNumDatos];
-					if (dEvolucion[i2][iNumDatos] > -1 && dEvolucion[i2][iNumDatos] > dMax) dMax = dEvolucion[i2][iNumDatos];
+					if (dEvolucion[i2][iFecha] > -1 && dEvolucion[i2][iFecha] < dMin) dMin = dEvolucion[i2][iFecha];
+					if (dEvolucion[i2][iFecha] > -1 && dEvolucion[i2][iFecha] > dMax) dMax = dEvolucion[i2][iFecha];
 				}
 				dDifere = dMax - dMin;
 				// Imprimir textos de la gráfica e imprimir gráfico de cada evolución
-				for (iNumDatos = 0; iNumDatos < iNumFechas; iNumDatos++)
+				for (iFecha = 0; iFecha < iNumFechas; iFecha++)
 				{
-					dYEval = dEvolucion[i2][iNumDatos];
-					iYPuntos[i2][iNumDatos] = 0;
+					dYEval = dEvolucion[i2][iFecha];
+					iYPuntos[i2][iFecha] = 0;
 					if (dYEval > -1)
 					{
 						double dYCalculo = dYEval - dMin;
@@ -325,7 +325,7 @@ namespace MiveVio
 						i.TextoCentradoEnPunto(Math.Round(dYEval, 2, MidpointRounding.AwayFromZero).ToString() + " kg", fTabla, bBrochas[i2 % 2], iInicioDatosPerso + 58, i1 + 8);
 						// 0 in iYPuntos means "no point"; this works because any drawn point has
 						// i1 of at least iY + 15, and iY starts at 250.
-						iYPuntos[i2][iNumDatos] = i1;
+						iYPuntos[i2][iFecha] = i1;
 					}
 					iInicioDatosPerso += ANCHURA_FECHA;
 				}
@@ -338,18 +338,18 @@ namespace MiveVio
 			{
 				iInicioDatosPerso = 160;
 				i1 = iInicioDatosPerso + 58;
-				int yTemp = iYPuntos[i2][0];
-				for (iNumDatos = 1; iNumDatos < iNumFechas; iNumDatos++)
+				int iYAnterior = iYPuntos[i2][0];
+				for (iFecha = 1; iFecha < iNumFechas; iFecha++)
 				{
 					iInicioDatosPerso += ANCHURA_FECHA;
 					// A missing date is skipped, not broken: the line joins the last drawn point
 					// to the next one that exists.
-					if (iYPuntos[i2][iNumDatos] > 0)
+					if (iYPuntos[i2][iFecha] > 0)
 					{
-						if (yTemp > 0)
-							i.Linea(i1, yTemp, iInicioDatosPerso + 58, iYPuntos[i2][iNumDatos], prLineas[i2 % 2], false);
+						if (iYAnterior > 0)
+							i.Linea(i1, iYAnterior, iInicioDatosPerso + 58, iYPuntos[i2][iFecha], prLineas[i2 % 2], false);
 						i1 = iInicioDatosPerso + 58;
-						yTemp = iYPuntos[i2][iNumDatos];
+						iYAnterior = iYPuntos[i2][iFecha];
 					}
 				}
 				iY += ALTURA_EJERCICIO;
