@@ -288,7 +288,7 @@ namespace MiveVio
 				dvEjercicios.RowFilter = "Codigo = '" + sCodigoEjer + "'";
 				// Imprimir imagen del ejercicio
 				i.Imagen(Global.sPathEjercicios + sCodigoEjer, 80, 60, 36, iY + 4);
-				i.TextoCentradoEnPunto(dvEjercicios[0][1].ToString().ToUpper(), fTablaNegrita, System.Drawing.Brushes.Black, 80, iY + 80-6);
+				i.TextoCentradoEnPunto(dvEjercicios[0][1].ToString().ToUpper(), fTablaNegrita, System.Drawing.Brushes.Black, 80, iY + ALTURA_EJERCICIO-6);
 				// Imprimir gráfica
 				iInicioDatosPerso = 160;
 				i.Cuadro(ANCHURA_FECHA * iNumFechas, ALTURA_EJERCICIO, iInicioDatosPerso, iY, Pens.Gray);

@@ -269,7 +269,7 @@ namespace MiveVio
 				iprImpresion.Imagen(Global.sPathEjercicios + sDibujo,80,60,36,h+4);
 
 				// The caption sits 6 units above the bottom of the 80-unit row.
-				iprImpresion.TextoCentradoEnPunto("CARRERA " + dvTestEjercicios[j][1].ToString() + " m",fTablaNegrita,Brushes.Black,80,h+80-6);
+				iprImpresion.TextoCentradoEnPunto("CARRERA " + dvTestEjercicios[j][1].ToString() + " m",fTablaNegrita,Brushes.Black,80,h+ALTURA_EJERCICIO-6);
 				
 				i=160;
 				iprImpresion.Cuadro(ANCHURA_FECHA*iNumFechas,ALTURA_EJERCICIO,i,h,Pens.Gray);
