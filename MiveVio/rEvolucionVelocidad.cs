@@ -184,7 +184,7 @@ namespace MiveVio
 			int[][]		iMilesimas;
 			int[][]   	iAltura;
 			Brush[]		bBrushes;
-			Pen[]		bPens;
+			Pen[]		prLineas;
 		
 			// HasMorePages starts true and is cleared only once iEstado reaches NUM_ESTADOS; with
 			// NUM_ESTADOS at 1 the report is a single page.
@@ -247,7 +247,7 @@ namespace MiveVio
 			}
 			
 			bBrushes=new Brush[] {Brushes.Red,Brushes.Blue};
-			bPens=new Pen[] {Pens.Red,Pens.Blue};
+			prLineas=new Pen[] {Pens.Red,Pens.Blue};
 		
 			i=160;
 			h=250;
@@ -336,7 +336,7 @@ namespace MiveVio
 					{
 						if (ily>0)
 						{
-							iprImpresion.Linea(ilx,ily,i+58,iAltura[j][m],bPens[j%2],false);
+							iprImpresion.Linea(ilx,ily,i+58,iAltura[j][m],prLineas[j%2],false);
 						}
 						ilx=i+58;					
 						ily=iAltura[j][m];
