@@ -184,7 +184,7 @@ namespace MiveVio
 			int[][]		iMilesimas;
 			int[][]   	iAltura;
 			Brush[]		bBrushes;
-			Pen[]		bPens;
+			Pen[]		prLineas;
 		
 			// HasMorePages starts true and is cleared only once iEstado reaches NUM_ESTADOS; with
 			// NUM_ESTADOS at 1 the report is a single page.
@@ -247,7 +247,7 @@ namespace MiveVio
 			}
 			
 			bBrushes=new Brush[] {Brushes.Red,Brushes.Blue};
-			bPens=new Pen[] {Pens.Red,Pens.Blue};
+			prLineas=new Pen[] {Pens.Red,Pens.Blue};
 		
 			i=160;
 			h=250;
@@ -269,7 +269,7 @@ namespace MiveVio
 				iprImpresion.Imagen(Global.sPathEjercicios + sDibujo,80,60,36,h+4);
 
 				// The caption sits 6 units above the bottom of the 80-unit row.
-				iprImpresion.TextoCentradoEnPunto("CARRERA " + dvTestEjercicios[j][1].ToString() + " m",fTablaNegrita,Brushes.Black,80,h+80-6);
+				iprImpresion.TextoCentradoEnPunto("CARRERA " + dvTestEjercicios[j][1].ToString() + " m",fTablaNegrita,Brushes.Black,80,h+ALTURA_EJERCICIO-6);
 				
 				i=160;
 				iprImpresion.Cuadro(ANCHURA_FECHA*iNumFechas,ALTURA_EJERCICIO,i,h,Pens.Gray);
@@ -336,7 +336,7 @@ namespace MiveVio
 					{
 						if (ily>0)
 						{
-							iprImpresion.Linea(ilx,ily,i+58,iAltura[j][m],bPens[j%2],false);
+							iprImpresion.Linea(ilx,ily,i+58,iAltura[j][m],prLineas[j%2],false);
 						}
 						ilx=i+58;					
 						ily=iAltura[j][m];
