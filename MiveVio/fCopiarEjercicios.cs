@@ -173,21 +173,21 @@ namespace MiveVio
 
         private void CopiarEjercicios()
         {
-            int iOrigenA, iOrigenB, iDestinoA, iDestinoB, iDias1, iDias2;
+            int iOrigenA, iOrigenB, iDestinoA, iDestinoB, iDiasOrigen, iDiasDestino;
 
             if (rbVariosDias.Checked)
             {
                 // Both ranges are inclusive, so equal differences mean equal day counts. For
                 // example, 3..5 and 10..12 both give 2. An origin range of one day (difference 0)
                 // therefore only accepts a one-day destination.
-                iDias1 = dtOrigenB.Subtract(dtOrigenA).Days;
-                iDias2 = dtDestinoB.Subtract(dtDestinoA).Days;
-                if (iDias1 != iDias2)
+                iDiasOrigen = dtOrigenB.Subtract(dtOrigenA).Days;
+                iDiasDestino = dtDestinoB.Subtract(dtDestinoA).Days;
+                if (iDiasOrigen != iDiasDestino)
                 {
                     MessageBox.Show("Cuando se han seleccionado varios días como origen, " +
                                     "es necesario que el número de días coincida en origen y destino\r\n\r\n" +
-                                    "(Días en el intervalo de origen: " + iDias1 + ")" +
-                                    "\r\n(Días en el intervalo de destino: " + iDias2 + ")", "Copiar ejercicios", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    "(Días en el intervalo de origen: " + iDiasOrigen + ")" +
+                                    "\r\n(Días en el intervalo de destino: " + iDiasDestino + ")", "Copiar ejercicios", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
             }
