@@ -254,7 +254,7 @@ namespace MiveVio
                 pPlan.sListaEjerciciosFTSesion[i] = pPlan.sListaEjerciciosFTSesion[iOrigen];		
                 // Each day's per-slot arrays are walked for 200 entries, so every inner array must
                 // hold at least that many.
-                for (j = 0; j < 200; j++)
+                for (j = 0; j < CTE.MAX; j++)
                 {
                     pPlan.sListaEjerciciosFTCargasT[i][j] = pPlan.sListaEjerciciosFTCargasT[iOrigen][j];
                     pPlan.sListaEjerciciosFTCargasP[i][j] = pPlan.sListaEjerciciosFTCargasP[iOrigen][j];
