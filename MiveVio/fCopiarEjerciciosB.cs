@@ -256,10 +256,10 @@ namespace MiveVio
         /// </summary>
         private void CopiarEjerciciosFT(int iOrigenA, int iOrigenB, int iDestinoA, int iDestinoB)
         {
-            int iCont1;
-            int iCont2;
+            int iDiaDestino;
+            int iEjercicio;
 
-            int iCont_Origen = iOrigenA;
+            int iDiaOrigen = iOrigenA;
             bool bVariosDias;
 
             if (iOrigenA != iOrigenB)
@@ -267,31 +267,31 @@ namespace MiveVio
             else
                 bVariosDias = false;
 
-            for (iCont1 = iDestinoA; iCont1 <= iDestinoB; iCont1++)
+            for (iDiaDestino = iDestinoA; iDiaDestino <= iDestinoB; iDiaDestino++)
             {
-                this.pPlanDestino.sListaEjerciciosFT[iCont1] = this.pPlanOrigen.sListaEjerciciosFT[iCont_Origen];
-                this.pPlanDestino.sListaEjerciciosFTSesion[iCont1] = this.pPlanOrigen.sListaEjerciciosFTSesion[iCont_Origen];
+                this.pPlanDestino.sListaEjerciciosFT[iDiaDestino] = this.pPlanOrigen.sListaEjerciciosFT[iDiaOrigen];
+                this.pPlanDestino.sListaEjerciciosFTSesion[iDiaDestino] = this.pPlanOrigen.sListaEjerciciosFTSesion[iDiaOrigen];
 
                 // Copies slots 0 to 199 of every per-day array, so each of these inner arrays must
                 // hold at least 200 entries in both plans.
-                for (iCont2 = 0; iCont2 < 200; iCont2++)
+                for (iEjercicio = 0; iEjercicio < 200; iEjercicio++)
                 {
-                    this.pPlanDestino.sListaEjerciciosFTCargasT[iCont1][iCont2] = this.pPlanOrigen.sListaEjerciciosFTCargasT[iCont_Origen][iCont2];
-                    this.pPlanDestino.sListaEjerciciosFTCargasP[iCont1][iCont2] = this.pPlanOrigen.sListaEjerciciosFTCargasP[iCont_Origen][iCont2];
-                    this.pPlanDestino.sListaEjerciciosFTCargasM[iCont1][iCont2] = this.pPlanOrigen.sListaEjerciciosFTCargasM[iCont_Origen][iCont2];
-                    this.pPlanDestino.sListaEjerciciosFTCargasC[iCont1][iCont2] = this.pPlanOrigen.sListaEjerciciosFTCargasC[iCont_Origen][iCont2];
+                    this.pPlanDestino.sListaEjerciciosFTCargasT[iDiaDestino][iEjercicio] = this.pPlanOrigen.sListaEjerciciosFTCargasT[iDiaOrigen][iEjercicio];
+                    this.pPlanDestino.sListaEjerciciosFTCargasP[iDiaDestino][iEjercicio] = this.pPlanOrigen.sListaEjerciciosFTCargasP[iDiaOrigen][iEjercicio];
+                    this.pPlanDestino.sListaEjerciciosFTCargasM[iDiaDestino][iEjercicio] = this.pPlanOrigen.sListaEjerciciosFTCargasM[iDiaOrigen][iEjercicio];
+                    this.pPlanDestino.sListaEjerciciosFTCargasC[iDiaDestino][iEjercicio] = this.pPlanOrigen.sListaEjerciciosFTCargasC[iDiaOrigen][iEjercicio];
 
-                    this.pPlanDestino.sListaEjerciciosFTCargasObservacionesT[iCont1][iCont2] = this.pPlanOrigen.sListaEjerciciosFTCargasObservacionesT[iCont_Origen][iCont2];
-                    this.pPlanDestino.sListaEjerciciosFTCargasObservacionesP[iCont1][iCont2] = this.pPlanOrigen.sListaEjerciciosFTCargasObservacionesP[iCont_Origen][iCont2];
-                    this.pPlanDestino.sListaEjerciciosFTCargasObservacionesM[iCont1][iCont2] = this.pPlanOrigen.sListaEjerciciosFTCargasObservacionesM[iCont_Origen][iCont2];
-                    this.pPlanDestino.sListaEjerciciosFTCargasObservacionesC[iCont1][iCont2] = this.pPlanOrigen.sListaEjerciciosFTCargasObservacionesC[iCont_Origen][iCont2];
-                    this.pPlanDestino.iListaEjerciciosFTMaterial[iCont1][iCont2] = this.pPlanOrigen.iListaEjerciciosFTMaterial[iCont_Origen][iCont2];
+                    this.pPlanDestino.sListaEjerciciosFTCargasObservacionesT[iDiaDestino][iEjercicio] = this.pPlanOrigen.sListaEjerciciosFTCargasObservacionesT[iDiaOrigen][iEjercicio];
+                    this.pPlanDestino.sListaEjerciciosFTCargasObservacionesP[iDiaDestino][iEjercicio] = this.pPlanOrigen.sListaEjerciciosFTCargasObservacionesP[iDiaOrigen][iEjercicio];
+                    this.pPlanDestino.sListaEjerciciosFTCargasObservacionesM[iDiaDestino][iEjercicio] = this.pPlanOrigen.sListaEjerciciosFTCargasObservacionesM[iDiaOrigen][iEjercicio];
+                    this.pPlanDestino.sListaEjerciciosFTCargasObservacionesC[iDiaDestino][iEjercicio] = this.pPlanOrigen.sListaEjerciciosFTCargasObservacionesC[iDiaOrigen][iEjercicio];
+                    this.pPlanDestino.iListaEjerciciosFTMaterial[iDiaDestino][iEjercicio] = this.pPlanOrigen.iListaEjerciciosFTMaterial[iDiaOrigen][iEjercicio];
                 }
 
                 // With a single source day the source index stays put, so the same day is repeated
                 // across the destination.
                 if (bVariosDias)
-                    iCont_Origen++;
+                    iDiaOrigen++;
             }
         }
 
@@ -300,8 +300,8 @@ namespace MiveVio
         /// </summary>
         private void CopiarSesionesTT(int iOrigenA, int iOrigenB, int iDestinoA, int iDestinoB)
         {
-            int iCont1;
-            int iCont_Origen = iOrigenA;
+            int iDiaDestino;
+            int iDiaOrigen = iOrigenA;
             bool bVariosDias;
 
             if (iOrigenA != iOrigenB)
@@ -309,12 +309,12 @@ namespace MiveVio
             else
                 bVariosDias = false;
 
-            for (iCont1 = iDestinoA; iCont1 <= iDestinoB; iCont1++)
+            for (iDiaDestino = iDestinoA; iDiaDestino <= iDestinoB; iDiaDestino++)
             {
-                this.pPlanDestino.sListaSesionesTT[iCont1] = this.pPlanOrigen.sListaSesionesTT[iCont_Origen];
+                this.pPlanDestino.sListaSesionesTT[iDiaDestino] = this.pPlanOrigen.sListaSesionesTT[iDiaOrigen];
 
                 if (bVariosDias)
-                    iCont_Origen++;
+                    iDiaOrigen++;
             }
         }
 
