@@ -274,7 +274,7 @@ namespace MiveVio
 
                 // Copies slots 0 to 199 of every per-day array, so each of these inner arrays must
                 // hold at least 200 entries in both plans.
-                for (iEjercicio = 0; iEjercicio < 200; iEjercicio++)
+                for (iEjercicio = 0; iEjercicio < CTE.MAX; iEjercicio++)
                 {
                     this.pPlanDestino.sListaEjerciciosFTCargasT[iDiaDestino][iEjercicio] = this.pPlanOrigen.sListaEjerciciosFTCargasT[iDiaOrigen][iEjercicio];
                     this.pPlanDestino.sListaEjerciciosFTCargasP[iDiaDestino][iEjercicio] = this.pPlanOrigen.sListaEjerciciosFTCargasP[iDiaOrigen][iEjercicio];
