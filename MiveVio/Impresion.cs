@@ -596,12 +596,11 @@ namespace MiveVio
 		/// </summary>
 		/// <param name="x">Columna de inicio del centro del círculo</param>
 		/// <param name="y">Fila de inicio del centro del círculo</param>
-		/// <param name="iRadio">Radio</param>
+		/// <param name="iDiametro">Diámetro</param>
 		/// <param name="bBrocha">Brocha</param>
-		public void Circulo( int x, int y, int iRadio, Brush bBrocha )
+		public void Circulo( int x, int y, int iDiametro, Brush bBrocha )
 		{
-			// Despite its name, iRadio is used as the diameter.
-			dc.FillEllipse( bBrocha, x - iRadio / 2, y - iRadio / 2, iRadio, iRadio );
+			dc.FillEllipse( bBrocha, x - iDiametro / 2, y - iDiametro / 2, iDiametro, iDiametro );
 		}
 
 

@@ -48,7 +48,7 @@ namespace MiveVio
 		/// <summary>
 		/// ID del competidor creado
 		/// </summary>
-		public int getiID()
+		public int getID()
 		{
 			return iID;
 		}

@@ -150,7 +150,7 @@ namespace MiveVio
 			// Read the results before Dispose; once the dialog is disposed they are no longer
 			// used.
 			bool bCreado = f.getCreado();
-			int iID = f.getiID();
+			int iID = f.getID();
 			f.Dispose();
 
 			ObtenerDatosBD();

@@ -1314,7 +1314,7 @@ namespace MiveVio
                     if (iPos == -1)
                         break;
 
-                    // Drops the ';' the attribute starts with; 1213 keeps the next ';' for the
+                    // Drops the ';' the attribute starts with; the else below keeps the next ';' for the
                     // following pass.
                     sCadena2 = sCadena2.Substring(1);
 
