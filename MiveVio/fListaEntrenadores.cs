@@ -70,7 +70,7 @@ namespace MiveVio
 		{
 			this.Ejercicios();
 		}
-		private void frmTT_Click(object sender, System.EventArgs e)
+		private void btnSesionesTT_Click(object sender, System.EventArgs e)
 		{
 			this.SesionesTecnicoTacticas();
 		}
@@ -430,7 +430,7 @@ namespace MiveVio
 			this.btnSesionesTT.TabIndex = 5;
 			this.btnSesionesTT.Text = "Sesiones Técnico/Tácticas";
 			this.btnSesionesTT.UseVisualStyleBackColor = true;
-			this.btnSesionesTT.Click += new System.EventHandler(this.frmTT_Click);
+			this.btnSesionesTT.Click += new System.EventHandler(this.btnSesionesTT_Click);
 			this.btnEjercicios.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.btnEjercicios.Location = new System.Drawing.Point(253, 243);
 			this.btnEjercicios.Name = "btnEjercicios";
