@@ -459,12 +459,12 @@ namespace MiveVio
                             {
                                 try
                                 {
-                                    string sIntensidad = sAtributos[0][0].Trim();                          // i intensidad
+                                    string sIntensidad = sAtributos[0][0].Trim();                   // i intensidad
                                     // Drops the last two characters after trimming, so "75 %"
                                     // becomes "75" and then "75%". A value shorter than 2
                                     // characters throws, and the catch leaves the whole column
                                     // blank.
-                                    sIntensidad = sIntensidad.Substring(0, sIntensidad.Length - 2);                      // Quitar espacios y % del final
+                                    sIntensidad = sIntensidad.Substring(0, sIntensidad.Length - 2); // Quitar espacios y % del final
                                     if(sLinea.Substring(1,3)=="PRO")                                // Nomenclatura
                                         sIntensidad += "Hz";
                                     else
@@ -474,10 +474,10 @@ namespace MiveVio
                                     // last row, "Series", and attributes 3 and 4 go to "Pausa" and
                                     // "Ritmo".
                                     string
-                                        sRepeticion = sAtributos[0][1].Trim(),                            // rep
-                                        sPausa = sAtributos[0][3].Trim(),                            // p
-                                        sRitmo = sAtributos[0][4].Trim(),                            // r
-                                        sSeries = sAtributos[0][2].Trim();                            // s
+                                        sRepeticion = sAtributos[0][1].Trim(),                      // rep
+                                        sPausa = sAtributos[0][3].Trim(),                           // p
+                                        sRitmo = sAtributos[0][4].Trim(),                           // r
+                                        sSeries = sAtributos[0][2].Trim();                          // s
 
                                     iInforme.TextoCentradoEnPunto(sIntensidad, fTabla, Brushes.Black, iPosX + 125, iPosY + 97);
                                     iInforme.TextoCentradoEnPunto(sRepeticion, fTabla, Brushes.Black, iPosX + 125, iPosY + 110);
@@ -496,18 +496,18 @@ namespace MiveVio
                             {
                                 try
                                 {
-                                    string sIntensidad = sAtributos[0][0].Trim();                          // i intensidad
-                                    sIntensidad = sIntensidad.Substring(0, sIntensidad.Length - 2);                      // Quitar espacios y % del final
+                                    string sIntensidad = sAtributos[0][0].Trim();                   // i intensidad
+                                    sIntensidad = sIntensidad.Substring(0, sIntensidad.Length - 2); // Quitar espacios y % del final
                                     if(sLinea.Substring(1,3)=="PRO")                                // Nomenclatura
                                         sIntensidad += "Hz";
                                     else
                                         sIntensidad += "%";
 
                                     string
-                                        sRepeticion = sAtributos[0][1].Trim(),                            // rep
-                                        sPausa = sAtributos[0][3].Trim(),                            // p
-                                        sRitmo = sAtributos[0][4].Trim(),                            // r
-                                        sSeries = sAtributos[0][2].Trim();                            // s
+                                        sRepeticion = sAtributos[0][1].Trim(),                      // rep
+                                        sPausa = sAtributos[0][3].Trim(),                           // p
+                                        sRitmo = sAtributos[0][4].Trim(),                           // r
+                                        sSeries = sAtributos[0][2].Trim();                          // s
 
 
                                     iInforme.TextoCentradoEnPunto(sIntensidad, fTabla, Brushes.Black, iPosX + 101, iPosY + 97);
@@ -521,8 +521,8 @@ namespace MiveVio
 
                                 try
                                 {
-                                    string sIntensidad = sAtributos[1][0].Trim();                          // i intensidad
-                                    sIntensidad = sIntensidad.Substring(0, sIntensidad.Length - 2);                    // Quitar espacios y % del final
+                                    string sIntensidad = sAtributos[1][0].Trim();                   // i intensidad
+                                    sIntensidad = sIntensidad.Substring(0, sIntensidad.Length - 2); // Quitar espacios y % del final
                                     if(sLinea.Substring(1,3)=="PRO")                                // Nomenclatura
                                         sIntensidad += "Hz";
                                     else
@@ -530,10 +530,10 @@ namespace MiveVio
 
 
                                     string
-                                        sRepeticion = sAtributos[1][1].Trim(),                            // rep
-                                        sPausa = sAtributos[1][3].Trim(),                            // p
-                                        sRitmo = sAtributos[1][4].Trim(),                            // r
-                                        sSeries = sAtributos[1][2].Trim();                            // s
+                                        sRepeticion = sAtributos[1][1].Trim(),                      // rep
+                                        sPausa = sAtributos[1][3].Trim(),                           // p
+                                        sRitmo = sAtributos[1][4].Trim(),                           // r
+                                        sSeries = sAtributos[1][2].Trim();                          // s
 
                                     iInforme.TextoCentradoEnPunto(sIntensidad, fTabla, Brushes.Black, iPosX + 147, iPosY + 97);
                                     iInforme.TextoCentradoEnPunto(sRepeticion, fTabla, Brushes.Black, iPosX + 147, iPosY + 110);
