@@ -67,7 +67,7 @@ namespace MiveVio
 		{
 			sIDCompetidor = IDCompetidor;
 			pdImpresion = new PrintDocument();
-            pdImpresion.PrinterSettings = (PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
+            pdImpresion.PrinterSettings = Global.pdImpresora.PrinterSettings;
 			pdImpresion.BeginPrint += new PrintEventHandler(this.pdImpresion_BeginPrint);
 			pdImpresion.PrintPage += new PrintPageEventHandler(this.pdImpresion_PrintPage);
 			fEjercicios = new Font("Palatino Linotype", 12);

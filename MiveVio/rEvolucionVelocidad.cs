@@ -57,7 +57,7 @@ namespace MiveVio
 			sIDCompetidor=IDCompetidor;
 			
 			pdImpresion=new PrintDocument();
-			pdImpresion.PrinterSettings=(PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
+			pdImpresion.PrinterSettings=Global.pdImpresora.PrinterSettings;
 			pdImpresion.BeginPrint+=new PrintEventHandler(pdImpresion_BeginPrint);
 			pdImpresion.PrintPage+=new PrintPageEventHandler(pdImpresion_PrintPage);
 			

@@ -350,7 +350,7 @@ namespace MiveVio
             pdImpresion = new PrintDocument();
             // Copies the application's printer choice, so preview and print target the same
             // device.
-            pdImpresion.PrinterSettings = (PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
+            pdImpresion.PrinterSettings = Global.pdImpresora.PrinterSettings;
 
             // Asignar eventos
             pdImpresion.BeginPrint += new PrintEventHandler(this.pdImpresion_BeginPrint);

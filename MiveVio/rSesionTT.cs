@@ -78,7 +78,7 @@ namespace MiveVio
 			pdImpresion = new PrintDocument();
 			// The printer settings object comes from the global printer, so changes made in the
 			// print dialog may affect it as well.
-			pdImpresion.PrinterSettings = (PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
+			pdImpresion.PrinterSettings = Global.pdImpresora.PrinterSettings;
 			pdImpresion.BeginPrint += new PrintEventHandler(pdImpresion_BeginPrint);
 			pdImpresion.PrintPage += new PrintPageEventHandler(pdImpresion_PrintPage);
 

@@ -70,7 +70,7 @@ namespace MiveVio
 			iIDPlan = IDPlan;
 			sObjetivo = Objetivo;
 			pdImpresion = new PrintDocument();
-            pdImpresion.PrinterSettings = (PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
+            pdImpresion.PrinterSettings = Global.pdImpresora.PrinterSettings;
 			pdImpresion.BeginPrint += new PrintEventHandler(this.pdImpresion_BeginPrint);
 			pdImpresion.PrintPage += new PrintPageEventHandler(this.pdImpresion_PrintPage);
 			sFases = new string[3];

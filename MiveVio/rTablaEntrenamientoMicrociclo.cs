@@ -61,9 +61,9 @@ namespace MiveVio
 			iDiaB = DiaB;
 
 			pdImpresion = new PrintDocument();
-			// Starts from the program-wide printer settings, and OpcionesImpresion may change them
-			// for this document only.
-			pdImpresion.PrinterSettings = (PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
+			// Shares the program-wide printer settings, so OpcionesImpresion changes them for
+			// every report.
+			pdImpresion.PrinterSettings = Global.pdImpresora.PrinterSettings;
 			pdImpresion.BeginPrint += new PrintEventHandler (pdImpresion_BeginPrint);
 			pdImpresion.PrintPage += new PrintPageEventHandler (pdImpresion_PrintPage);
 

@@ -101,9 +101,9 @@ namespace MiveVio
 
 			// Initialize the print document
 			this.pdImpresion = new PrintDocument();
-			// A copy of the global settings: a printer chosen in OpcionesImpresion is for this
-			// document only.
-			this.pdImpresion.PrinterSettings = (PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
+			// PrinterSettings is a reference type, so this shares the global settings object. A
+			// printer chosen in OpcionesImpresion also changes Global.pdImpresora.
+			this.pdImpresion.PrinterSettings = Global.pdImpresora.PrinterSettings;
 			// Set the events we are interested in
 			this.pdImpresion.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this.pdImpresion_BeginPrint);
 			this.pdImpresion.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.pdImpresion_PrintPage);

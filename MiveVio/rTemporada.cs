@@ -82,7 +82,7 @@ namespace MiveVio {
 
       // Inicializar la impresora
       pdImpresion = new PrintDocument();
-      pdImpresion.PrinterSettings = (PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
+      pdImpresion.PrinterSettings = Global.pdImpresora.PrinterSettings;
 
       // Asignar manejador de eventos
       pdImpresion.BeginPrint += new PrintEventHandler(pdImpresion_BeginPrint);

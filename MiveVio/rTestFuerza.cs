@@ -61,7 +61,7 @@ namespace MiveVio
 			pdImpresion = new PrintDocument();
 			// Starts from the global printer settings, so the printer already chosen elsewhere in
 			// the program is used by default.
-			pdImpresion.PrinterSettings = (PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
+			pdImpresion.PrinterSettings = Global.pdImpresora.PrinterSettings;
 
 			// Suscribirse a los eventos
 			pdImpresion.BeginPrint += new PrintEventHandler(this.pdImpresion_BeginPrint);

@@ -101,7 +101,7 @@ namespace MiveVio
 			pdImpresion = new PrintDocument();
 			// Starts from the globally chosen printer, so the print dialog only changes settings
 			// from that point on.
-			pdImpresion.PrinterSettings = (PrinterSettings)Global.pdImpresora.PrinterSettings.Clone();
+			pdImpresion.PrinterSettings = Global.pdImpresora.PrinterSettings;
 			// y conecta los eventos
 			pdImpresion.BeginPrint += new PrintEventHandler(this.pdImpresion_BeginPrint);
 			pdImpresion.PrintPage += new PrintPageEventHandler(pdImpresion_PrintPage);

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -180,6 +181,8 @@ namespace Tests
 			Pulsar(fP, "pbOpciones_Click");
 
 			Assert.Equal(2, Global.pdImpresora.PrinterSettings.Copies);
+			// y un informe hecho después, como lo hace el programa, imprime con ellas
+			Assert.Equal(2, Entorno.Campo<PrintDocument>(new rEvolucionFuerza("001"), "pdImpresion").PrinterSettings.Copies);
 			fP.Dispose();
 		}
 	}
